@@ -1,0 +1,18 @@
+namespace Serialization
+{
+    internal enum MemberFlags
+    {
+        /// <summary>
+        /// Value0 is the default. The values are consecutive and are not bit flags.
+        /// </summary>
+        Value0 = 0,
+        Value1 = 1,
+        Value2 = 2,
+        Value3 = 3,
+        Value4 = 4,
+        Value5 = 5,
+        Value6 = 6,
+        Value7 = 7,
+        Value8 = 8
+    }
+}

@@ -1,0 +1,9 @@
+namespace Serialization
+{
+    using System.Runtime.Serialization;
+
+    /// <summary>
+    /// This is like StreamingCallback but also passes StreamingInfo.
+    /// </summary>
+    public delegate void StreamingHandler(object target, StreamingContext context, StreamingInfo info);
+}

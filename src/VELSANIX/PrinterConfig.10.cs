@@ -1,0 +1,30 @@
+namespace VELSANIX
+{
+    using Globals;
+    using System.Collections.Generic;
+    using System.Windows.Forms;
+    using Util;
+
+    public partial class PrinterConfig : Form
+    {
+        /// <summary>
+        /// Fixed table of selectable zones, sorted by ascending GMT offset from -43200 (GMT-12:00)
+        /// to 46800 (GMT+13:00); several entries share one offset.
+        /// </summary>
+        private static List<Structure.TIMEZONE> ZoneList = new List<Structure.TIMEZONE> { 
+            new Structure.TIMEZONE(0L, -43200L, "(GMT-12:00) International Date Line West"), new Structure.TIMEZONE(1L, -39600L, "(GMT-11:00) Midway Island, Samoa"), new Structure.TIMEZONE(2L, -36000L, "(GMT-10:00) Hawaii"), new Structure.TIMEZONE(3L, -32400L, "(GMT-09:00) Alaska"), new Structure.TIMEZONE(4L, -28800L, "(GMT-08:00) Pacific Time (US and Canada), Tijuana"), new Structure.TIMEZONE(10L, -25200L, "(GMT-07:00) Mountain Time (US and Canada)"), 
+            new Structure.TIMEZONE(13L, -25200L, "(GMT-07:00) Chihuahua, La Paz, Mazatlan"), new Structure.TIMEZONE(15L, -25200L, "(GMT-07:00) Arizona"), new Structure.TIMEZONE(20L, -21600L, "(GMT-06:00) Central Time (US and Canada)"), new Structure.TIMEZONE(25L, -21600L, "(GMT-06:00) Saskatchewan"), new Structure.TIMEZONE(30L, -21600L, "(GMT-06:00) Guadalajara, Mexico City, Monterrey"), new Structure.TIMEZONE(33L, -21600L, "(GMT-06:00) Central America"), 
+            new Structure.TIMEZONE(35L, -18000L, "(GMT-05:00) Eastern Time (US and Canada)"), new Structure.TIMEZONE(40L, -18000L, "(GMT-05:00) Indiana (East)"), new Structure.TIMEZONE(45L, -18000L, "(GMT-05:00) Bogota, Lima, Quito"), new Structure.TIMEZONE(50L, -14400L, "(GMT-04:00) Atlantic Time (Canada)"), new Structure.TIMEZONE(55L, -14400L, "(GMT-04:00) Caracas, La Paz"), new Structure.TIMEZONE(56L, -14400L, "(GMT-04:00) Santiago"), 
+            new Structure.TIMEZONE(60L, -12600L, "(GMT-03:30) Newfoundland and Labrador"), new Structure.TIMEZONE(65L, -10800L, "(GMT-03:00) Brasilia"), new Structure.TIMEZONE(70L, -10800L, "(GMT-03:00) Buenos Aires, Georgetown"), new Structure.TIMEZONE(73L, -10800L, "(GMT-03:00) Greenland"), new Structure.TIMEZONE(75L, -7200L, "(GMT-02:00) Mid-Atlantic"), new Structure.TIMEZONE(80L, -3600L, "(GMT-01:00) Azores"), 
+            new Structure.TIMEZONE(83L, -3600L, "(GMT-01:00) Cape Verde Islands"), new Structure.TIMEZONE(85L, 0L, "(GMT) Greenwich Mean Time: Dublin, Edinburgh, Lisbon, London"), new Structure.TIMEZONE(90L, 0L, "(GMT) Casablanca, Monrovia"), new Structure.TIMEZONE(95L, 3600L, "(GMT+01:00) Belgrade, Bratislava, Budapest, Ljubljana, Prague"), new Structure.TIMEZONE(100L, 3600L, "(GMT+01:00) Sarajevo, Skopje, Warsaw, Zagreb"), new Structure.TIMEZONE(105L, 3600L, "(GMT+01:00) Brussels, Copenhagen, Madrid, Paris"), 
+            new Structure.TIMEZONE(110L, 3600L, "(GMT+01:00) Amsterdam, Berlin, Bern, Rome, Stockholm, Vienna"), new Structure.TIMEZONE(113L, 3600L, "(GMT+01:00) West Central Africa"), new Structure.TIMEZONE(115L, 7200L, "(GMT+02:00) Bucharest"), new Structure.TIMEZONE(120L, 7200L, "(GMT+02:00) Cairo"), new Structure.TIMEZONE(125L, 7200L, "(GMT+02:00) Helsinki, Kiev, Riga, Sofia, Tallinn, Vilnius"), new Structure.TIMEZONE(130L, 7200L, "(GMT+02:00) Athens, Istanbul, Minsk"), 
+            new Structure.TIMEZONE(135L, 7200L, "(GMT+02:00) Jerusalem"), new Structure.TIMEZONE(140L, 7200L, "(GMT+02:00) Harare, Pretoria"), new Structure.TIMEZONE(145L, 10800L, "(GMT+03:00) Moscow, St. Petersburg, Volgograd"), new Structure.TIMEZONE(150L, 10800L, "(GMT+03:00) Kuwait, Riyadh"), new Structure.TIMEZONE(155L, 10800L, "(GMT+03:00) Nairobi"), new Structure.TIMEZONE(158L, 10800L, "(GMT+03:00) Baghdad"), 
+            new Structure.TIMEZONE(160L, 12600L, "(GMT+03:30) Tehran"), new Structure.TIMEZONE(165L, 14400L, "(GMT+04:00) Abu Dhabi, Muscat"), new Structure.TIMEZONE(170L, 14400L, "(GMT+04:00) Baku, Tbilisi, Yerevan"), new Structure.TIMEZONE(175L, 16200L, "(GMT+04:30) Kabul"), new Structure.TIMEZONE(180L, 18000L, "(GMT+05:00) Ekaterinburg"), new Structure.TIMEZONE(185L, 18000L, "(GMT+05:00) Islamabad, Karachi, Tashkent"), 
+            new Structure.TIMEZONE(190L, 19800L, "(GMT+05:30) Chennai, Kolkata, Mumbai, New Delhi"), new Structure.TIMEZONE(193L, 20700L, "(GMT+05:45) Kathmandu"), new Structure.TIMEZONE(195L, 21600L, "(GMT+06:00) Astana, Dhaka"), new Structure.TIMEZONE(200L, 21600L, "(GMT+06:00) Sri Jayawardenepura"), new Structure.TIMEZONE(201L, 21600L, "(GMT+06:00) Almaty, Novosibirsk"), new Structure.TIMEZONE(203L, 23400L, "(GMT+06:30) Yangon Rangoon"), 
+            new Structure.TIMEZONE(205L, 25200L, "(GMT+07:00) Bangkok, Hanoi, Jakarta"), new Structure.TIMEZONE(207L, 25200L, "(GMT+07:00) Krasnoyarsk"), new Structure.TIMEZONE(210L, 28800L, "(GMT+08:00) Beijing, Chongqing, Hong Kong SAR, Urumqi"), new Structure.TIMEZONE(215L, 28800L, "(GMT+08:00) Kuala Lumpur, Singapore"), new Structure.TIMEZONE(220L, 28800L, "(GMT+08:00) Taipei"), new Structure.TIMEZONE(225L, 28800L, "(GMT+08:00) Perth"), 
+            new Structure.TIMEZONE(227L, 28800L, "(GMT+08:00) Irkutsk, Ulaanbaatar"), new Structure.TIMEZONE(230L, 32400L, "(GMT+09:00) Seoul"), new Structure.TIMEZONE(235L, 32400L, "(GMT+09:00) Osaka, Sapporo, Tokyo"), new Structure.TIMEZONE(240L, 32400L, "(GMT+09:00) Yakutsk"), new Structure.TIMEZONE(245L, 34200L, "(GMT+09:30) Darwin"), new Structure.TIMEZONE(250L, 34200L, "(GMT+09:30) Adelaide"), 
+            new Structure.TIMEZONE(255L, 36000L, "(GMT+10:00) Canberra, Melbourne, Sydney"), new Structure.TIMEZONE(260L, 36000L, "(GMT+10:00) Brisbane"), new Structure.TIMEZONE(265L, 36000L, "(GMT+10:00) Hobart"), new Structure.TIMEZONE(270L, 36000L, "(GMT+10:00) Vladivostok"), new Structure.TIMEZONE(275L, 36000L, "(GMT+10:00) Guam, Port Moresby"), new Structure.TIMEZONE(280L, 39600L, "(GMT+11:00) Magadan, Solomon Islands, New Caledonia"), 
+            new Structure.TIMEZONE(285L, 43200L, "(GMT+12:00) Fiji Islands, Kamchatka, Marshall Islands"), new Structure.TIMEZONE(290L, 43200L, "(GMT+12:00) Auckland, Wellington"), new Structure.TIMEZONE(300L, 46800L, "(GMT+13:00) Nuku'alofa")
+        };
+    }
+}

@@ -1,0 +1,29 @@
+namespace XmlNodes
+{
+/// <summary>
+/// No member is 0, so default(CodeKind) is unnamed. Maximum equals sbyte.MaxValue.
+/// </summary>
+internal enum CodeKind : sbyte
+{
+    Value1 = 1,
+    Value2 = 2,
+    Value3 = 3,
+    Value4 = 4,
+    Value5 = 5,
+    Value6 = 6,
+    Value7 = 7,
+    Value8 = 8,
+    Value9 = 9,
+    Value10 = 10,
+    Value11 = 11,
+    Value12 = 12,
+    Value13 = 13,
+    Value14 = 14,
+    Value15 = 15,
+    Value16 = 16,
+    Value17 = 17,
+    Value18 = 18,
+    Negative1 = -1,
+    Maximum = 127,
+}
+}
