@@ -1,6 +1,6 @@
 namespace CatalogInterfaces
 {
-    using B;
+    using Permissions;
     using System;
     using System.Reflection;
     using System.Runtime.CompilerServices;
@@ -22,7 +22,7 @@ namespace CatalogInterfaces
         /// signature.
         /// </summary>
         [MethodImpl(MethodImplOptions.InternalCall), DispId(3)]
-        void SetPermissions([In, MarshalAs(UnmanagedType.Struct)] object name, [In] ObjectTypeEnum objectType, [In] PermissionScope scope, [In] IPermissionSet permissions, [In, Optional, DefaultParameterValue(ActionEnum.Xs)] ActionEnum action, [In, Optional, MarshalAs(UnmanagedType.Struct)] object objectTypeId);
+        void SetPermissions([In, MarshalAs(UnmanagedType.Struct)] object name, [In] ObjectTypeEnum objectType, [In] PermissionScope scope, [In] IPermissionSet permissions, [In, Optional, DefaultParameterValue(ActionEnum.Unset)] ActionEnum action, [In, Optional, MarshalAs(UnmanagedType.Struct)] object objectTypeId);
         /// <summary>
         /// This is a COM property-put written as a method, using let_ with SpecialName, and it
         /// assigns the parent catalog.

@@ -1,6 +1,6 @@
 namespace Serialization
 {
-    using D;
+    using Newtonsoft.Json.Serialization;
     using System;
 
     public interface ITypeResolver
@@ -8,6 +8,6 @@ namespace Serialization
         /// <summary>
         /// This maps a runtime type to its TypeDescriptor.
         /// </summary>
-        TypeDescriptor ResolveType(Type type);
+        JsonContract ResolveType(Type type);
     }
 }

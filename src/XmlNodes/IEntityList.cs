@@ -9,9 +9,9 @@ namespace XmlNodes
 /// IEntityList&lt;ResponseValue&gt;.
 /// </summary>
 [DefaultMember("Item")]
-public interface IEntityList<out T> : IEnumerable<T>, IEnumerable where T : XmlWriters.ResponseValue
+public interface IEntityList<out T> : IEnumerable<T>, IEnumerable where T : Newtonsoft.Json.Linq.JToken
 {
     [SpecialName]
-    IEntityList<XmlWriters.ResponseValue> get_Item(object key);
+    IEntityList<Newtonsoft.Json.Linq.JToken> get_Item(object key);
 }
 }
