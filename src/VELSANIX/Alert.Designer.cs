@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
-using Structure;
+using static VELSANIX.GlobalData.Structure;
 
 
 namespace VELSANIX

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Threading.Tasks;
 using System.Text;
-using Structure;
+using static VELSANIX.GlobalData.Structure;
 using Utils;
 using VELSANIX.Properties;
 namespace VELSANIX

@@ -1,9 +1,7 @@
 namespace VELSANIX
 {
-    using Globals;
     using System.Collections.Generic;
     using System.Windows.Forms;
-    using Util;
 
     public partial class PrinterConfig : Form
     {

@@ -22,8 +22,8 @@ namespace VELSANIX
 
             // Resetting to default zeroes every field of the configuration struct. The flags set
             // to 1 below are the only ones that start non-zero, so any field added to
-            // Parser._PrinterConfig starts at 0 unless a line is added here.
-            _config = default(Parser._PrinterConfig);
+            // PrinterConfigStruct starts at 0 unless a line is added here.
+            _config = default(PrinterConfigStruct);
             // This flag is raised before any control is filled, so the rest of the program sees
             // the configuration page as shown for the whole time this method runs.
             Global.ConfigurationPageIsShow = true;

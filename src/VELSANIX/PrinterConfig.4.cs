@@ -192,7 +192,7 @@ namespace VELSANIX
 
         /// <summary>
         /// Writes the in-memory _config struct as raw bytes, so the file layout is exactly the
-        /// struct layout; changing Parser._PrinterConfig makes older files unreadable or misread.
+        /// struct layout; changing PrinterConfigStruct makes older files unreadable or misread.
         /// </summary>
         private void ButtonConfigSave_Click(object sender, EventArgs e)
         {
@@ -209,10 +209,10 @@ namespace VELSANIX
                 return;
             }
             // _config is copied into a local before serializing.
-            Parser._PrinterConfig _config = this._config;
+            PrinterConfigStruct _config = this._config;
             try
             {
-                File.WriteAllBytes(dialog.FileName, Parser.StructToByte<Parser._PrinterConfig>(_config));
+                File.WriteAllBytes(dialog.FileName, Parser.StructToByte<PrinterConfigStruct>(_config));
             }
             catch (Exception exception)
             {
@@ -246,10 +246,10 @@ namespace VELSANIX
             }
             // The struct is parsed into a local and assigned only on success, so a bad file leaves
             // the current configuration untouched.
-            Parser._PrinterConfig _config=new Parser._PrinterConfig();
+            PrinterConfigStruct _config=new PrinterConfigStruct();
             try
             {
-                _config = Parser.ByteToStruct<Parser._PrinterConfig>(buffer);
+                _config = Parser.ByteToStruct<PrinterConfigStruct>(buffer);
             }
             catch (Exception exception2)
             {

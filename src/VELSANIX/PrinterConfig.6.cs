@@ -320,7 +320,7 @@ namespace VELSANIX
                     Global.ProgressFinished = false;
                     Thread thread_pro = new Thread(new ThreadStart(show_progress_CheckWLANDefualt));
                     thread_pro.Start();
-                    _config = new Parser._PrinterConfig();
+                    _config = new PrinterConfigStruct();
                     List<Task> tasks = new List<Task>();
                     var task = Task.Factory.StartNew(() =>
                     {

@@ -1,5 +1,4 @@
-using Device;
-using Structure;
+using static VELSANIX.GlobalData.Structure;
 using System;
 using System.IO;
 using System.Collections.Generic;
@@ -12,8 +11,6 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using System.Threading;
 using System.Collections;
-using Parser;
-using Work;
 
 using Utils;
 

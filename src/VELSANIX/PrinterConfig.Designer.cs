@@ -13,8 +13,6 @@ using System.Globalization;
 using System.Security.Cryptography;
 using System.Net.Mail;
 using Utils.MessageBoxExLib;
-using TECUSB;
-using TECWIFI;
 
 
 namespace VELSANIX
@@ -25,7 +23,7 @@ namespace VELSANIX
         {
             if (this.InvokeRequired) return (int)this.Invoke(new Func<int>(() => Check_Config2Set(Part, true)));
 
-            _config_for_setting = new Parser._PrinterConfig();
+            _config_for_setting = new PrinterConfigStruct();
 
 			if (comboBox_Unit.SelectedIndex == 1) _config_for_setting.Unit = 1;
 			else if (comboBox_Unit.SelectedIndex == 0) _config_for_setting.Unit = 0;

@@ -22,8 +22,8 @@ namespace VELSANIX
         /// instance. Assigning one never changes the other field, though both could end up pointing
         /// at the same object.
         /// </summary>
-        private Parser._PrinterConfig _config;
-        private Parser._PrinterConfig _config_for_setting;
+        private PrinterConfigStruct _config;
+        private PrinterConfigStruct _config_for_setting;
         #endregion New Config
 
         #region Private Fields

@@ -13,7 +13,7 @@ using System.Windows.Forms;
 using CatalogClasses;
 using VELSANIX.GlobalData;
 using VELSANIX.GlobalData.Serialize;
-using VELSANIX.GlobalData.Structure;
+using static VELSANIX.GlobalData.Structure;
 using Utils.MessageBoxExLib;
 using ops = Localization.LazyStrings;
 

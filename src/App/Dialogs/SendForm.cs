@@ -15,7 +15,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using VELSANIX.GlobalData;
-using VELSANIX.GlobalData.Structure;
+using static VELSANIX.GlobalData.Structure;
 
 namespace App.Dialogs
 {

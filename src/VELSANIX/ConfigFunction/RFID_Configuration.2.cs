@@ -10,8 +10,6 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using VELSANIX.ConfigFunction;
-using VELSANIX.DBFuncArea;
-using VELSANIX.DeviceFuncArea;
 using VELSANIX.GlobalData;
 using System.Net.Sockets;
 using System.Threading;

@@ -14,6 +14,7 @@ using System.Xml.Linq;
 using System.Windows.Forms.DataVisualization.Charting;
 using System.Text;
 using App.Devices;
+using VELSANIX.SystemFunction.Records;
 
 namespace VELSANIX.GlobalData
 {
@@ -880,7 +881,7 @@ UPDATE [PrinterList] SET [PrinterName] = @PrinterName, [ManualName] = @ManualNam
                 }
             }
         } // 單一新增一筆紀錄
-        public static void save_device_report(DeviceDataSet.DeviceRow row) {
+        public static void save_device_report(System.Data.DataRow row) {
             lock (obj) {
                 try {
                     SQLiteCommand DBCommand = new SQLiteCommand(@"INSERT INTO [Records] ([Interface],[Key],[Date],[Status],[IP],[Model],[Firmware],[Serial],[Mileage],[BattCap],[BattHealth],[DPI],[TPH_SERIAL],[CUTTER_SERIAL],[CUTTER_COUNT],[LABEL_COUNT],[LABEL_W],[LABEL_H],[SPEED],[DENSITY],[TPHBadDot],[TPHScanMileage],[TPHProfile],[Maintenance_Current],[Maintenance_Next],[TPH_Current],[TPH_Next],[Platen_Current],[Platen_Next],[Cutter_Current],[Cutter_Next],[Label_Current],[Label_Next],[Maintenance_Status],[PaperInfo],[RibbonInfo]) VALUES('" + SqlText(row["Interface"].ToString()) + "', '" + SqlText(row["Key"].ToString()) + "', '" + SqlText(row["Date"].ToString()) + "', '" + SqlText(row["Status"].ToString()) + "', '" + SqlText(row["IP"].ToString()) + "', '" + SqlText(row["Model"].ToString()) + "', '" + SqlText(row["Firmware"].ToString()) + "', '" + SqlText(row["Serial"].ToString()) + "', '" + SqlText(row["Mileage"].ToString()) + "', '" + SqlText(row["BattCap"].ToString()) + "', '" + SqlText(row["BattHealth"].ToString()) + "', '" + SqlText(row["DPI"].ToString()) + "', '" + SqlText(row["TPH_SERIAL"].ToString()) + "', '" + SqlText(row["CUTTER_SERIAL"].ToString()) + "', '" + SqlText(row["CUTTER_COUNT"].ToString()) + "', '" + SqlText(row["LABEL_COUNT"].ToString()) + "', '" + SqlText(row["LABEL_W"].ToString()) + "', '" + SqlText(row["LABEL_H"].ToString()) + "', '" + SqlText(row["SPEED"].ToString()) + "', '" + SqlText(row["DENSITY"].ToString()) + "', '" + SqlText(row["TPHBadDot"].ToString()) + "', '" + SqlText(row["TPHScanMileage"].ToString()) + "', '" + SqlText(row["TPHProfile"].ToString()) + "', '" + SqlText(row["Maintenance_Current"].ToString()) + "', '" + SqlText(row["Maintenance_Next"].ToString()) + "', '" + SqlText(row["TPH_Current"].ToString()) + "', '" + SqlText(row["TPH_Next"].ToString()) + "', '" + SqlText(row["Platen_Current"].ToString()) + "', '" + SqlText(row["Platen_Next"].ToString()) + "', '" + SqlText(row["Cutter_Current"].ToString()) + "', '" + SqlText(row["Cutter_Next"].ToString()) + "', '" + SqlText(row["Label_Current"].ToString()) + "', '" + SqlText(row["Label_Next"].ToString()) + "', '" + SqlText(row["Maintenance_Status"].ToString()) + "', '" + SqlText(row["PaperInfo"].ToString()) + "', '" + SqlText(row["RibbonInfo"].ToString()) + "');", m_dbConnection);
@@ -891,10 +892,10 @@ UPDATE [PrinterList] SET [PrinterName] = @PrinterName, [ManualName] = @ManualNam
                 }
             }
         } // 單一新增一筆紀錄
-        public static void Insert_ReportList(List<DeviceDataSet.DeviceRow> rows) {
+        public static void Insert_ReportList(List<System.Data.DataRow> rows) {
             lock (obj) {
                 using (var transaction = m_dbConnection.BeginTransaction()) {
-                    foreach (DeviceDataSet.DeviceRow row in rows) {
+                    foreach (System.Data.DataRow row in rows) {
                         try {
                             SQLiteCommand DBCommand = new SQLiteCommand(@"INSERT INTO [Records] ([Interface],[Key],[Date],[Status],[IP],[Model],[Firmware],[Serial],[Mileage],[BattCap],[BattHealth],[DPI],[TPH_SERIAL],[CUTTER_SERIAL],[CUTTER_COUNT],[LABEL_COUNT],[LABEL_W],[LABEL_H],[SPEED],[DENSITY],[TPHBadDot],[TPHScanMileage],[TPHProfile],[Maintenance_Current],[Maintenance_Next],[TPH_Current],[TPH_Next],[Platen_Current],[Platen_Next],[Cutter_Current],[Cutter_Next],[Label_Current],[Label_Next],[Maintenance_Status],[PaperInfo],[RibbonInfo]) VALUES('" + SqlText(row["Interface"].ToString()) + "', '" + SqlText(row["Key"].ToString()) + "', '" + SqlText(row["Date"].ToString()) + "', '" + SqlText(row["Status"].ToString()) + "', '" + SqlText(row["IP"].ToString()) + "', '" + SqlText(row["Model"].ToString()) + "', '" + SqlText(row["Firmware"].ToString()) + "', '" + SqlText(row["Serial"].ToString()) + "', '" + SqlText(row["Mileage"].ToString()) + "', '" + SqlText(row["BattCap"].ToString()) + "', '" + SqlText(row["BattHealth"].ToString()) + "', '" + SqlText(row["DPI"].ToString()) + "', '" + SqlText(row["TPH_SERIAL"].ToString()) + "', '" + SqlText(row["CUTTER_SERIAL"].ToString()) + "', '" + SqlText(row["CUTTER_COUNT"].ToString()) + "', '" + SqlText(row["LABEL_COUNT"].ToString()) + "', '" + SqlText(row["LABEL_W"].ToString()) + "', '" + SqlText(row["LABEL_H"].ToString()) + "', '" + SqlText(row["SPEED"].ToString()) + "', '" + SqlText(row["DENSITY"].ToString()) + "', '" + SqlText(row["TPHBadDot"].ToString()) + "', '" + SqlText(row["TPHScanMileage"].ToString()) + "', '" + SqlText(row["TPHProfile"].ToString()) + "', '" + SqlText(row["Maintenance_Current"].ToString()) + "', '" + SqlText(row["Maintenance_Next"].ToString()) + "', '" + SqlText(row["TPH_Current"].ToString()) + "', '" + SqlText(row["TPH_Next"].ToString()) + "', '" + SqlText(row["Platen_Current"].ToString()) + "', '" + SqlText(row["Platen_Next"].ToString()) + "', '" + SqlText(row["Cutter_Current"].ToString()) + "', '" + SqlText(row["Cutter_Next"].ToString()) + "', '" + SqlText(row["Label_Current"].ToString()) + "', '" + SqlText(row["Label_Next"].ToString()) + "', '" + SqlText(row["Maintenance_Status"].ToString()) + "', '" + SqlText(row["PaperInfo"].ToString()) + "', '" + SqlText(row["RibbonInfo"].ToString()) + "');", m_dbConnection);
                             DBCommand.ExecuteNonQuery();
@@ -1927,7 +1928,7 @@ UPDATE [PrinterList] SET [PrinterName] = @PrinterName, [ManualName] = @ManualNam
                                 }
                             }
                             SortedList set = new SortedList();
-                            set.Add("StatisticsData", new UsageCalculator(memberOrders, 0));
+                            set.Add("StatisticsData", new StatisticsData(memberOrders, 0));
                             SortedList parameters = new SortedList();
                             parameters.Add("Reports", memberOrders);
                             parameters.Add("SelectedDevices", rows[i]);
@@ -1974,7 +1975,7 @@ UPDATE [PrinterList] SET [PrinterName] = @PrinterName, [ManualName] = @ManualNam
                 return mySeries;
             }
             try {
-                foreach (var value in Enum.GetValues(typeof(UsageCalculator.ChannelId))) {
+                foreach (var value in Enum.GetValues(typeof(StatisticsData.Type))) {
                     DataPointList.Add(new List<DataPoint>());
                 }
                 bool samedate = DateTime.Equals(Reports[0].Time.Date, Reports[Reports.Count - 1].Time.Date);
@@ -1983,28 +1984,28 @@ UPDATE [PrinterList] SET [PrinterName] = @PrinterName, [ManualName] = @ManualNam
                         if ((i == Reports.Count - 1 || !DateTime.Equals(Reports[i].Time.Date, Reports[i + 1].Time.Date)) || ((i == 0) && Reports.Count > 1) || (samedate && i == Reports.Count - 1)) {
                             if (Reports[i].Maintenance_Current.IsNumeric()) {
                                 double data_cm = Parser.Dot2Km(Reports[i].Maintenance_Current, Reports[i].DPI);
-                                DataPointList[(int)UsageCalculator.ChannelId.Maintenance].Add(new DataPoint(Reports[i].Time.ToOADate(), data_cm));
+                                DataPointList[(int)StatisticsData.Type.Maintenance].Add(new DataPoint(Reports[i].Time.ToOADate(), data_cm));
                             }
                             if (Reports[i].TPH_Current.IsNumeric()) {
                                 double data_cm = Parser.Dot2Km(Reports[i].TPH_Current, Reports[i].DPI);
-                                DataPointList[(int)UsageCalculator.ChannelId.TPH].Add(new DataPoint(Reports[i].Time.ToOADate(), data_cm));
+                                DataPointList[(int)StatisticsData.Type.TPH].Add(new DataPoint(Reports[i].Time.ToOADate(), data_cm));
                             }
                             if (Reports[i].Platen_Current.IsNumeric()) {
                                 double data_cm = Parser.Dot2Km(Reports[i].Platen_Current, Reports[i].DPI);
-                                DataPointList[(int)UsageCalculator.ChannelId.Platen].Add(new DataPoint(Reports[i].Time.ToOADate(), data_cm));
+                                DataPointList[(int)StatisticsData.Type.Platen].Add(new DataPoint(Reports[i].Time.ToOADate(), data_cm));
                             }
                             if (Reports[i].Cutter_Current.IsNumeric()) {
                                 double data_cm = Convert.ToDouble(Reports[i].Cutter_Current, CultureInfo.InvariantCulture);
-                                DataPointList[(int)UsageCalculator.ChannelId.Cutter].Add(new DataPoint(Reports[i].Time.ToOADate(), data_cm));
+                                DataPointList[(int)StatisticsData.Type.Cutter].Add(new DataPoint(Reports[i].Time.ToOADate(), data_cm));
                             }
                             if (Reports[i].Label_Current.IsNumeric()) {
                                 double data_cm = Convert.ToDouble(Reports[i].Label_Current, CultureInfo.InvariantCulture);
-                                DataPointList[(int)UsageCalculator.ChannelId.Label].Add(new DataPoint(Reports[i].Time.ToOADate(), data_cm));
+                                DataPointList[(int)StatisticsData.Type.Label].Add(new DataPoint(Reports[i].Time.ToOADate(), data_cm));
                             }
                         }
                     }
                 }
-                foreach (var value in Enum.GetValues(typeof(UsageCalculator.ChannelId))) {
+                foreach (var value in Enum.GetValues(typeof(StatisticsData.Type))) {
                     int i = (int)value;
                     Structure.MySeries mySeries_tmp = new Structure.MySeries(DataPointList[i], Create_LifeCycle_newSeries(r));
                     mySeries.Add(mySeries_tmp);
@@ -2030,11 +2031,11 @@ UPDATE [PrinterList] SET [PrinterName] = @PrinterName, [ManualName] = @ManualNam
             newSeries.LegendText = printername;
             newSeries.ToolTip = "";
             newSeries.XValueType = ChartValueType.Date;
-            if (ChartPalette.UsedColors.Contains(Key_str)) {
-                newSeries.Color = (Color)ChartPalette.UsedColors[Key_str];
+            if (ChartColors.color_string_ht.Contains(Key_str)) {
+                newSeries.Color = (Color)ChartColors.color_string_ht[Key_str];
             } else {
-                newSeries.Color = ChartPalette.NextColor(ChartPalette.UsedColors);
-                ChartPalette.UsedColors.Add(Key_str, newSeries.Color);
+                newSeries.Color = ChartColors.newColorGen(ChartColors.color_string_ht);
+                ChartColors.color_string_ht.Add(Key_str, newSeries.Color);
             }
             return newSeries;
         }

@@ -107,6 +107,7 @@ namespace VELSANIX.GlobalData
             {"Printer Configuration","Printer Configuration"},
             {"RTC Setup","RTC Setup"},
             {"MQTT Setup","MQTT Setup"},
+            {"SOTI Setup","MQTT Setup"},
             {"AutoID Data Manager","AutoID Data Manager"},
             {"Media Profiler","Media Profiler"},
             {"RFID Profiler", "RFID Profiler" },

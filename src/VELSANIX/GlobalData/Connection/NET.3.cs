@@ -9,7 +9,7 @@ namespace VELSANIX.GlobalData.Connection
     /// Replaces the inherited SetPrinterConfig when support6101 is set; otherwise the base version
     /// runs.
     /// </summary>
-    public class NET : IO_INTERFACE
+    public partial class NET : IO_INTERFACE
     {
         /// <summary>
         /// Sends every setting whose flag is on. Certificates go first on the data port. The rest

@@ -521,8 +521,8 @@ namespace VELSANIX.GlobalData.Connection {
                         iRtn = CheckKeyword_Quick(bytJsonCmd, (string)null, ref strResult, false, 1000);
                         if (iRtn == 0)
                         {
-                            JsonHelper.JsonObject getResult = null;
-                            getResult = JsonHelper.JsonObject.Parse(strResult);
+                            Newtonsoft.Json.Linq.JObject getResult = null;
+                            getResult = Newtonsoft.Json.Linq.JObject.Parse(strResult);
                             // A reply without Content or MQTT.TopicPrefix throws here, and the
                             // catch below clears the prefix. On success the flag is not touched,
                             // so it keeps its initial value.

@@ -9,7 +9,9 @@ using System.Text;
 using System.Text.RegularExpressions;
 using System.Threading;
 using VELSANIX.GlobalData;
-using CatalogClasses;
+using Newtonsoft.Json.Linq;
+using JsonObject = Newtonsoft.Json.Linq.JObject;
+using ResponseValue = Newtonsoft.Json.Linq.JToken;
 using XmlNodes;
 using XmlWriters;
 
@@ -18,7 +20,7 @@ namespace VELSANIX.GlobalData.Connection
     /// <summary>
     /// 6101 command settings support of Status/Get/Set about NET.
     /// </summary>
-    public class NET : IO_INTERFACE
+    public partial class NET : IO_INTERFACE
     {
         public const int udp_port = 22368;
         /// <summary>
@@ -93,7 +95,7 @@ namespace VELSANIX.GlobalData.Connection
                 if (CheckKeyword(arrayToSend,
                     null, ref result, false, 500) == 0)
                 {
-                    JsonObject content = JsonObject.a(result)["Content"] as JsonObject;
+                    JsonObject content = JsonObject.Parse(result)["Content"] as JsonObject;
 
                     if (content != null)
                     {
@@ -101,49 +103,49 @@ namespace VELSANIX.GlobalData.Connection
                         // test. A flag of 0 tells callers the matching string was not reported and
                         // stays empty.
                         ResponseValue AppSetting = content["Ethernet.IPMode"];
-                        if (AppSetting != null && AppSetting.j() != ResponseStatus.Value10)
+                        if (AppSetting != null && AppSetting.Type != JTokenType.Null)
                         {
                             _ipv6.IPV4ModeFlag = 1;
                             _ipv6.IPV4Mode = AppSetting.ToString();
                         }
 
                         AppSetting = content["Ethernet.IPv6.Mode"];
-                        if (AppSetting != null && AppSetting.j() != ResponseStatus.Value10)
+                        if (AppSetting != null && AppSetting.Type != JTokenType.Null)
                         {
                             _ipv6.IPV6ModeFlag = 1;
                             _ipv6.IPV6Mode = AppSetting.ToString();
                         }
 
                         AppSetting = content["Ethernet.IPv6.IP"];
-                        if (AppSetting != null && AppSetting.j() != ResponseStatus.Value10)
+                        if (AppSetting != null && AppSetting.Type != JTokenType.Null)
                         {
                             _ipv6.IPV6AddressFlag = 1;
                             _ipv6.IPV6Address = AppSetting.ToString();
                         }
 
                         AppSetting = content["Ethernet.IPv6.Prefix-d"];
-                        if (AppSetting != null && AppSetting.j() != ResponseStatus.Value10)
+                        if (AppSetting != null && AppSetting.Type != JTokenType.Null)
                         {
                             _ipv6.IPV6PrefixFlag = 1;
                             _ipv6.IPV6Prefix = AppSetting.ToString();
                         }
 
                         AppSetting = content["Ethernet.IPv6.Gateway"];
-                        if (AppSetting != null && AppSetting.j() != ResponseStatus.Value10)
+                        if (AppSetting != null && AppSetting.Type != JTokenType.Null)
                         {
                             _ipv6.IPV6GatewayFlag = 1;
                             _ipv6.IPV6Gateway = AppSetting.ToString();
                         }
 
                         AppSetting = content["Ethernet.IPv6.DNSSrvAddr1"];
-                        if (AppSetting != null && AppSetting.j() != ResponseStatus.Value10)
+                        if (AppSetting != null && AppSetting.Type != JTokenType.Null)
                         {
                             _ipv6.DNSSrv1Flag = 1;
                             _ipv6.DNSSrv1 = AppSetting.ToString();
                         }
 
                         AppSetting = content["Ethernet.IPv6.DNSSrvAddr2"];
-                        if (AppSetting != null && AppSetting.j() != ResponseStatus.Value10)
+                        if (AppSetting != null && AppSetting.Type != JTokenType.Null)
                         {
                             _ipv6.DNSSrv2Flag = 1;
                             _ipv6.DNSSrv2 = AppSetting.ToString();
@@ -1002,9 +1004,9 @@ namespace VELSANIX.GlobalData.Connection
             sUtil.err_code = IPAddress.HostToNetworkOrder((Int16)0);
 
             UDP_discover_cmd = Parser.StructToByte(sUtil);
-            // Sent once to the limited broadcast address on udp_port. Only printers on the local
-            // segment can answer.
-            senderSocket.SendTo(UDP_discover_cmd, new IPEndPoint(IPAddress.Parse("255.255.255.255"), udp_port));
+            // Sent once to Global.DiscoveryAddress (the limited broadcast unless configured
+            // otherwise) on udp_port.
+            senderSocket.SendTo(UDP_discover_cmd, new IPEndPoint(IPAddress.Parse(Global.DiscoveryAddress), udp_port));
 
             int Count = 0;
             EndPoint epSender = new IPEndPoint(IPAddress.Any, 0);
@@ -1049,19 +1051,6 @@ namespace VELSANIX.GlobalData.Connection
 
             return ipList;
         }
-
-        /// <summary>
-        /// Single-bit masks for the error byte of the discovery status; Convert.ToInt32("40", 16)
-        /// is 0x40.
-        /// </summary>
-        protected static int ERROR_TPH_OPEN = Convert.ToInt32("01", 16);
-        protected static int ERROR_PAPER_JAM = Convert.ToInt32("02", 16);
-        protected static int ERROR_PAPER_EMPTY = Convert.ToInt32("04", 16);
-        protected static int ERROR_RIBBON_JAM = Convert.ToInt32("08", 16);
-        protected static int ERROR_RIBBON_EMPTY = Convert.ToInt32("10", 16);
-        protected static int ERROR_CUTTER = Convert.ToInt32("20", 16);
-        protected static int ERROR_TPH_OVERHEAT = Convert.ToInt32("40", 16);
-        protected static int ERROR_MOTOR_OVERHEAT = Convert.ToInt32("80", 16);
 
         /// <summary>
         /// Returns five strings in this order: name, MAC, IP, model and status text.
@@ -1181,10 +1170,5 @@ namespace VELSANIX.GlobalData.Connection
             }
         }
 
-        /// <summary>
-        /// Static and shared by all callers; broadcast_discover overwrites every field before each
-        /// send.
-        /// </summary>
-        protected static Structure.UTILHEADER sUtil;
     }
 }

@@ -14,7 +14,6 @@ namespace VELSANIX.GlobalData.Connection
     using System.Text;
     using System.Threading;
     using System.Text.RegularExpressions;
-    using CommonLib;
     using System.Diagnostics;
     using System.Windows.Forms;
     using SnmpSharpNet;

@@ -7,7 +7,7 @@ using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using System.Net.Sockets;
-using CatalogClasses;
+using JsonObject = Newtonsoft.Json.Linq.JObject;
 
 namespace VELSANIX.GlobalData.Connection
 {
@@ -16,7 +16,7 @@ namespace VELSANIX.GlobalData.Connection
     /// REPORT text commands or, when support6101 is set, one batched keyed query whose reply
     /// Parser.Split6101Result turns into a key-to-value list.
     /// </summary>
-    public class NET : IO_INTERFACE
+    public partial class NET : IO_INTERFACE
     {
         /// <summary>
         /// Returns 0 on success, 1 when the command port cannot be opened or a connect times out, 2

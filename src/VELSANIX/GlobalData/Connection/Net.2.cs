@@ -9,14 +9,8 @@ namespace VELSANIX.GlobalData.Connection
     /// Reads printer state and the wireless wait time over the command port. support6101 chooses
     /// between two command sets and two reply layouts.
     /// </summary>
-    public class NET : IO_INTERFACE
+    public partial class NET : IO_INTERFACE
     {
-        /// <summary>
-        /// When true, status comes from the R10B reply and the wait time from R534. When false, the
-        /// extended ask command and the diagnostic report are used.
-        /// </summary>
-        public bool support6101 = false;
-
         /// <summary>
         /// Returns a display string and never throws. "Offline" means the port did not open, the
         /// send failed or the reply was rejected. "Please Retry" means the reply was too short or

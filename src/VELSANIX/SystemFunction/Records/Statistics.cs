@@ -7,7 +7,6 @@ using System.Management;
 using System.Windows.Forms.DataVisualization.Charting;
 using System.Globalization;
 using VELSANIX.SystemFunction;
-using VELSANIX.QUARITOProtocol;
 
 namespace VELSANIX.SystemFunction.Records
 {

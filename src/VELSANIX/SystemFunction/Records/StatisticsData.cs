@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using VELSANIX.GlobalData;
-using VELSANIX.GlobalData.Structure;
+using static VELSANIX.GlobalData.Structure;
 
 namespace VELSANIX.SystemFunction.Records
 {

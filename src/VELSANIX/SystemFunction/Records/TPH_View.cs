@@ -48,7 +48,7 @@ namespace VELSANIX.SystemFunction.Records
         {
             if (DeviceReport_withTPH.Count > 0)
             {
-                System.Drawing.Bitmap bmp = VELSANIX.Parser.GenerateTPHImage(DeviceReport_withTPH[comboBox_Date.SelectedIndex].TPHProfile);
+                System.Drawing.Bitmap bmp = Parser.GenerateTPHImage(DeviceReport_withTPH[comboBox_Date.SelectedIndex].TPHProfile);
                 pictureBox_tph.Image = bmp;
                 // The replaced bitmap is not disposed here, so only a collection frees it.
                 GC.Collect();
