@@ -258,6 +258,7 @@ namespace VELSANIX.GlobalData
         }
         public static void Disconnect() {
             m_dbConnection.Close();
+            m_dbConnection = null;
         }
 
         public static bool HasColumn(SQLiteDataReader reader, string columnName)
