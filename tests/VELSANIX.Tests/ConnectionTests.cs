@@ -14,7 +14,7 @@ namespace VELSANIX.Tests
         {
             using (StandIn s = new StandIn())
             {
-                Structure.DeviceInfo d = s.NetDevice();
+                Structure.DeviceInfo d = s.NetDevice(probe: false);
                 Assert.Equal(0, ((NET)d._io_interface).AddDeviceGetDeviceInfo(true));
                 Assert.Equal("LP-4000", d._model_name);
                 Assert.Equal("SN000001", d._serial);
@@ -30,7 +30,6 @@ namespace VELSANIX.Tests
             using (StandIn s = new StandIn())
             {
                 d = s.NetDevice();
-                d._io_interface.GetDeviceInfo(false);
                 Assert.Equal("Ready", d._status);
                 s.Printer.Status = "Head Open";
                 d._io_interface.GetDeviceInfo(false);
