@@ -6,7 +6,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.IO.Ports;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
@@ -27,6 +26,12 @@ namespace PrinterStandIn
         public Dictionary<string, string> Keys = new Dictionary<string, string>();
         /// <summary>Values by name of the text protocol (DIAGNOSTIC REPORT NAME / "NAME value").</summary>
         public Dictionary<string, string> Text = new Dictionary<string, string>();
+        /// <summary>Text names that are the same setting as a key of the keyed protocol.</summary>
+        public static readonly Dictionary<string, string> TextKey = new Dictionary<string, string> {
+            { "SPEED", "201" }, { "DENSITY", "202" }, { "PAPERWIDTH", "204" }, { "PAPERHEIGHT", "205" }, { "SENSORMODE", "206" },
+            { "GAPINTEN", "21D" }, { "BLINEINTEN", "21E" }, { "CONINTEN", "21F" }, { "AUTOTHRESHOLD", "220" },
+            { "GAPSENSOR", "008" }, { "BLINESENSOR", "009" }, { "CODEPAGE", "218" }, { "COUNTRY", "219" },
+            { "BAUDRATE", "301" }, { "PARITY", "302" }, { "DATABIT", "303" }, { "STOPBIT", "304" } };
         /// <summary>Values by name of the JSON Cfg.Item channel.</summary>
         public Dictionary<string, string> Json = new Dictionary<string, string>();
         /// <summary>Files by memory device ("F", "C", "U", "E"), each name to its bytes.</summary>
@@ -82,17 +87,6 @@ namespace PrinterStandIn
             Keys["P22"] = "1";
             Json["MQTT.TopicPrefix"] = "printers";
             Json["Ethernet.IPMode"] = "DHCP";
-            Text["SENSORMODE"] = "0";
-            Text["GAPINTEN"] = "3";
-            Text["BLINEINTEN"] = "4";
-            Text["CONINTEN"] = "5";
-            Text["AUTOTHRESHOLD"] = "120";
-            Text["GAPSENSOR"] = "10,20,30,200,210,220";
-            Text["BLINESENSOR"] = "40,50,60,180,190,195";
-            Text["SPEED"] = "4";
-            Text["DENSITY"] = "8";
-            Text["PAPERWIDTH"] = "100";
-            Text["PAPERHEIGHT"] = "50";
         }
 
         /// <summary>Ready, or one of the status texts the program shows (sets status key 10B).</summary>
@@ -130,10 +124,9 @@ namespace PrinterStandIn
         public void StartSerial(string path)
         {
             running = true;
-            SerialPort port = new SerialPort(path, 9600);
-            port.Open();
+            FileStream port = new FileStream(path, FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite, 1);
             lock (open) open.Add(port);
-            new Thread(() => Serve(port.BaseStream)) { IsBackground = true }.Start();
+            new Thread(() => Serve(port)) { IsBackground = true }.Start();
         }
 
         public void Stop()
@@ -442,6 +435,7 @@ namespace PrinterStandIn
                         if (name.StartsWith("FILES")) v = string.Join("*", Files[name.Substring(5)].Keys);
                         else if (name.StartsWith("PHYSICALSPACE")) v = "1048576";
                         else if (name.StartsWith("FREESPACE")) v = (1048576 - Files[name.Substring(9)].Values.Sum(f => f.Length)).ToString();
+                        else if (TextKey.ContainsKey(name)) v = Value(TextKey[name]) ?? "";
                         else if (!Text.TryGetValue(name, out v)) v = "";
                         break;
                 }
@@ -463,6 +457,7 @@ namespace PrinterStandIn
                 string name = line.Substring(0, space);
                 int clock = Array.IndexOf(new[] { "YEAR", "MONTH", "DATE", "HOUR", "MINUTE", "SECOND" }, name);
                 if (clock >= 0) SetClock(clock, line.Substring(space + 1));
+                else if (TextKey.ContainsKey(name)) Keys[TextKey[name]] = line.Substring(space + 1);
                 else Text[name] = line.Substring(space + 1);
             }
             return new byte[0];

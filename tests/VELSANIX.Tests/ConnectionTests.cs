@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Text;
 using System.Threading;
 using VELSANIX.GlobalData;
 using VELSANIX.GlobalData.Connection;
@@ -37,6 +38,74 @@ namespace VELSANIX.Tests
             }
             Assert.Equal(1, d._io_interface.GetDeviceInfo(false));
             Assert.Equal("Offline", d._status);
+        }
+
+        [Fact]
+        public void ConfigurationReadsBackWhatWasSet()
+        {
+            using (StandIn s = new StandIn())
+            {
+                Structure.DeviceInfo d = s.NetDevice();
+                PrinterConfigStruct set = new PrinterConfigStruct();
+                set.Speed = 6;
+                set.SpeedFlag = FUNC_FLAG.ON;
+                set.Density = 11;
+                set.DensityFlag = FUNC_FLAG.ON;
+                d._io_interface.SetPrinterConfig(set);
+                Assert.True(Ui.WaitFor(() => s.Printer.Keys["201"] == "6", 5000));
+
+                PrinterConfigStruct got = new PrinterConfigStruct();
+                d._io_interface.GetPrinterConfig(ref got);
+                Assert.Equal(6f, got.Speed);
+                Assert.Equal(11, got.Density);
+                Assert.Equal(FUNC_FLAG.ON, got.DensityFlag);
+            }
+        }
+
+        [Fact]
+        public void UtilityCommandsReachThePrinter()
+        {
+            using (StandIn s = new StandIn())
+            {
+                Structure.DeviceInfo d = s.NetDevice();
+                d._io_interface.ResetPrinter();
+                d._io_interface.PrintTestPage();
+                Assert.True(Ui.WaitFor(() => s.Printer.Got("ESC!R") && s.Printer.Got("SELFTEST PATTERN"), 5000));
+            }
+        }
+
+        [Fact]
+        public void KeywordReplyIsFoundAndAMissingOneReported()
+        {
+            using (StandIn s = new StandIn())
+            {
+                Structure.DeviceInfo d = s.NetDevice();
+                string value = "";
+                Assert.Equal(0, d._io_interface.CheckKeyword(Encoding.ASCII.GetBytes("\x1B\x02R102\x03"), "\x03", ref value));
+                Assert.Equal("SN000001", Parser.Split6101Result(value)["102"]);
+                Assert.Equal(3, d._io_interface.CheckKeyword(Encoding.ASCII.GetBytes("\x1B\x02W999:1;\x03"), "\x03", ref value));
+            }
+        }
+
+        [Fact]
+        public void DiscoveryFindsThePrinter()
+        {
+            using (StandIn s = new StandIn())
+                Assert.Equal(new List<string> { "127.0.0.1" }, NET.broadcast_discover());
+        }
+
+        [Fact]
+        public void AddressSweepStoresThePrintersMac()
+        {
+            using (StandIn s = new StandIn())
+            {
+                FileIO.Init();
+                Global.SNMP_SubnetList.Clear();
+                Global.SNMP_SubnetList.Add("127.0.0.*");
+                NET.Refresh_MappingTable();
+                Assert.Equal("127.0.0.1", FileIO.SNMP_GetIPbyMAC("00 1B 82 00 00 01"));
+                Global.SNMP_SubnetList.Clear();
+            }
         }
     }
 }

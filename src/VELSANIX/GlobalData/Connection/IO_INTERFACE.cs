@@ -343,7 +343,7 @@ namespace VELSANIX.GlobalData.Connection
                     else
                         converted = Convert.ChangeType(Convert.ToDouble(value, CultureInfo.InvariantCulture), field.FieldType, CultureInfo.InvariantCulture);
                     field.SetValue(boxed, converted);
-                    typeof(PrinterConfigStruct).GetField(TextSettings[i, 1] + "Flag").SetValue(boxed, FUNC_FLAG.ON);
+                    typeof(PrinterConfigStruct).GetField(TextSettings[i, 1] + "Flag").SetValue(boxed, (byte)FUNC_FLAG.ON);
                 }
                 PrinterConfigStruct filled = (PrinterConfigStruct)boxed;
                 filled.Serial = TextQuery("SERIAL") ?? "";
@@ -364,7 +364,7 @@ namespace VELSANIX.GlobalData.Connection
             List<KeyValuePair<string, string>> settings = new List<KeyValuePair<string, string>>();
             for (int i = 0; i < TextSettings.GetLength(0); i++)
             {
-                if ((int)typeof(PrinterConfigStruct).GetField(TextSettings[i, 1] + "Flag").GetValue(_config) != FUNC_FLAG.ON)
+                if (Convert.ToInt32(typeof(PrinterConfigStruct).GetField(TextSettings[i, 1] + "Flag").GetValue(_config)) != FUNC_FLAG.ON)
                     continue;
                 object value = typeof(PrinterConfigStruct).GetField(TextSettings[i, 1]).GetValue(_config);
                 string[] table = TextTable(TextSettings[i, 0]);
