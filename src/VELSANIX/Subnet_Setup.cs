@@ -11,9 +11,10 @@ namespace VELSANIX
     public class Subnet_Setup : Form
     {
         /// <summary>
-        /// Entries are stored with the ".*" suffix, for example "192.168.1.*".
+        /// Entries are stored with the ".*" suffix, for example "192.168.1.*". This is the
+        /// auto-renew-IP subnet list, Global.SNMP_SubnetList.
         /// </summary>
-        public static List<string> SNMP_SubnetList = new List<string>();
+        public static List<string> SNMP_SubnetList { get { return Global.SNMP_SubnetList; } set { Global.SNMP_SubnetList = value; } }
 
         private System.ComponentModel.IContainer components;
         private Button button_Subnet_Add;
