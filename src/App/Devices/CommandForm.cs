@@ -11,16 +11,16 @@ namespace App.Devices
     using System.Threading;
     using System.Threading.Tasks;
     using System.Windows.Forms;
-    using CatalogClasses;
     using Localization;
-    using D;
+    using JsonObject = Newtonsoft.Json.Linq.JObject;
+    using ValueConverter = Newtonsoft.Json.Linq.Extensions;
     using VELSANIX.GlobalData;
 
     /// <summary>
     /// Settings dialog that reads and writes one group of device settings. The Read and Apply
     /// buttons pick one of two paths: a direct TCP exchange with a single host, or a job run over
     /// every selected row through each device's own I/O interface. All network work runs inside a
-    /// modal ProgressDialog.
+    /// modal TimeWaitingDialog_BGWorker.
     /// </summary>
     public class CommandForm : Form
     {
@@ -29,7 +29,7 @@ namespace App.Devices
         /// A new dialog is created for every Read or Apply click. Worker_Completed closes whichever
         /// one this field holds last.
         /// </summary>
-        private ProgressDialog progressDialog;
+        private TimeWaitingDialog_BGWorker progressDialog;
         /// <summary>
         /// Set once in the constructor. 0 enables the first value box; any other value enables the
         /// second value box instead.
@@ -218,11 +218,11 @@ namespace App.Devices
                 this.secondResultQuery = LazyStrings.pe();
                 this.secondResultQuery += LazyStrings.pB();
 
-                this.progressDialog = new ProgressDialog();
-                this.progressDialog.A(new DoWorkEventHandler(this.SendRequestWorker));
-                this.progressDialog.A(new RunWorkerCompletedEventHandler(this.Worker_Completed));
-                this.progressDialog.A(Global.language_data[LazyStrings.CachedString11()].ToString());
-                this.progressDialog.A(sortedListArgument1);
+                this.progressDialog = new TimeWaitingDialog_BGWorker();
+                this.progressDialog.setDoWork(new DoWorkEventHandler(this.SendRequestWorker));
+                this.progressDialog.setRunWorkerCompleted(new RunWorkerCompletedEventHandler(this.Worker_Completed));
+                this.progressDialog.setLabelText(Global.language_data[LazyStrings.CachedString11()].ToString());
+                this.progressDialog.setArgs(sortedListArgument1);
                 this.progressDialog.StartPosition = FormStartPosition.CenterParent;
                 this.progressDialog.ShowDialog();
             }
@@ -255,11 +255,11 @@ namespace App.Devices
 
                 this.batchQuery += LazyStrings.pj();
 
-                this.progressDialog = new ProgressDialog();
-                this.progressDialog.A(new DoWorkEventHandler(this.RunTaskSet));
-                this.progressDialog.A(new RunWorkerCompletedEventHandler(this.Worker_Completed));
-                this.progressDialog.A(Global.language_data[LazyStrings.CachedString11()].ToString());
-                this.progressDialog.A(sortedListArgument0);
+                this.progressDialog = new TimeWaitingDialog_BGWorker();
+                this.progressDialog.setDoWork(new DoWorkEventHandler(this.RunTaskSet));
+                this.progressDialog.setRunWorkerCompleted(new RunWorkerCompletedEventHandler(this.Worker_Completed));
+                this.progressDialog.setLabelText(Global.language_data[LazyStrings.CachedString11()].ToString());
+                this.progressDialog.setArgs(sortedListArgument0);
                 this.progressDialog.StartPosition = FormStartPosition.CenterParent;
                 this.progressDialog.ShowDialog();
             }
@@ -408,11 +408,11 @@ namespace App.Devices
                     this.thirdValueCommand += LazyStrings.pB();
                 }
 
-                this.progressDialog = new ProgressDialog();
-                this.progressDialog.A(new DoWorkEventHandler(this.SendQueryWorker));
-                this.progressDialog.A(new RunWorkerCompletedEventHandler(this.Worker_Completed));
-                this.progressDialog.A(Global.language_data[LazyStrings.CachedString11()].ToString());
-                this.progressDialog.A(sortedListArgument1);
+                this.progressDialog = new TimeWaitingDialog_BGWorker();
+                this.progressDialog.setDoWork(new DoWorkEventHandler(this.SendQueryWorker));
+                this.progressDialog.setRunWorkerCompleted(new RunWorkerCompletedEventHandler(this.Worker_Completed));
+                this.progressDialog.setLabelText(Global.language_data[LazyStrings.CachedString11()].ToString());
+                this.progressDialog.setArgs(sortedListArgument1);
                 this.progressDialog.StartPosition = FormStartPosition.CenterParent;
                 this.progressDialog.ShowDialog();
             }
@@ -530,11 +530,11 @@ namespace App.Devices
                 }
                 this.batchCommand += LazyStrings.CachedString182();
 
-                this.progressDialog = new ProgressDialog();
-                this.progressDialog.A(new DoWorkEventHandler(this.ProcessRowsWithSetup));
-                this.progressDialog.A(new RunWorkerCompletedEventHandler(this.Worker_Completed));
-                this.progressDialog.A(Global.language_data[LazyStrings.CachedString11()].ToString());
-                this.progressDialog.A(sortedListArgument0);
+                this.progressDialog = new TimeWaitingDialog_BGWorker();
+                this.progressDialog.setDoWork(new DoWorkEventHandler(this.ProcessRowsWithSetup));
+                this.progressDialog.setRunWorkerCompleted(new RunWorkerCompletedEventHandler(this.Worker_Completed));
+                this.progressDialog.setLabelText(Global.language_data[LazyStrings.CachedString11()].ToString());
+                this.progressDialog.setArgs(sortedListArgument0);
                 this.progressDialog.StartPosition = FormStartPosition.CenterParent;
                 this.progressDialog.ShowDialog();
             }
@@ -651,7 +651,7 @@ namespace App.Devices
                                             // further requests.
                                             if (op.Contains(LazyStrings.CachedString183()))
                                             {
-                                                JsonObject cfmessage = JsonObject.a(op);
+                                                JsonObject cfmessage = JsonObject.Parse(op);
                                                 if (!string.IsNullOrEmpty(cfmessage[LazyStrings.CachedString183()][LazyStrings.Gk()].ToString()))
                                                 {
                                                     // socket reconnect
@@ -690,7 +690,7 @@ namespace App.Devices
                                                     System.Console.WriteLine(op);
                                                     if (op.Contains(LazyStrings.CachedString183()))
                                                     {
-                                                        cfmessage = JsonObject.a(op);
+                                                        cfmessage = JsonObject.Parse(op);
                                                         string st = cfmessage[LazyStrings.CachedString183()]?[LazyStrings.pv()]?.ToString() ?? LazyStrings.CachedString45();
                                                         // currentIndex is reused to carry the matched combo
                                                         // index. An unknown or missing value selects index
@@ -1015,7 +1015,7 @@ namespace App.Devices
 
                                             if (op.Contains(LazyStrings.CachedString183()))
                                             {
-                                                JsonObject cfmessage = JsonObject.a(op);
+                                                JsonObject cfmessage = JsonObject.Parse(op);
                                                 // The combined command is sent only when the
                                                 // handshake reply's Gk field has text.
                                                 if (!string.IsNullOrEmpty(cfmessage[LazyStrings.CachedString183()][LazyStrings.Gk()].ToString()))
@@ -1165,7 +1165,7 @@ namespace App.Devices
 
                     if (responsed.Contains(LazyStrings.CachedString183()))
                     {
-                        JsonObject cfmessage = JsonObject.a(responsed);
+                        JsonObject cfmessage = JsonObject.Parse(responsed);
                         // Only when the Gk field has text is the handshake socket closed and the
                         // query sequence started.
                         if (!string.IsNullOrEmpty(cfmessage[LazyStrings.CachedString183()][LazyStrings.Gk()].ToString()))
@@ -1245,7 +1245,7 @@ namespace App.Devices
         {
             if (response.Contains(LazyStrings.CachedString183()))
             {
-                JsonObject cfmessage = JsonObject.a(response);
+                JsonObject cfmessage = JsonObject.Parse(response);
                 if (step == 1)
                 {
                     string stx = cfmessage[LazyStrings.CachedString183()]?[LazyStrings.pv()]?.ToString() ?? LazyStrings.CachedString45();
@@ -1583,7 +1583,7 @@ namespace App.Devices
 
                     if (responsed.Contains(LazyStrings.CachedString183()))
                     {
-                        JsonObject cfmessage = JsonObject.a(responsed);
+                        JsonObject cfmessage = JsonObject.Parse(responsed);
                         // Commands are sent only when the handshake reply's Gk field has text.
                         // Otherwise the socket is simply closed.
                         if (!string.IsNullOrEmpty(cfmessage[LazyStrings.CachedString183()][LazyStrings.Gk()].ToString()))
@@ -1976,12 +1976,12 @@ namespace App.Devices
 
         /// <summary>
         /// Returns null when the CachedString183 object or the key is missing. Otherwise the value
-        /// is converted to T by ValueConverter.a.
+        /// is converted to T by ValueConverter.Value.
         /// </summary>
         private static T? ReadValue<T>(JsonObject message, string key) where T : struct
         {
             var token = message[LazyStrings.CachedString183()]?[key];
-            return token == null ? null : ValueConverter.a<T?>(token);
+            return token == null ? null : ValueConverter.Value<T?>(token);
         }
 
         public enum ChannelKind

@@ -7,6 +7,7 @@ using System.Collections.Generic;
 using System.Text.RegularExpressions;
 using VELSANIX.GlobalData;
 using Localization;
+using Connection = VELSANIX.GlobalData.Connection;
 
 namespace App.Devices
 {
@@ -291,7 +292,7 @@ namespace App.Devices
 
 		void Btn_RS232Setting_Click(object sender, EventArgs e)
 		{		
-			Connection.RS232Setup RS232setting = new Connection.RS232Setup(ref rs232_Config);
+			VELSANIX.RS232Setup RS232setting = new VELSANIX.RS232Setup(ref rs232_Config);
 			RS232setting.StartPosition = FormStartPosition.CenterParent;
 			RS232setting.ShowDialog();
 		}

@@ -54,7 +54,7 @@ namespace App.Devices
         /// that list are seen here.
         /// </summary>
         private readonly List<DataGridViewRow> selectedRows = new List<DataGridViewRow>();
-        private ProgressDialog progressDialog;
+        private TimeWaitingDialog_BGWorker progressDialog;
         private BackgroundWorker sendWorker;
 
         private DataGridViewRow targetRow;
@@ -340,12 +340,12 @@ namespace App.Devices
 
             // The progress dialog runs the read worker and stays modal until
             // ReadWorker_RunWorkerCompleted closes it.
-            progressDialog = new ProgressDialog();
+            progressDialog = new TimeWaitingDialog_BGWorker();
 
-            progressDialog.A(new DoWorkEventHandler(ReadWorker_DoWork));
-            progressDialog.A(new RunWorkerCompletedEventHandler(ReadWorker_RunWorkerCompleted));
+            progressDialog.setDoWork(new DoWorkEventHandler(ReadWorker_DoWork));
+            progressDialog.setRunWorkerCompleted(new RunWorkerCompletedEventHandler(ReadWorker_RunWorkerCompleted));
 
-            progressDialog.A(Global.language_data[LazyStrings.CachedString11()].ToString());
+            progressDialog.setLabelText(Global.language_data[LazyStrings.CachedString11()].ToString());
 
             progressDialog.StartPosition = FormStartPosition.CenterParent;
             progressDialog.ShowDialog();

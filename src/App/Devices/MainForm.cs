@@ -12,7 +12,9 @@ using System.Threading;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
 using VELSANIX.GlobalData;
-using CatalogClasses;
+using Newtonsoft.Json;
+using JsonObject = Newtonsoft.Json.Linq.JObject;
+using ValueConverter = Newtonsoft.Json.Linq.Extensions;
 using CatalogInterfaces;
 using Localization;
 
@@ -243,20 +245,20 @@ namespace App.Devices
                         {
                             using (JsonTextReader reader = new JsonTextReader(sr))
                             {
-                                C.Deserializer wxf = new C.Deserializer();
+                                JsonSerializer wxf = new JsonSerializer();
 
-                                ((C.IReaderSettings)reader).SupportMultipleContent = true;
+                                reader.SupportMultipleContent = true;
                                 while (reader.Read())
                                 {
-                                    if (reader.TokenType == C.JsonTokenType.StartObject)
+                                    if (reader.TokenType == JsonToken.StartObject)
                                     {
-                                        JsonObject objData4 = wxf.ReadObject<JsonObject>(reader);
+                                        JsonObject objData4 = wxf.Deserialize<JsonObject>(reader);
 
                                         string eventString = objData4[LazyStrings.CachedString157()].ToString();
 
                                         if (eventString.Contains(LazyStrings.CachedString834()))
                                         {
-                                            if (D.ValueConverter.getValueF<bool>(objData4[LazyStrings.CachedString183()][LazyStrings.CachedString1383()]))
+                                            if (ValueConverter.Value<bool>(objData4[LazyStrings.CachedString183()][LazyStrings.CachedString1383()]))
                                                 cnt_done++;
                                             else
                                                 cnt_fix++;
@@ -390,20 +392,20 @@ namespace App.Devices
                     {
                         using (JsonTextReader reader = new JsonTextReader(sr))
                         {
-                            C.Deserializer wxf = new C.Deserializer();
+                            JsonSerializer wxf = new JsonSerializer();
 
-                            ((C.IReaderSettings)reader).SupportMultipleContent = true;
+                            reader.SupportMultipleContent = true;
                             while (reader.Read())
                             {
-                                if (reader.TokenType == C.JsonTokenType.StartObject)
+                                if (reader.TokenType == JsonToken.StartObject)
                                 {
-                                    JsonObject objData4 = wxf.ReadObject<JsonObject>(reader);
+                                    JsonObject objData4 = wxf.Deserialize<JsonObject>(reader);
 
                                     string eventString = objData4[LazyStrings.CachedString157()].ToString();
 
                                     if (eventString.Contains(LazyStrings.CachedString834()))
                                     {
-                                        if (D.ValueConverter.getValueF<bool>(objData4[LazyStrings.CachedString183()][LazyStrings.CachedString1383()]))
+                                        if (ValueConverter.Value<bool>(objData4[LazyStrings.CachedString183()][LazyStrings.CachedString1383()]))
                                             cnt_done++;
                                         else
                                             cnt_fix++;
@@ -1018,7 +1020,7 @@ namespace App.Devices
 
         private bool HasContentCount(JsonObject obj, string text)
         {
-            return obj.getItem(text) != null;
+            return obj.GetValue(text) != null;
         }
 
         /// <summary>
@@ -1215,15 +1217,15 @@ namespace App.Devices
                             {
                                 using (JsonTextReader reader = new JsonTextReader(sr))
                                 {
-                                    C.Deserializer wxf = new C.Deserializer();
+                                    JsonSerializer wxf = new JsonSerializer();
 
-                                    ((C.IReaderSettings)reader).SupportMultipleContent = true;
+                                    reader.SupportMultipleContent = true;
                                     while (reader.Read())
                                     {
-                                        if (reader.TokenType != C.JsonTokenType.StartObject)
+                                        if (reader.TokenType != JsonToken.StartObject)
                                             continue;
 
-                                        JsonObject obj = wxf.ReadObject<JsonObject>(reader);
+                                        JsonObject obj = wxf.Deserialize<JsonObject>(reader);
 
                                         string eventString = obj[LazyStrings.CachedString157()].ToString();
 
@@ -1252,7 +1254,7 @@ namespace App.Devices
                                             data += ReadText(obj, LazyStrings.CachedString1409());
                                             data += LazyStrings.CachedString1480();
 
-                                            int level = D.ValueConverter.getValueF<int>(obj[LazyStrings.CachedString183()][LazyStrings.CachedString1405()]);
+                                            int level = ValueConverter.Value<int>(obj[LazyStrings.CachedString183()][LazyStrings.CachedString1405()]);
                                             string state = LazyStrings.CachedString1406();
 
                                             if (level == 0)
@@ -1439,21 +1441,21 @@ namespace App.Devices
             {
                 using (JsonTextReader reader = new JsonTextReader(sr))
                 {
-                    C.Deserializer wxf = new C.Deserializer();
+                    JsonSerializer wxf = new JsonSerializer();
 
-                    ((C.IReaderSettings)reader).SupportMultipleContent = true;
+                    reader.SupportMultipleContent = true;
                     while (reader.Read())
                     {
-                        if (reader.TokenType != C.JsonTokenType.StartObject)
+                        if (reader.TokenType != JsonToken.StartObject)
                             continue;
 
-                        JsonObject obj = wxf.ReadObject<JsonObject>(reader);
+                        JsonObject obj = wxf.Deserialize<JsonObject>(reader);
 
                         string eventString = obj[LazyStrings.CachedString157()].ToString();
 
                         if (eventString.Contains(LazyStrings.CachedString834()))
                         {
-                            if (D.ValueConverter.getValueF<bool>(obj[LazyStrings.CachedString183()][LazyStrings.CachedString1383()]))
+                            if (ValueConverter.Value<bool>(obj[LazyStrings.CachedString183()][LazyStrings.CachedString1383()]))
                                 done++;
                             else
                                 fix++;
@@ -1492,7 +1494,7 @@ namespace App.Devices
         private string ReadOptionalNumber(JsonObject obj, string checkKey, string valueKey)
         {
             if (HasContentCount(obj, checkKey))
-                return D.ValueConverter.getValueF<int>(obj[LazyStrings.CachedString183()][valueKey]).ToString();
+                return ValueConverter.Value<int>(obj[LazyStrings.CachedString183()][valueKey]).ToString();
 
             return LazyStrings.CachedString110();
         }
@@ -1548,15 +1550,15 @@ namespace App.Devices
             {
                 using (JsonTextReader reader = new JsonTextReader(sr))
                 {
-                    C.Deserializer wxf = new C.Deserializer();
+                    JsonSerializer wxf = new JsonSerializer();
 
-                    ((C.IReaderSettings)reader).SupportMultipleContent = true;
+                    reader.SupportMultipleContent = true;
                     while (reader.Read())
                     {
-                        if (reader.TokenType != C.JsonTokenType.StartObject)
+                        if (reader.TokenType != JsonToken.StartObject)
                             continue;
 
-                        JsonObject obj = wxf.ReadObject<JsonObject>(reader);
+                        JsonObject obj = wxf.Deserialize<JsonObject>(reader);
 
                         string eventString = obj[LazyStrings.CachedString157()].ToString();
 
@@ -1574,7 +1576,7 @@ namespace App.Devices
                             dateText = GetDateTime(path, total, out isEol, false);
                             string time = GetEventTime(path, dateText, isEol);
 
-                            int level = D.ValueConverter.getValueF<int>(obj[LazyStrings.CachedString183()][LazyStrings.CachedString1405()]);
+                            int level = ValueConverter.Value<int>(obj[LazyStrings.CachedString183()][LazyStrings.CachedString1405()]);
                             string state = LazyStrings.CachedString1406();
                             string stateText = LazyStrings.CachedString1407();
 
@@ -1605,7 +1607,7 @@ namespace App.Devices
                         }
                         else if (eventString.Contains(LazyStrings.CachedString834()))
                         {
-                            bool completed = D.ValueConverter.getValueF<bool>(obj[LazyStrings.CachedString183()][LazyStrings.CachedString1383()]);
+                            bool completed = ValueConverter.Value<bool>(obj[LazyStrings.CachedString183()][LazyStrings.CachedString1383()]);
 
                             resultSeq++;
                             seqText = LazyStrings.CachedString1417() + resultSeq.ToString() + LazyStrings.CachedString1151();

@@ -10,7 +10,8 @@ using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using CatalogClasses;
+using JsonObject = Newtonsoft.Json.Linq.JObject;
+using ValueConverter = Newtonsoft.Json.Linq.Extensions;
 using VELSANIX.GlobalData;
 using VELSANIX.GlobalData.Serialize;
 using static VELSANIX.GlobalData.Structure;
@@ -21,7 +22,7 @@ namespace App.Devices
 {
     public class PrinterSettingsForm : Form {
         protected Socket PrinterSocket;
-        private ProgressDialog _progressDialog;
+        private TimeWaitingDialog_BGWorker _progressDialog;
         private int _currentRowIndex;
         private IContainer components;
 
@@ -263,11 +264,11 @@ namespace App.Devices
         /// closes _progressDialog.
         /// </summary>
         private void ShowProgress(DoWorkEventHandler work, RunWorkerCompletedEventHandler completed, SortedList argument) {
-            _progressDialog = new ProgressDialog();
-            _progressDialog.A(work);
-            _progressDialog.A(completed);
-            _progressDialog.A(Global.language_data[ops.CachedString11()].ToString());
-            _progressDialog.A((object)argument);
+            _progressDialog = new TimeWaitingDialog_BGWorker();
+            _progressDialog.setDoWork(work);
+            _progressDialog.setRunWorkerCompleted(completed);
+            _progressDialog.setLabelText(Global.language_data[ops.CachedString11()].ToString());
+            _progressDialog.setArgs((object)argument);
             _progressDialog.StartPosition = FormStartPosition.CenterParent;
             _progressDialog.ShowDialog();
         }
@@ -438,7 +439,7 @@ namespace App.Devices
                 GetDevice(iface, address)._io_interface.SendLargeData_Check(Encoding.ASCII.GetBytes(command));
                 string response = ReadDeviceResponse(iface, address);
                 if (response.Contains(ops.CachedString183())) {
-                    if (!string.IsNullOrEmpty(JsonObject.a(response)[ops.CachedString183()][ops.Gk()].ToString())) {
+                    if (!string.IsNullOrEmpty(JsonObject.Parse(response)[ops.CachedString183()][ops.Gk()].ToString())) {
                         GetDevice(iface, address)._io_interface.OpenPort_Check();
                         GetDevice(iface, address)._io_interface.SendLargeData_Check(Encoding.ASCII.GetBytes(_setCommand));
                         response = ReadDeviceResponse(iface, address);
@@ -472,7 +473,7 @@ namespace App.Devices
                 GetDevice(iface, address)._io_interface.SendLargeData_Check(Encoding.ASCII.GetBytes(payload));
                 string response = ReadDeviceResponse(iface, address);
                 if (response.Contains(ops.CachedString183())) {
-                    if (!string.IsNullOrEmpty(JsonObject.a(response)[ops.CachedString183()][ops.Gk()].ToString())) {
+                    if (!string.IsNullOrEmpty(JsonObject.Parse(response)[ops.CachedString183()][ops.Gk()].ToString())) {
                         GetDevice(iface, address)._io_interface.OpenPort_Check();
                         GetDevice(iface, address)._io_interface.SendLargeData_Check(Encoding.ASCII.GetBytes(_queryCommand));
                         response = ReadDeviceResponse(iface, address);
@@ -551,7 +552,7 @@ namespace App.Devices
                 PrinterSocket.Send(Encoding.UTF8.GetBytes(query));
                 string responseData = ReceiveAll(PrinterSocket, 2000);
                 if (responseData.Contains(ops.CachedString183())
-                    && !string.IsNullOrEmpty(JsonObject.a(responseData)[ops.CachedString183()][ops.Gk()].ToString())) {
+                    && !string.IsNullOrEmpty(JsonObject.Parse(responseData)[ops.CachedString183()][ops.Gk()].ToString())) {
                     string receive;
                     Normal_send(PrinterSocket, _setCommand, out receive);
                 }
@@ -587,7 +588,7 @@ namespace App.Devices
                 PrinterSocket.Send(Encoding.UTF8.GetBytes(query));
                 string responseData = ReceiveAll(PrinterSocket, 2000);
                 if (responseData.Contains(ops.CachedString183())) {
-                    if (!string.IsNullOrEmpty(JsonObject.a(responseData)[ops.CachedString183()][ops.Gk()].ToString())) {
+                    if (!string.IsNullOrEmpty(JsonObject.Parse(responseData)[ops.CachedString183()][ops.Gk()].ToString())) {
                         // The socket is closed on this branch before reconnecting. The else branch
                         // closes it when the reply lacks CachedString183.
                         CloseSocket();
@@ -636,7 +637,7 @@ namespace App.Devices
         /// </summary>
         private static int? ReadNumber(JsonObject json, string key) {
             var value = json[ops.CachedString183()]?[key];
-            return value == null ? (int?)null : global::D.ValueConverter.a<int?>(value);
+            return value == null ? (int?)null : ValueConverter.Value<int?>(value);
         }
 
         /// <summary>
@@ -677,7 +678,7 @@ namespace App.Devices
         /// </summary>
         private void Handled_receive(string receive) {
             if (receive.Contains(ops.CachedString183())) {
-                JsonObject json = JsonObject.a(receive);
+                JsonObject json = JsonObject.Parse(receive);
 
                 int modeIndex;
                 switch (ReadNumber(json, ops.Rw())) {

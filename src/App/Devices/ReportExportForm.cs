@@ -17,6 +17,7 @@ using Global = VELSANIX.GlobalData.Global;
 using FileIO_SQLite = VELSANIX.GlobalData.FileIO_SQLite;
 using Parser = VELSANIX.GlobalData.Parser;
 using Structure = VELSANIX.GlobalData.Structure;
+using StatisticsData = VELSANIX.SystemFunction.Records.StatisticsData;
 using MessageBoxExIcon = Utils.MessageBoxExLib.MessageBoxExIcon;
 
 namespace App.Devices
@@ -34,7 +35,7 @@ namespace App.Devices
         private bool Date_Flag_End;
         private ColumnPickerDropDown _ColumnPickerDropDown;
         public static PreviewPanel PreviewPanel;
-        private ProgressDialog formWaiting;
+        private TimeWaitingDialog_BGWorker formWaiting;
         private IContainer components;
         private GroupBox groupBox_Statistics;
         private CheckedListBox Main_Statistics_List;
@@ -335,11 +336,11 @@ namespace App.Devices
             sta_para.Add(CachedString934(), checkBox_TPH_Profile.Checked);
             sta_para.Add(CachedString935(), checkBox_TPH_Profile_Image.Checked);
 
-            formWaiting = new ProgressDialog();
-            formWaiting.SetWatting(Global.language_data[CachedString11()].ToString());
-            formWaiting.SetArgument(sta_para);
-            formWaiting.SetDoWork(new DoWorkEventHandler(backgroundWorker_Create_Excel_DoWork));
-            formWaiting.SetRunWorkerCompleted(new RunWorkerCompletedEventHandler(backgroundWorker_Create_Excel_RunWorkerCompleted));
+            formWaiting = new TimeWaitingDialog_BGWorker();
+            formWaiting.setLabelText(Global.language_data[CachedString11()].ToString());
+            formWaiting.setArgs(sta_para);
+            formWaiting.setDoWork(new DoWorkEventHandler(backgroundWorker_Create_Excel_DoWork));
+            formWaiting.setRunWorkerCompleted(new RunWorkerCompletedEventHandler(backgroundWorker_Create_Excel_RunWorkerCompleted));
             formWaiting.StartPosition = FormStartPosition.CenterParent;
             // ShowDialog blocks until the progress dialog closes, so sta_para is cleared only
             // after the worker has finished.
@@ -1127,7 +1128,7 @@ namespace App.Devices
                                         }
                                     }
 
-                                    UsageCalculator calculator = null;
+                                    StatisticsData calculator = null;
                                     // The mode passed to the calculator depends on which sections
                                     // are enabled: 0 for both device and media figures, 1 for
                                     // device only, 2 for media only. If none is enabled the
@@ -1135,15 +1136,15 @@ namespace App.Devices
                                     // only run when their section is enabled.
                                     if (enable_devices && (enable_media | enable_paper | enable_ribbon))
                                     {
-                                        calculator = new UsageCalculator(Return_Device_List, 0);
+                                        calculator = new StatisticsData(Return_Device_List, 0);
                                     }
                                     else if (enable_devices)
                                     {
-                                        calculator = new UsageCalculator(Return_Device_List, 1);
+                                        calculator = new StatisticsData(Return_Device_List, 1);
                                     }
                                     else if (enable_media | enable_paper | enable_ribbon)
                                     {
-                                        calculator = new UsageCalculator(Return_Device_List, 2);
+                                        calculator = new StatisticsData(Return_Device_List, 2);
                                     }
                                     //Clear Container
                                     Return_Device_List.Clear();
@@ -1162,7 +1163,7 @@ namespace App.Devices
                                                 // position, not by checked position, while offset
                                                 // packs the values into consecutive columns for the
                                                 // checked items only.
-                                                double unit = calculator.Consumption[index];
+                                                double unit = calculator.LifeCycle[index];
                                                 string Trans_unit_str = CachedString197();
                                                 switch (distance_unit_selectedindex)
                                                 {
@@ -1200,10 +1201,10 @@ namespace App.Devices
                                         // statistics sheets were added before it.
                                         workSheet4 = package.Workbook.Worksheets[4];
 
-                                        for (int media_index = 0; media_index < calculator.GetPaperKeys().Length; media_index++)
+                                        for (int media_index = 0; media_index < calculator.GetLabelNames().Length; media_index++)
                                         {
-                                            string key = calculator.GetPaperKeys()[media_index];
-                                            double value = calculator.GetPaperTotal(key);
+                                            string key = calculator.GetLabelNames()[media_index];
+                                            double value = calculator.GetLabelLengthByKey(key);
                                             //Store
                                             if (MediaLength_Hashtable.Contains(key))
                                             {
@@ -1215,10 +1216,10 @@ namespace App.Devices
                                             }
                                         }
 
-                                        for (int ribbon_index = 0; ribbon_index < calculator.GetRibbonKeys().Length; ribbon_index++)
+                                        for (int ribbon_index = 0; ribbon_index < calculator.GetRibbonNames().Length; ribbon_index++)
                                         {
-                                            string key = calculator.GetRibbonKeys()[ribbon_index];
-                                            double value = calculator.GetRibbonTotal(key);
+                                            string key = calculator.GetRibbonNames()[ribbon_index];
+                                            double value = calculator.GetRibbonLengthByKey(key);
                                             //Store
                                             if (MediaLength_Hashtable_DeviceType.Contains(key))
                                             {
@@ -1238,7 +1239,7 @@ namespace App.Devices
                                                 // never used, and those keys are skipped. The sorted
                                                 // table can hold keys that earlier devices added and
                                                 // that this device lacks.
-                                                double media_value = calculator.GetPaperTotal((string)MediaLength_Hashtable.GetKey(index));
+                                                double media_value = calculator.GetLabelLengthByKey((string)MediaLength_Hashtable.GetKey(index));
                                                 if (media_value != -1)
                                                 {
                                                     switch (distance_unit_selectedindex_device)
@@ -1267,7 +1268,7 @@ namespace App.Devices
                                         {
                                             for (int index = 0; index < MediaLength_Hashtable_DeviceType.Count; index++)
                                             {
-                                                double device_value = calculator.GetRibbonTotal((string)MediaLength_Hashtable_DeviceType.GetKey(index));
+                                                double device_value = calculator.GetRibbonLengthByKey((string)MediaLength_Hashtable_DeviceType.GetKey(index));
                                                 if (device_value != -1)
                                                 {
                                                     switch (distance_unit_selectedindex_device)

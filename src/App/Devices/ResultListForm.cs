@@ -9,10 +9,13 @@ using System.IO;
 using TOOL;
 using VELSANIX.GlobalData;
 using Localization;
-using CatalogClasses;
 using CatalogInterfaces;
-using D;
-using C;
+using JsonObject = Newtonsoft.Json.Linq.JObject;
+using ResponseValue = Newtonsoft.Json.Linq.JToken;
+using ValueConverter = Newtonsoft.Json.Linq.Extensions;
+using Deserializer = Newtonsoft.Json.JsonSerializer;
+using JsonTextReader = Newtonsoft.Json.JsonTextReader;
+using JsonTokenType = Newtonsoft.Json.JsonToken;
 
 namespace App.Devices
 {
@@ -176,7 +179,7 @@ namespace App.Devices
         /// </summary>
         private bool ContainsJsonKey(JsonObject token, string key)
         {
-            return ((RowEditorDialog.ResponseValue)token).SelectToken(key) != null;
+            return ((ResponseValue)token).SelectToken(key) != null;
         }
         /// <summary>
         /// Adds one table row for an entry, chosen by the first testType match in the order below.
@@ -200,9 +203,9 @@ namespace App.Devices
             {
                 // For barcodes, a pass value of 0 means pass. Any other number is shown as a red
                 // FAIL.
-                int pass = ValueConverter.Value<int>((IEnumerable<RowEditorDialog.ResponseValue>)it["params"]["pass"]);
+                int pass = ValueConverter.Value<int>((IEnumerable<ResponseValue>)it["params"]["pass"]);
                 string name = it["params"]["name"].ToString();
-                int barLen = ValueConverter.Value<int>((IEnumerable<RowEditorDialog.ResponseValue>)it["params"]["barLen"]);
+                int barLen = ValueConverter.Value<int>((IEnumerable<ResponseValue>)it["params"]["barLen"]);
                 string barValue = it["params"]["barValue"].ToString();
                 // Only barcode entries whose name contains the message-barcode text advance the
                 // counter. Other barcodes reuse the current number, so labels can repeat, for
@@ -251,7 +254,7 @@ namespace App.Devices
             else if (t.Contains(Setting.Template.XML_PPM))
             {
                 // Here pass is read as a boolean, unlike the barcode branch.
-                bool pass = ValueConverter.Value<bool>((IEnumerable<RowEditorDialog.ResponseValue>)it["params"]["pass"]);
+                bool pass = ValueConverter.Value<bool>((IEnumerable<ResponseValue>)it["params"]["pass"]);
                 cv2 = cv2 + 1;
 
                  previousString = "PPM-"+cv2.ToString()+ Setting.Template.PPM_STEP_NAME;
@@ -344,7 +347,7 @@ namespace App.Devices
             }
             else if (t.Contains(Setting.Template.XML_RESULT))
             {
-                bool pass = ValueConverter.Value<bool>((IEnumerable<RowEditorDialog.ResponseValue>)it["params"]["pass"]);
+                bool pass = ValueConverter.Value<bool>((IEnumerable<ResponseValue>)it["params"]["pass"]);
                 cv2 = cv2 + 1;
                 previousString = "A-"+cv2.ToString() + Setting.Template.RESULT_STEP_NAME;
 
@@ -438,11 +441,11 @@ namespace App.Devices
 
             else if (t.Contains(Setting.Template.XML_SE_RESULT))
             {
-                bool pass = ValueConverter.Value<bool>((IEnumerable<RowEditorDialog.ResponseValue>)it["params"]["pass"]);
+                bool pass = ValueConverter.Value<bool>((IEnumerable<ResponseValue>)it["params"]["pass"]);
                 string name = it["params"]["name"].ToString();
                 // The time is appended to the millisecond suffix using the current culture's
                 // number format.
-                double time = ValueConverter.Value<double>((IEnumerable<RowEditorDialog.ResponseValue>)it["params"]["time"]);
+                double time = ValueConverter.Value<double>((IEnumerable<ResponseValue>)it["params"]["time"]);
 
                 cv2 = cv2 + 1;
                  previousString = "SE" + cv2.ToString() + Setting.Template.SE_STEP_NAME;

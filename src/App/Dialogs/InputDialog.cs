@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Runtime.CompilerServices;
 using VELSANIX;
+using GlobalData = VELSANIX.GlobalData;
 using Localization;
 
 namespace App.Dialogs

@@ -1,7 +1,8 @@
 using App.Devices;
-using CatalogClasses;
-using D;
-using E;
+using Newtonsoft.Json.Linq;
+using JsonObject = Newtonsoft.Json.Linq.JObject;
+using ResponseValue = Newtonsoft.Json.Linq.JToken;
+using ValueConverter = Newtonsoft.Json.Linq.Extensions;
 using Localization;
 using System;
 using System.Collections;
@@ -36,7 +37,7 @@ namespace App.Dialogs
         /// Set anew by each button click and closed by WorkCompleted once the background work
         /// finishes.
         /// </summary>
-        private ProgressDialog progressDialog = null;
+        private TimeWaitingDialog_BGWorker progressDialog = null;
         /// <summary>
         /// Index of the first row whose barcode tag is non-empty. Only the network path reads it,
         /// to fetch that row's address.
@@ -148,14 +149,14 @@ namespace App.Dialogs
                 if (!string.IsNullOrEmpty(suffix)) { commandText = commandText + suffix; }
                 commandText = commandText + LazyStrings.pB();
 
-                progressDialog = new ProgressDialog();
+                progressDialog = new TimeWaitingDialog_BGWorker();
                 // Registers the work, the completion handler, the caption and the arguments with
                 // the dialog before it is shown. ShowDialog blocks until WorkCompleted closes the
                 // dialog.
-                progressDialog.A(new DoWorkEventHandler(SendAndReceiveOnce));
-                progressDialog.A(new RunWorkerCompletedEventHandler(WorkCompleted));
-                progressDialog.A(Global.language_data[LazyStrings.CachedString11()].ToString());
-                progressDialog.A(args);
+                progressDialog.setDoWork(new DoWorkEventHandler(SendAndReceiveOnce));
+                progressDialog.setRunWorkerCompleted(new RunWorkerCompletedEventHandler(WorkCompleted));
+                progressDialog.setLabelText(Global.language_data[LazyStrings.CachedString11()].ToString());
+                progressDialog.setArgs(args);
                 progressDialog.StartPosition = FormStartPosition.CenterParent;
                 progressDialog.ShowDialog();
             }
@@ -176,11 +177,11 @@ namespace App.Dialogs
                 if (!string.IsNullOrEmpty(suffix)) { commandText = commandText + suffix; }
                 commandText = commandText + LazyStrings.pj();
 
-                progressDialog = new ProgressDialog();
-                progressDialog.A(new DoWorkEventHandler(RunBatchWork));
-                progressDialog.A(new RunWorkerCompletedEventHandler(WorkCompleted));
-                progressDialog.A(Global.language_data[LazyStrings.CachedString11()].ToString());
-                progressDialog.A(args);
+                progressDialog = new TimeWaitingDialog_BGWorker();
+                progressDialog.setDoWork(new DoWorkEventHandler(RunBatchWork));
+                progressDialog.setRunWorkerCompleted(new RunWorkerCompletedEventHandler(WorkCompleted));
+                progressDialog.setLabelText(Global.language_data[LazyStrings.CachedString11()].ToString());
+                progressDialog.setArgs(args);
                 progressDialog.StartPosition = FormStartPosition.CenterParent;
                 progressDialog.ShowDialog();
             }
@@ -232,11 +233,11 @@ namespace App.Dialogs
                 string request = LazyStrings.pA();
                 args.Add(LazyStrings.CachedString157(), request);
 
-                progressDialog = new ProgressDialog();
-                progressDialog.A(new DoWorkEventHandler(SendAndReceive));
-                progressDialog.A(new RunWorkerCompletedEventHandler(WorkCompleted));
-                progressDialog.A(Global.language_data[LazyStrings.CachedString11()].ToString());
-                progressDialog.A(args);
+                progressDialog = new TimeWaitingDialog_BGWorker();
+                progressDialog.setDoWork(new DoWorkEventHandler(SendAndReceive));
+                progressDialog.setRunWorkerCompleted(new RunWorkerCompletedEventHandler(WorkCompleted));
+                progressDialog.setLabelText(Global.language_data[LazyStrings.CachedString11()].ToString());
+                progressDialog.setArgs(args);
                 progressDialog.StartPosition = FormStartPosition.CenterParent;
                 progressDialog.ShowDialog();
             }
@@ -250,11 +251,11 @@ namespace App.Dialogs
                 string request = LazyStrings.pF();
                 args.Add(LazyStrings.CachedString157(), request);
 
-                progressDialog = new ProgressDialog();
-                progressDialog.A(new DoWorkEventHandler(RunBatchWork));
-                progressDialog.A(new RunWorkerCompletedEventHandler(WorkCompleted));
-                progressDialog.A(Global.language_data[LazyStrings.CachedString11()].ToString());
-                progressDialog.A(args);
+                progressDialog = new TimeWaitingDialog_BGWorker();
+                progressDialog.setDoWork(new DoWorkEventHandler(RunBatchWork));
+                progressDialog.setRunWorkerCompleted(new RunWorkerCompletedEventHandler(WorkCompleted));
+                progressDialog.setLabelText(Global.language_data[LazyStrings.CachedString11()].ToString());
+                progressDialog.setArgs(args);
                 progressDialog.StartPosition = FormStartPosition.CenterParent;
                 progressDialog.ShowDialog();
             }
@@ -306,11 +307,11 @@ namespace App.Dialogs
                 args.Add(LazyStrings.CachedString157(), request);
 
                 commandText = LazyStrings.ti();
-                progressDialog = new ProgressDialog();
-                progressDialog.A(new DoWorkEventHandler(SendAndReceiveOnce));
-                progressDialog.A(new RunWorkerCompletedEventHandler(WorkCompleted));
-                progressDialog.A(Global.language_data[LazyStrings.CachedString11()].ToString());
-                progressDialog.A(args);
+                progressDialog = new TimeWaitingDialog_BGWorker();
+                progressDialog.setDoWork(new DoWorkEventHandler(SendAndReceiveOnce));
+                progressDialog.setRunWorkerCompleted(new RunWorkerCompletedEventHandler(WorkCompleted));
+                progressDialog.setLabelText(Global.language_data[LazyStrings.CachedString11()].ToString());
+                progressDialog.setArgs(args);
                 progressDialog.StartPosition = FormStartPosition.CenterParent;
                 progressDialog.ShowDialog();
             }
@@ -326,11 +327,11 @@ namespace App.Dialogs
 
                 commandText = LazyStrings.tJ();
 
-                progressDialog = new ProgressDialog();
-                progressDialog.A(new DoWorkEventHandler(RunBatchWork));
-                progressDialog.A(new RunWorkerCompletedEventHandler(WorkCompleted));
-                progressDialog.A(Global.language_data[LazyStrings.CachedString11()].ToString());
-                progressDialog.A(args);
+                progressDialog = new TimeWaitingDialog_BGWorker();
+                progressDialog.setDoWork(new DoWorkEventHandler(RunBatchWork));
+                progressDialog.setRunWorkerCompleted(new RunWorkerCompletedEventHandler(WorkCompleted));
+                progressDialog.setLabelText(Global.language_data[LazyStrings.CachedString11()].ToString());
+                progressDialog.setArgs(args);
                 progressDialog.StartPosition = FormStartPosition.CenterParent;
                 progressDialog.ShowDialog();
             }
@@ -382,11 +383,11 @@ namespace App.Dialogs
                 args.Add(LazyStrings.CachedString157(), request);
 
                 commandText = LazyStrings.tj();
-                progressDialog = new ProgressDialog();
-                progressDialog.A(new DoWorkEventHandler(SendAndReceiveOnce));
-                progressDialog.A(new RunWorkerCompletedEventHandler(WorkCompleted));
-                progressDialog.A(Global.language_data[LazyStrings.CachedString11()].ToString());
-                progressDialog.A(args);
+                progressDialog = new TimeWaitingDialog_BGWorker();
+                progressDialog.setDoWork(new DoWorkEventHandler(SendAndReceiveOnce));
+                progressDialog.setRunWorkerCompleted(new RunWorkerCompletedEventHandler(WorkCompleted));
+                progressDialog.setLabelText(Global.language_data[LazyStrings.CachedString11()].ToString());
+                progressDialog.setArgs(args);
                 progressDialog.StartPosition = FormStartPosition.CenterParent;
                 progressDialog.ShowDialog();
             }
@@ -402,11 +403,11 @@ namespace App.Dialogs
 
                 commandText = LazyStrings.tK();
 
-                progressDialog = new ProgressDialog();
-                progressDialog.A(new DoWorkEventHandler(RunBatchWork));
-                progressDialog.A(new RunWorkerCompletedEventHandler(WorkCompleted));
-                progressDialog.A(Global.language_data[LazyStrings.CachedString11()].ToString());
-                progressDialog.A(args);
+                progressDialog = new TimeWaitingDialog_BGWorker();
+                progressDialog.setDoWork(new DoWorkEventHandler(RunBatchWork));
+                progressDialog.setRunWorkerCompleted(new RunWorkerCompletedEventHandler(WorkCompleted));
+                progressDialog.setLabelText(Global.language_data[LazyStrings.CachedString11()].ToString());
+                progressDialog.setArgs(args);
                 progressDialog.StartPosition = FormStartPosition.CenterParent;
                 progressDialog.ShowDialog();
             }
@@ -502,7 +503,7 @@ namespace App.Dialogs
                                                 // non-empty status field.
                                                 if (rxStr.Contains(LazyStrings.CachedString183()))
                                                 {
-                                                    if (!string.IsNullOrEmpty(JsonObject.a(rxStr)[LazyStrings.CachedString183()][LazyStrings.Gk()].ToString()))
+                                                    if (!string.IsNullOrEmpty(JsonObject.Parse(rxStr)[LazyStrings.CachedString183()][LazyStrings.Gk()].ToString()))
                                                     {
                                                         // Reads actionKind when the task runs, not when it
                                                         // was queued. Clicking another button in the
@@ -542,12 +543,12 @@ namespace App.Dialogs
                                                                     sb.Clear();
                                                                     if (rxStr.Contains(LazyStrings.CachedString183()))
                                                                     {
-                                                                        ResponseValue value = JsonObject.a(rxStr)[LazyStrings.CachedString183()]?[LazyStrings.th()];
+                                                                        ResponseValue value = JsonObject.Parse(rxStr)[LazyStrings.CachedString183()]?[LazyStrings.th()];
                                                                         // The value counts as true only when the field
                                                                         // exists and is not in the excluded state. Otherwise
                                                                         // it counts as false. True selects mode index 1 and
                                                                         // false selects index 2.
-                                                                        bool recipe_change = value != null && value.j() != ResponseStatus.aiR ? ValueConverter.a<bool>(value) : false;
+                                                                        bool recipe_change = value != null && value.Type != JTokenType.Null ? ValueConverter.Value<bool>(value) : false;
                                                                         // The combo belongs to the UI thread, and this code
                                                                         // runs on a pool thread, so the update goes through
                                                                         // Invoke.
@@ -710,7 +711,7 @@ namespace App.Dialogs
 
                 if (rv.Contains(LazyStrings.CachedString183()))
                 {
-                    if (!string.IsNullOrEmpty(JsonObject.a(rv)[LazyStrings.CachedString183()][LazyStrings.Gk()].ToString()))
+                    if (!string.IsNullOrEmpty(JsonObject.Parse(rv)[LazyStrings.CachedString183()][LazyStrings.Gk()].ToString()))
                     {
                         Connection.Disconnect(false);
                         Connection.Shutdown(SocketShutdown.Both);
@@ -808,7 +809,7 @@ namespace App.Dialogs
 
                 if (rv.Contains(LazyStrings.CachedString183()))
                 {
-                    if (!string.IsNullOrEmpty(JsonObject.a(rv)[LazyStrings.CachedString183()][LazyStrings.Gk()].ToString()))
+                    if (!string.IsNullOrEmpty(JsonObject.Parse(rv)[LazyStrings.CachedString183()][LazyStrings.Gk()].ToString()))
                     {
                         SendOnOpenSocket(Connection, commandText, out string reply);
                     }
@@ -841,8 +842,8 @@ namespace App.Dialogs
         {
             if (response.Contains(LazyStrings.CachedString183()))
             {
-                ResponseValue value = JsonObject.a(response)[LazyStrings.CachedString183()]?[LazyStrings.th()];
-                bool recipe_change = value != null && value.j() != ResponseStatus.aiR ? ValueConverter.a<bool>(value) : false;
+                ResponseValue value = JsonObject.Parse(response)[LazyStrings.CachedString183()]?[LazyStrings.th()];
+                bool recipe_change = value != null && value.Type != JTokenType.Null ? ValueConverter.Value<bool>(value) : false;
                 if (this.modeComboBox.InvokeRequired)
                 {
                     this.modeComboBox.Invoke(new MethodInvoker(delegate { this.modeComboBox.SelectedIndex = (recipe_change ? 1 : 2); }));

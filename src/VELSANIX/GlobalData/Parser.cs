@@ -310,7 +310,7 @@ namespace VELSANIX.GlobalData
             return bmp;
         }
 
-        public static Image ResizeImage(Image image, int width, int height)
+        public static Bitmap ResizeImage(Image image, int width, int height)
         {
             Bitmap result = new Bitmap(width, height);
             using (Graphics g = Graphics.FromImage(result))

@@ -155,7 +155,8 @@ namespace VELSANIX.GlobalData
         public class GpioSettings
         {
             public int ApplicatorPort, ApplicatorPortFlag, StartPrintSIG, StartPrintSIGFlag, ReprintMode, ReprintModeFlag,
-                RibbonLowMode, RibbonLowModeFlag;
+                RibbonLowMode, RibbonLowModeFlag, ErrorOnPause, RibbonLowOutput, Backfeed;
+            public int? DataReadyDelay;
         }
 
         public class _IPV6
