@@ -167,7 +167,7 @@ namespace VELSANIX
         private void ButtonRFID_Click(object sender, EventArgs e)
         {
 			Global.cts.Cancel();
-			var data = new RFIDSetup(SelectedRow);
+			var data = new RFID_Configuration(SelectedRow);
 			data.StartPosition = FormStartPosition.CenterParent;
 			data.ShowDialog(this);
         }

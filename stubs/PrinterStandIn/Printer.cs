@@ -82,6 +82,21 @@ namespace PrinterStandIn
             Keys["P22"] = "1";
             Json["MQTT.TopicPrefix"] = "printers";
             Json["Ethernet.IPMode"] = "DHCP";
+            string[] rfid = { "RFID Install", "True", "RFID.Active-b", "True", "RFID.ErrorHandle", "eOverstrike", "RFID.RetryNum-d", "3",
+                "RFID.MaxRetryErr-b", "False", "RFID.MgmtReport-b", "False", "RFID.Warning-b", "True", "RFID.Cal.Test.Field", "eEpc",
+                "RFID.Cal.EarlyWrite-b", "False", "RFID.Encode.Order", "eBeforePrint", "RFID.Power.Write.Used-d", "18", "RFID.Power.Read.Used-d", "16",
+                "RFID.Power.Write.Cal-d", "18.5", "RFID.Power.Read.Cal-d", "16.25", "RFID.Chip.TID.Size-d", "12", "RFID.Chip.Length-d", "12",
+                "RFID.Overstrike.Style", "eGrey", "RFID.Cal.Start.Inch-d", "0.5", "RFID.Cal.End.Inch-d", "2", "RFID.Cal.Start-d", "13", "RFID.Cal.End-d", "51",
+                "RFID.Cal.Test.Length-d", "96", "RFID.Encode.Speed.Inch-d", "2", "RFID.Encode.Speed", "e50.8", "RFID.Encode.TagPos.Inch-d", "0.8",
+                "RFID.Encode.TagPos-d", "20.3", "RFID.Encode.Move.Inch-d", "0.4", "RFID.Encode.Move-d", "10.2", "RFID.Encode.TagPosAdjust.Inch-d", "0",
+                "RFID.Encode.TagPosAdjust-d", "0", "RFID.Encode.EarlyWrite.Inch-d", "0", "RFID.Encode.EarlyWrite-d", "0", "RFID.Chip.USR.Size-d", "64",
+                "RFID.Chip.USR.AdjLength-d", "512", "RFID.Chip.EPC.AdjLength-d", "128", "RFID.Chip.EPC.SP.Min-d", "0", "RFID.Chip.EPC.SP.Max-d", "65535",
+                "RFID.Profile.SeekTOF", "eNo", "RFID.Profile.StepSize.Inch", "e0.05_in", "RFID.Profile.StepSize", "e1.27_mm",
+                "RFID.Profile.Distance.Inch-d", "5", "RFID.Profile.Distance-d", "127", "RFID.Tag.ID", "E28011606000020A", "RFID.Tag.Silicon", "CHIP-96",
+                "RFID.Tag.PC", "3000", "RFID.Stats.Passed-d", "120", "RFID.Stats.WriteFail-d", "3", "RFID.Stats.ReadFail-d", "2",
+                "RFID.Stats.LockFail-d", "1", "RFID.Reader.FW", "2.1.0", "RFID.Reader.HW", "1.0" };
+            for (int i = 0; i < rfid.Length; i += 2)
+                Json[rfid[i]] = rfid[i + 1];
             Text["SENSORMODE"] = "0";
             Text["GAPINTEN"] = "3";
             Text["BLINEINTEN"] = "4";
@@ -494,7 +509,13 @@ namespace PrinterStandIn
             return start < 0 ? new byte[0] : JsonReply(JObject.Parse(block.Substring(start)));
         }
 
-        /// <summary>Cfg.Item: a null value asks for the setting, another value sets it ("Success").</summary>
+        /// <summary>The RFID tag counters: passed, then the write, read and lock failures ("RFID.Stats.Fail-d" is their sum).</summary>
+        private static readonly List<string> RfidStats = new List<string> { "RFID.Stats.Passed-d", "RFID.Stats.WriteFail-d", "RFID.Stats.ReadFail-d", "RFID.Stats.LockFail-d" };
+
+        /// <summary>
+        /// Cfg.Item: a null value asks for the setting, another value sets it ("Success"); setting
+        /// "RFID.Stats.Clear-b" clears the tag counters. Sys.Info tells whether RFID is installed.
+        /// </summary>
         private byte[] JsonReply(JObject request)
         {
             Record("JSON " + request.ToString(Newtonsoft.Json.Formatting.None));
@@ -502,6 +523,8 @@ namespace PrinterStandIn
             foreach (JProperty p in ((JObject)request["Content"] ?? new JObject()).Properties())
             {
                 if (p.Name == "Ethernet.MAC") { content[p.Name] = Mac.Replace(":", ""); continue; }
+                if (p.Name == "RFID.Stats.Fail-d") { content[p.Name] = RfidStats.Skip(1).Sum(k => int.Parse(Json[k])).ToString(); continue; }
+                if (p.Name == "RFID.Stats.Clear-b") { RfidStats.ForEach(k => Json[k] = "0"); content[p.Name] = "Success"; continue; }
                 if (p.Value.Type == JTokenType.Null)
                 {
                     string v;
@@ -513,6 +536,8 @@ namespace PrinterStandIn
                     content[p.Name] = "Success";
                 }
             }
+            if ((string)request["Command"] == "Sys.Info")
+                content["RFID Install"] = Json["RFID Install"];
             JObject reply = new JObject { ["Command"] = request["Command"], ["TrackNo"] = request["TrackNo"], ["Content"] = content };
             return Encoding.UTF8.GetBytes(reply.ToString(Newtonsoft.Json.Formatting.None));
         }

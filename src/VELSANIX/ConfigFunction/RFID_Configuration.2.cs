@@ -74,7 +74,7 @@ namespace VELSANIX.ConfigFunction
                     {
                         // A timeout is the normal end of a reply here. Any other socket error
                         // leaves the loop through the outer catch, which only logs it.
-                        if (ex.SocketErrorCode == SocketError.TimedOut)
+                        if (ex.SocketErrorCode == SocketError.TimedOut || ex.SocketErrorCode == SocketError.WouldBlock)
                         {
                             break;
                         }
@@ -135,7 +135,6 @@ namespace VELSANIX.ConfigFunction
 
                     //Close oBj socket
                     pStream.Disconnect(false);
-                    pStream.Shutdown(SocketShutdown.Both);
                     pStream.Close();
                     pStream.Dispose();
 
@@ -212,7 +211,6 @@ namespace VELSANIX.ConfigFunction
 
                     //Close oBj socket
                     persistentSocket.Disconnect(false);
-                    persistentSocket.Shutdown(SocketShutdown.Both);
                     persistentSocket.Close();
                     persistentSocket.Dispose();
 
@@ -222,7 +220,6 @@ namespace VELSANIX.ConfigFunction
                 {
                     //Close oBj socket
                     pStream.Disconnect(false);
-                    pStream.Shutdown(SocketShutdown.Both);
                     pStream.Close();
                     pStream.Dispose();
 
@@ -300,7 +297,6 @@ namespace VELSANIX.ConfigFunction
 
                 //Close oBj socket
                 persistentSocket.Disconnect(false);
-                persistentSocket.Shutdown(SocketShutdown.Both);
                 persistentSocket.Close();
                 persistentSocket.Dispose();
 
@@ -331,7 +327,6 @@ namespace VELSANIX.ConfigFunction
 
                 //Close oBj socket
                 persistentSocket.Disconnect(false);
-                persistentSocket.Shutdown(SocketShutdown.Both);
                 persistentSocket.Close();
                 persistentSocket.Dispose();
 
@@ -395,7 +390,7 @@ namespace VELSANIX.ConfigFunction
                     }
                     catch (SocketException ex)
                     {
-                        if (ex.SocketErrorCode == SocketError.TimedOut)
+                        if (ex.SocketErrorCode == SocketError.TimedOut || ex.SocketErrorCode == SocketError.WouldBlock)
                         {
                             break;
                         }
@@ -424,7 +419,6 @@ namespace VELSANIX.ConfigFunction
                     {
                         //Close oBj socket
                         pStream.Disconnect(false);
-                        pStream.Shutdown(SocketShutdown.Both);
                         pStream.Close();
                         pStream.Dispose();
 
@@ -438,7 +432,6 @@ namespace VELSANIX.ConfigFunction
                     {
                         //Close oBj socket
                         pStream.Disconnect(false);
-                        pStream.Shutdown(SocketShutdown.Both);
                         pStream.Close();
                         pStream.Dispose();
 
@@ -451,7 +444,6 @@ namespace VELSANIX.ConfigFunction
                 {
                     //Close oBj socket
                     pStream.Disconnect(false);
-                    pStream.Shutdown(SocketShutdown.Both);
                     pStream.Close();
                     pStream.Dispose();
 
@@ -719,10 +711,10 @@ namespace VELSANIX.ConfigFunction
                     }
                 }
 
-                if (rfidConfigArrayEx.Count >= 4)
+                if (rfidConfigArrayEx.Count >= 5)
                 {
                     //Stop Position ( mm )
-                    string value_EndMm = rfidConfigArrayEx[3];
+                    string value_EndMm = rfidConfigArrayEx[4];
                     if (int.TryParse(value_EndMm, out int value_EndPosMm))
                     {
                         // Millimetre positions must be whole numbers from 1 to 159. Text with a
@@ -742,10 +734,10 @@ namespace VELSANIX.ConfigFunction
                     }
                 }
 
-                if (rfidConfigArrayEx.Count >= 5)
+                if (rfidConfigArrayEx.Count >= 4)
                 {
                     //Sttart Position ( mm )
-                    string value_StartMm = rfidConfigArrayEx[4];
+                    string value_StartMm = rfidConfigArrayEx[3];
                     if (int.TryParse(value_StartMm, out int value_StartPosMm))
                     {
                         if (value_StartPosMm >= 1 && value_StartPosMm <= 159)
@@ -796,7 +788,7 @@ namespace VELSANIX.ConfigFunction
                         { "e76.2", 3 },
                         { "e101.6", 4 },
                         { "e127.0", 5 },
-                        { "e152.4", 5 }
+                        { "e152.4", 6 }
                     };
 
                     // The key is the received text exactly, including the leading "e". An unlisted

@@ -73,7 +73,7 @@ namespace VELSANIX.ConfigFunction
                     }
                     catch (SocketException ex)
                     {
-                        if (ex.SocketErrorCode == SocketError.TimedOut)
+                        if (ex.SocketErrorCode == SocketError.TimedOut || ex.SocketErrorCode == SocketError.WouldBlock)
                         {
                             break;
                         }
@@ -93,7 +93,6 @@ namespace VELSANIX.ConfigFunction
                     // This socket is fully released before SetSettings_Network runs, so the
                     // settings writes never share it.
                     pStream.Disconnect(false);
-                    pStream.Shutdown(SocketShutdown.Both);
                     pStream.Close();
                     pStream.Dispose();
                     pStream = null;
@@ -109,7 +108,6 @@ namespace VELSANIX.ConfigFunction
                 else
                 {
                     pStream.Disconnect(false);
-                    pStream.Shutdown(SocketShutdown.Both);
                     pStream.Close();
                     pStream.Dispose();
                     pStream = null;
@@ -676,7 +674,7 @@ namespace VELSANIX.ConfigFunction
                     }
                     catch (SocketException ex)
                     {
-                        if (ex.SocketErrorCode == SocketError.TimedOut)
+                        if (ex.SocketErrorCode == SocketError.TimedOut || ex.SocketErrorCode == SocketError.WouldBlock)
                         {
                             break;
                         }
@@ -725,7 +723,7 @@ namespace VELSANIX.ConfigFunction
                     }
                     catch (SocketException ex)
                     {
-                        if (ex.SocketErrorCode == SocketError.TimedOut)
+                        if (ex.SocketErrorCode == SocketError.TimedOut || ex.SocketErrorCode == SocketError.WouldBlock)
                         {
                             break;
                         }

@@ -14,7 +14,7 @@ namespace VELSANIX.ConfigFunction
     {
 
         /// <summary>
-        /// Replaced in the constructor by the list from Global.SelectedRow.
+        /// Replaced in the constructor by the list from Global.SelectedRow, or by the rows it is given.
         /// </summary>
         private List<DataGridViewRow> SelectedDevices = new List<DataGridViewRow>();        // 選擇裝置
         public int json_port = 3007;
@@ -378,11 +378,10 @@ namespace VELSANIX.ConfigFunction
                     GetRfidConigSet();
                     List<DataGridViewRow> ll = new List<DataGridViewRow>();
                     // 選擇裝置
-                    ll = Global.SelectedRow;
+                    ll = SelectedDevices;
 
                     SortedList args = new SortedList();
-                    // The USB path reads Global.SelectedRow at click time, not SelectedDevices. It
-                    // passes the whole list, not just the row at index.
+                    // The USB path passes the whole list, not just the row at index.
                     args.Add("SelectedRow", ll);
 
                     string Command = "!PTR_SETUP\r\n" +
@@ -511,7 +510,7 @@ namespace VELSANIX.ConfigFunction
                 {
                     List<DataGridViewRow> ll = new List<DataGridViewRow>();
                     // 選擇裝置
-                    ll = Global.SelectedRow;
+                    ll = SelectedDevices;
 
                     SortedList args = new SortedList();
                     args.Add("SelectedRow", ll);
