@@ -397,6 +397,15 @@ namespace VELSANIX.GlobalData.Connection
 
         public virtual Structure._SOTIArray GetSotiConfig() { return new Structure._SOTIArray(); }
         public virtual int GetSotiStatus() { return -2; }
+
+        /// <summary>Writes the MQTT server settings under the names GetSotiConfig reads them by.</summary>
+        public virtual bool SetSotiConfig(Structure._SOTIArray _soti)
+        {
+            return TextSet(new Dictionary<string, string> {
+                { "SOTIMQTTSERVERADDR", _soti.SOTIMQTTServerAddr }, { "SOTIMQTTSERVERPORT", _soti.SOTIMQTTServerPort },
+                { "SOTIMQTTSECURED", _soti.SOTIMQTTSecured }, { "SOTIMQTTCA", _soti.SOTIMQTTCA },
+                { "SOTIFILESTORECA", _soti.SOTIFileStoreCA }, { "SOTITENANTID", _soti.SOTITenantID } });
+        }
         public virtual Structure._RFIDArray GetRFID() { return new Structure._RFIDArray(); }
         public virtual Structure._WiFiAdvanced GetWiFIAdvanced() { return new Structure._WiFiAdvanced(); }
 
@@ -443,6 +452,14 @@ namespace VELSANIX.GlobalData.Connection
                 Reference = TextQuery("AUTOTHRESHOLD") ?? Reference;
             }
             ClosePort();
+        }
+
+        /// <summary>Writes what Calibrate_GetCalibrate reads: the media type, its sensor intensity and the reference.</summary>
+        public virtual void Calibrate_SetCalibrate(int MediaType, string Inten, string Reference)
+        {
+            TextSet(new Dictionary<string, string> {
+                { "SENSORMODE", MediaType.ToString() }, { MediaType == 0 ? "GAPINTEN" : MediaType == 1 ? "BLINEINTEN" : "CONINTEN", Inten },
+                { "AUTOTHRESHOLD", Reference } });
         }
 
         public virtual void Calibrate_GetSensorValue(int MediaType, ref string[] sensor_array)

@@ -751,6 +751,24 @@ namespace VELSANIX.GlobalData.Connection
             }
         }
 
+        public override bool SetSotiConfig(Structure._SOTIArray _soti)
+        {
+            if (this.deviceInfo._status.Equals("Offline"))
+            {
+                return false;
+            }
+
+            if (support6101 == false)
+            {
+                return base.SetSotiConfig(_soti);
+            }
+
+            // The keys GetSotiConfig reads back (RS00): S01 host, S02 port, S03 secured, S04 MQTT CA,
+            // S05 file store CA, S06 tenant ID.
+            byte[] arrayToSend = Parser.byte_array_combine(Global.imm_command_head, Encoding.GetEncoding("BIG5").GetBytes("WS01:" + _soti.SOTIMQTTServerAddr + ";S02:" + _soti.SOTIMQTTServerPort + ";S03:" + _soti.SOTIMQTTSecured + ";S04:" + _soti.SOTIMQTTCA + ";S05:" + _soti.SOTIFileStoreCA + ";S06:" + _soti.SOTITenantID), Global.imm_command_foot);
+            return SendByteCMD_CommandPort(arrayToSend, true);
+        }
+
         public override bool SetWiFiAdvanced(Structure._WiFiAdvanced _wifiAdvanced)
         {
             if (this.deviceInfo._status.Equals("Offline"))

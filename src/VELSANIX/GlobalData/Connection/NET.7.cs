@@ -171,6 +171,24 @@ namespace VELSANIX.GlobalData.Connection
         #endregion
         #region Set_Calibrate
 
+        public override void Calibrate_SetCalibrate(int MediaType, string Inten, string Reference)
+        {
+            if (deviceInfo._status.Equals("Offline"))
+            {
+                return;
+            }
+
+            if (!support6101)
+            {
+                base.Calibrate_SetCalibrate(MediaType, Inten, Reference);
+                return;
+            }
+
+            // The keys Calibrate_GetCalibrate reads back: 206, the intensity of that media type, 220.
+            Byte[] _cmd = Parser.byte_array_combine(Global.imm_command_head, System.Text.Encoding.ASCII.GetBytes("W206:" + MediaType + ";" + (MediaType == 0 ? "21D" : MediaType == 1 ? "21E" : "21F") + ":" + Inten + ";220:" + Reference), Global.imm_command_foot);
+            SendByteCMD_CommandPort(_cmd, true);
+        }
+
         public override void FactoryDefault()
         {
             if (deviceInfo._status.Equals("Offline"))
