@@ -41,15 +41,15 @@ namespace VELSANIX.Tests
                 Printer.Start();
         }
 
-        /// <summary>A NET printer at 127.0.0.1 as the network search adds it, probed and listed.</summary>
-        public Structure.DeviceInfo NetDevice(bool support6101 = true, bool probe = true)
+        /// <summary>A NET printer at 127.0.0.1 as the network search adds it, probed and listed (under key, if given).</summary>
+        public Structure.DeviceInfo NetDevice(bool support6101 = true, bool probe = true, string key = null)
         {
             Structure.DeviceInfo d = new Structure.DeviceInfo();
             d._io_interface = new NET("127.0.0.1", support6101, ref d);
             d._io_interface_info = "127.0.0.1";
             if (probe)
                 ((NET)d._io_interface).AddDeviceGetDeviceInfo(true);
-            d._device_key = d._eth_mac;
+            d._device_key = key ?? d._eth_mac;
             ((SortedList)Global.Device_List["NET"]).Add(d._device_key, d);
             return d;
         }

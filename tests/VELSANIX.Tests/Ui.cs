@@ -66,6 +66,18 @@ namespace VELSANIX.Tests
             return f.GetType() == typeof(Form) && f.FormBorderStyle == FormBorderStyle.FixedDialog;
         }
 
+        /// <summary>Answers an open or save file dialog with path; false when f is not one.</summary>
+        public static bool AnswerFileDialog(Form f, string path)
+        {
+            Button ok = AllControls(f).OfType<Button>().FirstOrDefault(b => b.Text == "Open" || b.Text == "Save" || b.Text == "&Open" || b.Text == "&Save");
+            if (ok == null)
+                return false;
+            foreach (ComboBox c in AllControls(f).OfType<ComboBox>().Where(c => c.DropDownStyle != ComboBoxStyle.DropDownList))
+                c.Text = path;
+            ok.PerformClick();
+            return true;
+        }
+
         public static IEnumerable<Control> AllControls(Control c)
         {
             foreach (Control child in c.Controls)

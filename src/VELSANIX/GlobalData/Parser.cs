@@ -41,7 +41,8 @@ namespace VELSANIX.GlobalData
         public static string[] CodePageNameTable = new string[] { "437", "850", "852", "860", "863", "865", "857", "861", "862", "855", "866", "737", "851", "869", "1250", "1251", "1252", "1253", "1254", "1255", "1256", "1257", "8859-1", "8859-2", "8859-3", "8859-4", "8859-5", "8859-6", "8859-7", "8859-8", "8859-9", "8859-15", "UTF-8" };
         public static string[] CountryNameTable = new string[] { "001", "002", "003", "031", "032", "033", "034", "036", "038", "039", "041", "042", "044", "045", "046", "047", "048", "049", "055", "061", "351", "358" };
         public static string[] BaudrateStr = new string[] { "1200", "2400", "4800", "9600", "19200", "38400", "57600", "115200" };
-        public static string[] BaudRateSetTable_6101 = BaudrateStr;
+        /// <summary>Indexed as PrinterConfig's baud-rate list, whose index (0: none chosen) Set sends as it stands.</summary>
+        public static string[] BaudRateSetTable_6101 = new string[] { "", "1200", "2400", "4800", "9600", "19200", "38400", "57600", "115200" };
         public static string[] DataBitsTable = new string[] { "7", "8" };
         public static string[] ParityTable = new string[] { "None", "Odd", "Even" };
         public static string[] StopBitTable = new string[] { "1", "2" };

@@ -367,7 +367,7 @@ namespace VELSANIX.GlobalData.Connection
                 if ((int)typeof(PrinterConfigStruct).GetField(TextSettings[i, 1] + "Flag").GetValue(_config) != FUNC_FLAG.ON)
                     continue;
                 object value = typeof(PrinterConfigStruct).GetField(TextSettings[i, 1]).GetValue(_config);
-                string[] table = TextTable(TextSettings[i, 0]);
+                string[] table = TextSettings[i, 0] == "BAUDRATE" ? Parser.BaudRateSetTable_6101 : TextTable(TextSettings[i, 0]);
                 if (table != null)
                 {
                     int index = (int)value;
