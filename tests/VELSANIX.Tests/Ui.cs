@@ -81,6 +81,17 @@ namespace VELSANIX.Tests
             return (T)AllControls(parent).First(c => c.Name == name);
         }
 
+        /// <summary>Answers a file dialog (Mono's Save/Open window): types path as the file name and presses its button.</summary>
+        public static bool FileDialog(Form f, string path)
+        {
+            ComboBox name = AllControls(f).OfType<ComboBox>().FirstOrDefault(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown);
+            if (name == null)
+                return false;
+            name.Text = path;
+            AllControls(f).OfType<Button>().First(b => b.Text == "Save" || b.Text == "Open").PerformClick();
+            return true;
+        }
+
         /// <summary>Pumps window messages until condition holds; false after timeoutMs.</summary>
         public static bool WaitFor(Func<bool> condition, int timeoutMs = 20000)
         {
