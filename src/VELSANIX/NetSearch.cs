@@ -134,7 +134,7 @@ namespace VELSANIX
             {
                 // The window is started first so it shows while broadcast discovery runs.
                 thread.Start(pos);
-                NET.broadcast_discover();
+                Global.IPList.AddRange(NET.broadcast_discover());
                 AddDeviceMRE.Set();
             }
             else if (radioButton_IP.Checked)

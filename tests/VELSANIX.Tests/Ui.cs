@@ -61,6 +61,25 @@ namespace VELSANIX.Tests
             return result;
         }
 
+        /// <summary>Shows the form modally; true if it closed by itself within timeoutMs (else it is closed, false).</summary>
+        public static bool ClosesBy(Form form, int timeoutMs)
+        {
+            bool timedOut = false;
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = timeoutMs };
+            timer.Tick += (s, e) => { timer.Stop(); timedOut = true; form.Close(); };
+            form.Shown += (s, e) => timer.Start();
+            form.ShowDialog();
+            timer.Dispose();
+            return !timedOut;
+        }
+
+        /// <summary>For an answer handler: runs action on form's thread after the handler returns.</summary>
+        public static bool Later(Form form, Action action)
+        {
+            form.BeginInvoke(action);
+            return true;
+        }
+
         public static bool IsMessageBox(Form f)
         {
             return f.GetType() == typeof(Form) && f.FormBorderStyle == FormBorderStyle.FixedDialog;
