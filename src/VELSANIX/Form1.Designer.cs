@@ -14,6 +14,7 @@ namespace VELSANIX
     using System.Management;
     
     using System.Windows.Forms;
+    using AddPrinter = App.Devices.DeviceSelectDialog;
 
     public class Form1 : Form
     {

@@ -1,0 +1,192 @@
+using System.Collections;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using VELSANIX.GlobalData;
+using Xunit;
+
+namespace VELSANIX.Tests
+{
+    /// <summary>The main window, created and shown as Main shows it, over a printer stored before the start.</summary>
+    [Collection("printer")]
+    public class MainWindowTests
+    {
+        private static T Field<T>(Form1 form, string name)
+        {
+            return (T)typeof(Form1).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+        }
+
+        /// <summary>Stores the stand-in printer, clears the lists the window builds, and clears the registry values the tests set.</summary>
+        private static Structure.DeviceInfo StorePrinter(StandIn s)
+        {
+            FileIO.Init();
+            Structure.DeviceInfo d = s.NetDevice();
+            FileIO.InsertOrUpdate_device(d);
+            FileIO.SaveDataset();
+            Global.Device_List.Clear();
+            Global.User_List.Clear();
+            Global.Group_List.Clear();
+            Registry r = new Registry();
+            foreach (string key in new[] { Registry._reg_users_value, Registry._reg_group, Registry._reg_auto_renew_ip_subnet })
+                r.set_registry(key, "");
+            r.set_registry(Registry._reg_auto_refresh_status, "False");
+            return d;
+        }
+
+        private static Form1 Start(System.Func<Form, bool> answer = null)
+        {
+            Form1 form = null;
+            Ui.Run(() =>
+            {
+                form = new Form1();
+                form.Show();
+                Ui.WaitFor(() => Field<DataGridView>(form, "dataGridView_Device").Rows.Count > 0, 30000);
+            }, answer);
+            return form;
+        }
+
+        private static void Close(Form1 form)
+        {
+            Global.IsRestart = true;
+            form.Close();
+            Global.IsRestart = false;
+            Global.AutoRefreshStop = false;
+        }
+
+        private static DataGridViewRow Check(DataGridView grid)
+        {
+            DataGridViewRow row = grid.Rows[0];
+            row.Cells["Column_Check"].Value = true;
+            return row;
+        }
+
+        [Fact]
+        public void WindowListsTheStoredPrinterAndRefreshesItsStatus()
+        {
+            using (StandIn s = new StandIn())
+            {
+                StorePrinter(s);
+                Form1 form = Start();
+                try
+                {
+                    DataGridView grid = Field<DataGridView>(form, "dataGridView_Device");
+                    Assert.True(Ui.WaitFor(() => "LP-4000".Equals(grid.Rows[0].Cells["Column_Model"].Value)));
+                    Assert.Equal("Ready", grid.Rows[0].Cells["Column_Status"].Tag);
+
+                    s.Printer.Status = "Head Open";
+                    Field<ToolStripButton>(form, "btn_refresh_status").PerformClick();
+                    Assert.True(Ui.WaitFor(() => "Head Open".Equals(grid.Rows[0].Cells["Column_Status"].Tag)));
+                }
+                finally
+                {
+                    Close(form);
+                }
+            }
+        }
+
+        [Fact]
+        public void RemovePrinterRemovesTheRowAndTheStoredPrinter()
+        {
+            using (StandIn s = new StandIn())
+            {
+                StorePrinter(s);
+                Form1 form = Start();
+                DataGridView grid = Field<DataGridView>(form, "dataGridView_Device");
+                Check(grid);
+                Ui.Run(() => Field<ToolStripButton>(form, "btn_remove_printer").PerformClick(), null, "Yes");
+                Assert.Equal(0, grid.Rows.Count);
+                Close(form);
+
+                Global.Device_List.Clear();
+                foreach (string iface in Global._Interface)
+                    Global.Device_List.Add(iface, new SortedList());
+                FileIO.Init();
+                Assert.Empty((SortedList)Global.Device_List["NET"]);
+            }
+        }
+
+        [Fact]
+        public void ResetReachesTheCheckedPrinter()
+        {
+            using (StandIn s = new StandIn())
+            {
+                StorePrinter(s);
+                Form1 form = Start();
+                try
+                {
+                    Check(Field<DataGridView>(form, "dataGridView_Device"));
+                    Ui.Run(() => Field<ToolStripButton>(form, "btn_reset").PerformClick(), null, "Yes");
+                    Assert.True(Ui.WaitFor(() => s.Printer.Got("ESC!R")));
+                }
+                finally
+                {
+                    Close(form);
+                }
+            }
+        }
+
+        [Fact]
+        public void GroupWithAnAddressRangeHidesPrintersOutsideIt()
+        {
+            using (StandIn s = new StandIn())
+            {
+                StorePrinter(s);
+                string d1 = Global.data_separ.ToString();
+                new Registry().set_registry(Registry._reg_group,
+                    "Far" + d1 + "Network" + d1 + "127.0.0.5" + Global.ip_separ + "127.0.0.9" + d1 + "" + d1 + "0" + Global.data_separ2 +
+                    "Near" + d1 + "Network" + d1 + "127.0.0.1" + Global.ip_separ + "127.0.0.3" + d1 + "" + d1 + "0" + Global.data_separ2);
+                Form1 form = Start();
+                try
+                {
+                    DataGridView grid = Field<DataGridView>(form, "dataGridView_Device");
+                    ToolStripComboBox groups = Field<ToolStripComboBox>(form, "cbb_group");
+                    groups.SelectedItem = "Far";
+                    Assert.True(Ui.WaitFor(() => !grid.Rows[0].Visible));
+                    groups.SelectedItem = "Near";
+                    Assert.True(Ui.WaitFor(() => grid.Rows[0].Visible));
+                }
+                finally
+                {
+                    Close(form);
+                }
+            }
+        }
+
+        [Fact]
+        public void LoggedInUserWithoutTheSetPermissionCannotReset()
+        {
+            using (StandIn s = new StandIn())
+            {
+                StorePrinter(s);
+                char d2 = Global.data_separ2;
+                new Registry().set_registry(Registry._reg_users_value,
+                    "admin" + d2 + "pw" + d2 + "True" + d2 + "True" + d2 + "True" + d2 + "" + Global.data_separ3 +
+                    "op" + d2 + "pw2" + d2 + "False" + d2 + "True" + d2 + "False" + d2 + "" + Global.data_separ3);
+                bool asked = false;
+                Form1 form = Start(f =>
+                {
+                    if (!(f is Login))
+                        return false;
+                    asked = true;
+                    TextBox[] boxes = Ui.AllControls(f).OfType<TextBox>().OrderBy(t => t.Top).ToArray();
+                    boxes[0].Text = "op";
+                    boxes[1].Text = "pw2";
+                    Ui.AllControls(f).OfType<Button>().First(b => b.Text == Global.language_data["Login"].ToString()).PerformClick();
+                    return true;
+                });
+                try
+                {
+                    Assert.True(asked);
+                    Assert.Equal("op", Global.LoginUser);
+                    Assert.False(Field<ToolStripButton>(form, "btn_reset").Enabled);
+                    Assert.True(Field<ToolStripButton>(form, "btn_refresh_status").Enabled);
+                }
+                finally
+                {
+                    Close(form);
+                    Global.LoginUser = "";
+                }
+            }
+        }
+    }
+}
