@@ -24,11 +24,6 @@ namespace Utils.MessageBoxExLib
             buttons.Add(new KeyValuePair<string, string>(text, value));
         }
 
-        public string Show()
-        {
-            return Show(null);
-        }
-
         public string Show(IWin32Window owner)
         {
             string result = buttons.Count > 0 ? buttons[buttons.Count - 1].Value : "OK";

@@ -107,14 +107,6 @@ namespace VELSANIX.GlobalData
             return result;
         }
 
-        public static string ByteArrayToString(byte[] data)
-        {
-            StringBuilder sb = new StringBuilder(data.Length * 2);
-            foreach (byte b in data)
-                sb.Append(b.ToString("X2"));
-            return sb.ToString();
-        }
-
         public static byte[] StructToByte<T>(T structure) where T : struct
         {
             int size = Marshal.SizeOf(typeof(T));
@@ -281,13 +273,6 @@ namespace VELSANIX.GlobalData
         public static bool IsKCode(string model)
         {
             return model != null && model.ToUpperInvariant().Contains("KCODE");
-        }
-
-        /// <summary>Bluetooth modules of version 5 or later.</summary>
-        public static bool IsNewBTModlue(string btVersion)
-        {
-            double v;
-            return btVersion != null && double.TryParse(btVersion.Trim().TrimStart('V', 'v'), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out v) && v >= 5;
         }
 
         /// <summary>
