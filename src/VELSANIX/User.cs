@@ -70,8 +70,11 @@ namespace VELSANIX
 
         private void add_row(Structure._UserStruct u)
         {
-            int idx = dataGridView_User.Rows.Add();
-            set_row(dataGridView_User.Rows[idx], u);
+            // The row holds its user before it is added: adding may select it at once.
+            DataGridViewRow r = new DataGridViewRow { Tag = u };
+            r.CreateCells(dataGridView_User);
+            dataGridView_User.Rows.Add(r);
+            set_row(r, u);
         }
 
         private void set_row(DataGridViewRow r, Structure._UserStruct u)

@@ -39,7 +39,7 @@ namespace VELSANIX.Tests
         }
 
         [Fact]
-        public void UserAddedWithPermissionsIsReadBack()
+        public void FirstUsersAddedWithPermissionsAreReadBack()
         {
             using (new StandIn(false))
             {
@@ -47,9 +47,12 @@ namespace VELSANIX.Tests
                 Global.registry.set_registry(Registry._reg_users_value, "");
                 Global.Group_List.Add("Lab", new Structure._GroupStruct { Column_Name = "Lab" });
                 Global.Group_List.Add("Office", new Structure._GroupStruct { Column_Name = "Office" });
-                Global.User_List.Add("admin", new Structure._UserStruct { UserID = "admin", UserPasword = "pw", Admin = true });
                 DialogResult r = Ui.ShowDialog(new User(), f => Later(f, () =>
                 {
+                    Type(f, "textBox_UserID", "admin");
+                    Type(f, "textBox_Password", "pw");
+                    Ui.Find<RadioButton>(f, "radioButton_Admin").Checked = true;
+                    Click(f, "button_Add");
                     Type(f, "textBox_UserID", "op");
                     Type(f, "textBox_Password", "pw2");
                     Ui.Find<RadioButton>(f, "radioButton_User").Checked = true;
