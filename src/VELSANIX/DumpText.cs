@@ -101,7 +101,7 @@ namespace VELSANIX
                 Global.messageBox(Global.language_data["Please select at least one printer!"].ToString()).Show(this);
                 return;
             }
-            new Thread(dump_thread).Start(Encoding.GetEncoding("BIG5").GetBytes(textBox_Text.Text));
+            new Thread(dump_thread).Start(Encoding.GetEncoding("BIG5").GetBytes(string.Join("\r\n", textBox_Text.Lines)));   // CRLF line ends, as the printer reads them
         }
 
         private void dump_thread(object o)

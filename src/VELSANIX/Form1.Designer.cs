@@ -2480,12 +2480,12 @@ namespace VELSANIX
             }
             else
             {
-                if (groupInterface.Equals(printerInterface))
+                if (groupInterface.Equals(printerInterface) || (printerInterface.Equals("NET") && groupInterface.Equals("Network")))
                 {
                     _interfaceCheck = true;
                 }
 
-                if (!groupInterface.Equals("NET") && !groupInterface.Equals("Network") && printerInterface.Equals("NET"))
+                if ((!groupInterface.Equals("NET") && !groupInterface.Equals("Network")) || !printerInterface.Equals("NET"))
                 {
                     _ipCheck = true;
                 }

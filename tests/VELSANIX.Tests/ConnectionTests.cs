@@ -95,6 +95,40 @@ namespace VELSANIX.Tests
         }
 
         [Fact]
+        public void PrinterIsReachedAtTheAddressTheSweepFoundForItsMacOnlyWithAutoRenew()
+        {
+            using (StandIn s = new StandIn())
+            {
+                FileIO.Init();
+                FileIO.SNMP_InsertUpdate(new[] { "127.0.0.1", "00 1B 82 00 00 01" });
+                Structure.DeviceInfo d = s.NetDevice();
+                Assert.Equal("00 1B 82 00 00 01", ((Structure._NetSetting)d._io_interface.GetInterfaceInfo()).snmp_mac);
+
+                s.Printer.Stop();
+                s.Printer.Address = "127.0.0.5";
+                s.Printer.Start();
+                FileIO.SNMP_InsertUpdate(new[] { "127.0.0.5", "00 1B 82 00 00 01" });   // the next sweep sees it there
+                try
+                {
+                    Global.AutoRenewIP = false;
+                    d._io_interface.GetDeviceInfo(false);
+                    Assert.Equal("Offline", d._status);
+                    Assert.Equal("127.0.0.1", d._io_interface_info);
+
+                    Global.AutoRenewIP = true;
+                    Assert.Equal(0, d._io_interface.GetDeviceInfo(false));
+                    Assert.Equal("Ready", d._status);
+                    Assert.Equal("127.0.0.5", d._io_interface_info);
+                    Assert.Equal("127.0.0.5", ((Structure._NetSetting)d._io_interface.GetInterfaceInfo()).net_ip);   // what is stored
+                }
+                finally
+                {
+                    Global.AutoRenewIP = true;
+                }
+            }
+        }
+
+        [Fact]
         public void AddressSweepStoresThePrintersMac()
         {
             using (StandIn s = new StandIn())

@@ -11,15 +11,20 @@ namespace VELSANIX.Tests
     public class DeviceScreenTests
     {
         [Fact]
-        public void RtcSetupSetsTheClockAndReadsItBack()
+        public void RtcSetupWaitsForThePollThenSetsTheClockAndReadsItBack()
         {
             using (StandIn s = new StandIn())
             {
-                s.Row(s.NetDevice());
+                Structure.DeviceInfo d = s.NetDevice();
+                s.Row(d);
+                d._IsUsing = true;   // a status poll is reading the printer
+                int received = s.Printer.Received.Count;
                 RTCSetup f = new RTCSetup();
                 f.Show();
                 Button set = Ui.Find<Button>(f, "button_Set");
                 NumericUpDown year = Ui.Find<NumericUpDown>(f, "numericUpDown_Year"), minute = Ui.Find<NumericUpDown>(f, "numericUpDown_Minute");
+                Assert.False(Ui.WaitFor(() => s.Printer.Received.Count > received, 1000));
+                d._IsUsing = false;
                 Assert.True(Ui.WaitFor(() => set.Enabled && year.Value == DateTime.Now.Year));
                 year.Value = 2030;
                 Ui.Find<NumericUpDown>(f, "numericUpDown_Month").Value = 1;
@@ -109,7 +114,7 @@ namespace VELSANIX.Tests
                 CommTool f = new CommTool();
                 f.Show();
                 TextBox received = Ui.Find<TextBox>(f, "textBox_Received"), hex = Ui.Find<TextBox>(f, "textBox_Hex");
-                Ui.Find<TextBox>(f, "textBox_Command").Text = "DIAGNOSTIC REPORT VERSION\r\n";
+                Ui.Type(Ui.Find<TextBox>(f, "textBox_Command"), "DIAGNOSTIC REPORT VERSION\r");
                 Ui.Find<Button>(f, "button_SendCommand").PerformClick();
                 Assert.True(Ui.WaitFor(() => received.Text == "{23|LP-4000 Version: V1.0.0}"));
                 Ui.Find<RadioButton>(f, "radioButton_Hex").Checked = true;

@@ -51,6 +51,9 @@ namespace VELSANIX.Tests
             form.Close();
             Global.IsRestart = false;
             Global.AutoRefreshStop = false;
+            // Its status and address-sweep threads end with the program, which goes on running the tests.
+            Field<System.Threading.Thread>(form, "t_auto_refesh").Abort();
+            Field<System.Threading.Thread>(form, "t_auto_refesh_snmp").Abort();
         }
 
         private static DataGridViewRow Check(DataGridView grid)
@@ -66,16 +69,19 @@ namespace VELSANIX.Tests
             using (StandIn s = new StandIn())
             {
                 StorePrinter(s);
+                new Registry().set_registry(Registry._reg_auto_renew_ip_subnet, "127.0.1.*");   // the start's address sweep waits on hosts that never answer
+                new Registry().set_registry(Registry._reg_auto_refresh_status, "True");
+                s.Printer.Status = "Head Open";
                 Form1 form = Start();
                 try
                 {
                     DataGridView grid = Field<DataGridView>(form, "dataGridView_Device");
-                    Assert.True(Ui.WaitFor(() => "LP-4000".Equals(grid.Rows[0].Cells["Column_Model"].Value)));
-                    Assert.Equal("Ready", grid.Rows[0].Cells["Column_Status"].Tag);
+                    Assert.True(Ui.WaitFor(() => "Head Open".Equals(grid.Rows[0].Cells["Column_Status"].Tag)));   // the start's refresh
+                    Assert.Equal("LP-4000", grid.Rows[0].Cells["Column_Model"].Value);
 
-                    s.Printer.Status = "Head Open";
+                    s.Printer.Status = "Ready";
                     Field<ToolStripButton>(form, "btn_refresh_status").PerformClick();
-                    Assert.True(Ui.WaitFor(() => "Head Open".Equals(grid.Rows[0].Cells["Column_Status"].Tag)));
+                    Assert.True(Ui.WaitFor(() => "Ready".Equals(grid.Rows[0].Cells["Column_Status"].Tag)));
                 }
                 finally
                 {
@@ -153,15 +159,16 @@ namespace VELSANIX.Tests
         }
 
         [Fact]
-        public void LoggedInUserWithoutTheSetPermissionCannotReset()
+        public void LoggedInUserSeesTheGroupsPrinterButCannotReset()
         {
             using (StandIn s = new StandIn())
             {
                 StorePrinter(s);
-                char d2 = Global.data_separ2;
+                char d1 = Global.data_separ, d2 = Global.data_separ2;
+                new Registry().set_registry(Registry._reg_group, "Near" + d1 + "Network" + d1 + "127.0.0.1" + Global.ip_separ + "127.0.0.3" + d1 + "" + d1 + "0" + d2);
                 new Registry().set_registry(Registry._reg_users_value,
                     "admin" + d2 + "pw" + d2 + "True" + d2 + "True" + d2 + "True" + d2 + "" + Global.data_separ3 +
-                    "op" + d2 + "pw2" + d2 + "False" + d2 + "True" + d2 + "False" + d2 + "" + Global.data_separ3);
+                    "op" + d2 + "pw2" + d2 + "False" + d2 + "True" + d2 + "False" + d2 + "Near" + d1 + Global.data_separ3);
                 bool asked = false;
                 Form1 form = Start(f =>
                 {
@@ -180,6 +187,7 @@ namespace VELSANIX.Tests
                     Assert.Equal("op", Global.LoginUser);
                     Assert.False(Field<ToolStripButton>(form, "btn_reset").Enabled);
                     Assert.True(Field<ToolStripButton>(form, "btn_refresh_status").Enabled);
+                    Assert.True(Ui.WaitFor(() => Field<DataGridView>(form, "dataGridView_Device").Rows[0].Visible));   // in the user's group
                 }
                 finally
                 {

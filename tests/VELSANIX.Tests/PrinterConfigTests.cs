@@ -98,7 +98,7 @@ namespace VELSANIX.Tests
                 form.Show();
                 Ui.Run(() => Ui.Find<Button>(form, "ButtonDump").PerformClick(), f =>
                 {
-                    Ui.Find<TextBox>(f, "textBox_Text").Text = "TEXT LINE ONE\r\nTEXT LINE TWO\r\n";
+                    Ui.Type(Ui.Find<TextBox>(f, "textBox_Text"), "TEXT LINE ONE\rTEXT LINE TWO\r");
                     Ui.Find<Button>(f, "button_Dump").PerformClick();
                     f.Close();
                     return true;

@@ -27,6 +27,7 @@ namespace VELSANIX.Tests
             Global.User_List.Clear();
             Global.Group_List.Clear();
             Global.SelectedRow.Clear();
+            Global.SNMP_SubnetList.Clear();
             Global.newDevice.Clear();
             Global.jobflag = 0;
             Global.language_data.Clear();

@@ -80,6 +80,15 @@ namespace VELSANIX.Tests
             return true;
         }
 
+        /// <summary>Types text into box key by key as a user does ('\r' is the Enter key).</summary>
+        public static void Type(TextBox box, string text)
+        {
+            System.Reflection.MethodInfo wndProc = typeof(TextBox).GetMethod("WndProc", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+            box.Focus();
+            foreach (char c in text)
+                wndProc.Invoke(box, new object[] { Message.Create(box.Handle, 0x0102, (IntPtr)c, IntPtr.Zero) });   // WM_CHAR
+        }
+
         public static bool IsMessageBox(Form f)
         {
             return f.GetType() == typeof(Form) && f.FormBorderStyle == FormBorderStyle.FixedDialog;

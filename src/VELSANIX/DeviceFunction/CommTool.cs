@@ -62,12 +62,13 @@ namespace VELSANIX
 
         private void textBox_Command_TextChanged(object sender, EventArgs e)
         {
-            this.label_Len.Text = Global.language_data["Len"].ToString() + ": " + Encoding.GetEncoding("BIG5").GetByteCount(this.textBox_Command.Text);
+            this.label_Len.Text = Global.language_data["Len"].ToString() + ": " + Encoding.GetEncoding("BIG5").GetByteCount(string.Join("\r\n", this.textBox_Command.Lines));
         }
 
         private void button_SendCommand_Click(object sender, EventArgs e)
         {
-            this.Send(Encoding.GetEncoding("BIG5").GetBytes(this.textBox_Command.Text));
+            // Lines end with CRLF, as the printer's text commands do, whatever the box ends them with.
+            this.Send(Encoding.GetEncoding("BIG5").GetBytes(string.Join("\r\n", this.textBox_Command.Lines)));
         }
 
         private void button_SendFile_Click(object sender, EventArgs e)

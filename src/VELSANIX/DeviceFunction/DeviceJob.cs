@@ -13,7 +13,8 @@ namespace VELSANIX
     /// Runs the device work of the device screens (RTCSetup, Calibrate, MQTT_Setup, CommTool,
     /// FileManager) the way UtilitiesThread runs the utilities: on its own thread, only while no job
     /// above level 3 holds Global.jobflag, under a fresh Global.cts token, one interface after
-    /// another with at most Global.MaxThread printers at once, skipping rows whose status is Offline.
+    /// another with at most Global.MaxThread printers at once, skipping rows whose status is Offline
+    /// and waiting for a status poll that holds the printer (DeviceInfo._IsUsing).
     /// </summary>
     internal static class DeviceJob
     {
@@ -84,7 +85,14 @@ namespace VELSANIX
                             Structure.DeviceInfo device = Device(x);
                             tasks.Add(Task.Factory.StartNew(() =>
                             {
-                                try { work(device); }
+                                try
+                                {
+                                    // Not while the status poll reads the printer (refresh_row_status holds it).
+                                    while (device._IsUsing && !_token.IsCancellationRequested)
+                                        Thread.Sleep(50);
+                                    if (!_token.IsCancellationRequested)
+                                        work(device);
+                                }
                                 finally
                                 {
                                     try { concurrencySemaphore.Release(); }

@@ -2602,6 +2602,19 @@ UPDATE [SNMPIPMappingTable] SET [NETSNMPMAC] = @NETSNMPMAC WHERE ([NETIP] = @NET
             return "";
         }
 
+        public static string SNMP_GetMACbyIP(string IP) {
+            lock (obj) {
+                try {
+                    SQLiteCommand LoadData = new SQLiteCommand("SELECT [NETSNMPMAC] FROM [SNMPIPMappingTable] WHERE [NETIP] = @IP;", m_dbConnection);
+                    LoadData.Parameters.Add("@IP", System.Data.DbType.AnsiString).Value = IP;
+                    return (LoadData.ExecuteScalar() ?? "").ToString();
+                } catch (Exception e) {
+                    Console.WriteLine(e.Message);
+                }
+                return "";
+            }
+        }
+
         public static void load_user_list() {
             SQLiteCommand LoadData = new SQLiteCommand("SELECT * FROM [User];", m_dbConnection);
             SQLiteDataReader reader_data = LoadData.ExecuteReader();

@@ -836,7 +836,7 @@ namespace VELSANIX.GlobalData.Connection
                                 catch (ObjectDisposedException) { }
                             }
                         },
-                            ct);
+                            ct, TaskCreationOptions.LongRunning, TaskScheduler.Default);   // each waits on a thread of its own, not on the pool's that the status poll needs
                         tasks.Add(t);
                     }
                     try

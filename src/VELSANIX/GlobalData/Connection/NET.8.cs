@@ -48,9 +48,20 @@ namespace VELSANIX.GlobalData.Connection
             return Connect(DataPort);
         }
 
+        /// <summary>
+        /// With Auto Renew IP on, a printer whose address no longer maps to its SNMP MAC in the
+        /// address sweep's table (Refresh_MappingTable) is reached at the address the table gives
+        /// for that MAC, and a printer that answers at its address takes its SNMP MAC from the table.
+        /// </summary>
         private bool Connect(int port)
         {
             ClosePort();
+            if (Global.AutoRenewIP && snmp_mac.Length > 0 && !FileIO_SQLite.SNMP_MAC_CheckCompare(new string[] { _ip, snmp_mac }))
+            {
+                string ip = FileIO_SQLite.SNMP_GetIPbyMAC(snmp_mac);
+                if (ip.Length > 0)
+                    _ip = deviceInfo._io_interface_info = ip;
+            }
             try
             {
                 pStream = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
@@ -58,6 +69,8 @@ namespace VELSANIX.GlobalData.Connection
                 if (result.AsyncWaitHandle.WaitOne(Global.ConnectTimeOut, true) && pStream.Connected)
                 {
                     pStream.EndConnect(result);
+                    if (Global.AutoRenewIP && snmp_mac.Length == 0)
+                        snmp_mac = FileIO_SQLite.SNMP_GetMACbyIP(_ip);
                     return true;
                 }
             }

@@ -804,7 +804,7 @@ namespace VELSANIX.GlobalData.Connection
                         // E007 is sent as a separate request, and its reply goes into tmp. The
                         // Wi-Fi version and the Bluetooth version and MAC are read from tmp, not
                         // from ALL_DATA.
-                        pByteCutCompense = Encoding.UTF8.GetBytes("\x1B\x02E007\x03");
+                        pByteCutCompense = Encoding.UTF8.GetBytes("\u001B\u0002E007\u0003");
                         // This path does not open the port first. The port opened at the top of
                         // the method is reused.
                         if (CheckKeyword_WithoutOpen(pByteCompense, "\x03", ref strDATA,false, 2000) == 0)
@@ -1228,7 +1228,7 @@ namespace VELSANIX.GlobalData.Connection
                                     {
                                         deviceInfo._last_tph_baddot = (string)ALL_DATA["022"];
                                     }
-                                    pByteCutCompense = Encoding.UTF8.GetBytes("\x1B\x02E035\x03");
+                                    pByteCutCompense = Encoding.UTF8.GetBytes("\u001B\u0002E035\u0003");
                                     // An empty end marker is passed for the scan reply, unlike the
                                     // ETX used for the other requests.
                                     if (CheckKeyword_WithoutOpen(pByteCutCompense, "", ref strScanDATA, false, iTimeOut) == 0)
