@@ -40,10 +40,12 @@ namespace Utils.MessageBoxExLib
                 if (FormIcon != null)
                     form.Icon = FormIcon;
 
-                FlowLayoutPanel panel = new FlowLayoutPanel { FlowDirection = FlowDirection.TopDown, AutoSize = true, Padding = new Padding(12) };
-                Label label = new Label { Text = Text, AutoSize = true, MaximumSize = new Size(480, 0), Margin = new Padding(3, 3, 3, 12) };
+                FlowLayoutPanel panel = new FlowLayoutPanel { FlowDirection = FlowDirection.TopDown, WrapContents = false, AutoSize = true, Padding = new Padding(12) };
+                Label label = new Label { Text = Text, Margin = new Padding(3, 3, 3, 12) };
                 if (Icon != MessageBoxExIcon.None)
                     label.Text = "[" + Icon + "] " + Text;
+                // Sized to its wrapped text here: Mono's AutoSize label reports the height of one line.
+                label.Size = TextRenderer.MeasureText(label.Text, label.Font, new Size(480, 0), TextFormatFlags.WordBreak);
                 panel.Controls.Add(label);
                 FlowLayoutPanel row = new FlowLayoutPanel { FlowDirection = FlowDirection.LeftToRight, AutoSize = true, Anchor = AnchorStyles.Right };
                 foreach (KeyValuePair<string, string> b in buttons)
