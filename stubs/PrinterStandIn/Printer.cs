@@ -2,9 +2,11 @@
 // the program's protocols from it on 127.0.0.1 - the keyed protocol (ESC STX R/W/E ... ETX), the
 // text protocol (DIAGNOSTIC REPORT, "NAME value", ESC ! commands), the JSON Cfg.Item channel,
 // UDP discovery, SNMP GetNext for its MAC address, and the same text protocol on a serial path.
+// It has a print head with TPH Care (a dot scan that finds the bad dots) and a smart battery.
 // Every command it receives is recorded in Received so that a test can see it.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -31,13 +33,21 @@ namespace PrinterStandIn
             { "SPEED", "201" }, { "DENSITY", "202" }, { "PAPERWIDTH", "204" }, { "PAPERHEIGHT", "205" }, { "SENSORMODE", "206" },
             { "GAPINTEN", "21D" }, { "BLINEINTEN", "21E" }, { "CONINTEN", "21F" }, { "AUTOTHRESHOLD", "220" },
             { "GAPSENSOR", "008" }, { "BLINESENSOR", "009" }, { "CODEPAGE", "218" }, { "COUNTRY", "219" },
-            { "BAUDRATE", "301" }, { "PARITY", "302" }, { "DATABIT", "303" }, { "STOPBIT", "304" } };
+            { "BAUDRATE", "301" }, { "PARITY", "302" }, { "DATABIT", "303" }, { "STOPBIT", "304" },
+            { "CUTCOUNTER", "105" }, { "RESETCUTCOUNTER", "107" }, { "PRINTERMILAGE", "104" }, { "RESETMILAGE", "106" },
+            { "DOTSCANREADY", "030" }, { "DOTSCAN", "031" }, { "DOTSCANNOTICE", "033" }, { "TPHBADDOT", "022" },
+            { "SMBSERIAL", "B01" }, { "SMBVOLTAGE", "B02" }, { "SMBREMCAPCITY", "B03" }, { "SMBTEMPERATURE", "B04" },
+            { "SMBREPLACECOUNT", "B05" }, { "SMBMANUDATE", "B06" }, { "SMBLIFE", "B07" } };
+        /// <summary>Keys of lengths the program writes with their unit; the printer keeps and reports them in dots.</summary>
+        private static readonly string[] LengthKeys = { "204", "205", "207", "208" };
         /// <summary>Values by name of the JSON Cfg.Item channel.</summary>
         public Dictionary<string, string> Json = new Dictionary<string, string>();
         /// <summary>Files by memory device ("F", "C", "U", "E"), each name to its bytes.</summary>
         public Dictionary<string, Dictionary<string, byte[]>> Files = new Dictionary<string, Dictionary<string, byte[]>>();
         /// <summary>The printer clock is this computer's clock plus this offset.</summary>
         public TimeSpan ClockOffset = TimeSpan.Zero;
+        /// <summary>The print head's dots (4 inches at the printer's dpi, from 0) that the dot scan finds bad.</summary>
+        public List<int> BadDots = new List<int> { 150, 151, 600 };
         /// <summary>Every command received, in order: keyed bodies ("E014"), text lines, "ESC!R", ...</summary>
         public List<string> Received = new List<string>();
 
@@ -59,6 +69,7 @@ namespace PrinterStandIn
             Keys["005"] = "1";
             Keys["023"] = "12.5";
             Keys["104"] = "12.5";
+            Keys["105"] = "25";
             Keys["102"] = Serial;
             Keys["201"] = "4";
             Keys["202"] = "8";
@@ -85,6 +96,12 @@ namespace PrinterStandIn
             Keys["S03"] = "0";
             Keys["S08"] = "0";
             Keys["P22"] = "1";
+            Keys["030"] = "1";
+            Keys["031"] = "1";
+            Keys["033"] = "4";
+            string[] battery = { "B01", "SMB0001", "B02", "8120", "B03", "85", "B04", "27", "B05", "12", "B06", "2024/03/15", "B07", "Good" };
+            for (int i = 0; i < battery.Length; i += 2)
+                Keys[battery[i]] = battery[i + 1];
             Json["MQTT.TopicPrefix"] = "printers";
             Json["Ethernet.IPMode"] = "DHCP";
             string[] rfid = { "RFID Install", "True", "RFID.Active-b", "True", "RFID.ErrorHandle", "eOverstrike", "RFID.RetryNum-d", "3",
@@ -333,6 +350,7 @@ namespace PrinterStandIn
                 case "601": return Convert.ToBase64String(Encoding.UTF8.GetBytes(Name));
                 case "602": return Mac;
                 case "606": return Address;
+                case "022": return BadDots.Count.ToString();
                 case "901": case "902": case "903": case "904":
                     return Convert.ToBase64String(Encoding.GetEncoding("BIG5").GetBytes(string.Join("*", Files[Memory(key)].Keys)));
                 case "905": case "906": case "907": case "908": return "1048576";
@@ -389,6 +407,8 @@ namespace PrinterStandIn
                         int clock = Array.IndexOf(new[] { "A01", "A02", "A03", "A04", "A05", "A06" }, key);
                         if (clock >= 0) SetClock(clock, value);
                         else if (key == "P21") Keys["P22"] = value == "On" ? "1" : "0";
+                        else if (key == "601") Name = Encoding.UTF8.GetString(Convert.FromBase64String(value));
+                        else if (LengthKeys.Contains(key)) Keys[key] = Dots(value);
                         else Keys[key] = value;
                     }
                     return new byte[0];
@@ -403,8 +423,8 @@ namespace PrinterStandIn
                             string memory = code == "00F" ? "F" : code == "010" ? "C" : code == "011" ? "U" : "E";
                             if (arg == "*.*") Files[memory].Clear(); else Files[memory].Remove(arg);
                             return new byte[0];
-                        case "035":
-                            return Bytes("\x1B\x02 035:{6|1,0,0,0,0,0}{6|0,0,0,0,0,0}\x03");
+                        case "035":   // the profile, one {row|dots} group per row, dots comma-separated
+                            return Bytes("\x1B\x02 035:" + string.Concat(Profile().Select((row, i) => "{" + i + "|" + string.Join(",", row.ToCharArray()) + "}")) + "\x03");
                         default:
                             return KeyedReply(rest.Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries));
                     }
@@ -456,6 +476,15 @@ namespace PrinterStandIn
                 }
                 return Bytes(Frame(v));
             }
+            if (line == "DOTSCAN PROFILE")
+                return Bytes(Frame(string.Join("\r\n", Profile())));
+            if (line == "ADV CLEAR CUTCOUNTER" || line == "ADV CLEAR MILAGE")
+            {
+                string counter = line.EndsWith("MILAGE") ? "104" : "105", before = line.EndsWith("MILAGE") ? "106" : "107";
+                Keys[before] = Keys[counter];
+                Keys[counter] = "0";
+                return new byte[0];
+            }
             if (line.StartsWith("INTERFACE "))
                 return Bytes(Frame(line.Substring(10)));
             if (line.StartsWith("KILL "))
@@ -476,6 +505,24 @@ namespace PrinterStandIn
                 else Text[name] = line.Substring(space + 1);
             }
             return new byte[0];
+        }
+
+        /// <summary>A length written as "50.00 mm", "400 dot" or in inches ("1.97", "1.97 inch"), in whole dots at the printer's dpi.</summary>
+        private string Dots(string length)
+        {
+            string[] parts = length.Split(' ');
+            double v, dpi = double.Parse(Keys["003"], CultureInfo.InvariantCulture);
+            if (!double.TryParse(parts[0], NumberStyles.Float, CultureInfo.InvariantCulture, out v)) return length;
+            string unit = parts.Length > 1 ? parts[1] : "";
+            return Math.Round(unit == "mm" ? v * dpi / 25.4 : unit == "dot" ? v : v * dpi).ToString(CultureInfo.InvariantCulture);
+        }
+
+        /// <summary>The dot-scan profile: the head's dots in seven rows (the program reads rows 0 to 6), '1' a bad dot, '0' a good one.</summary>
+        private List<string> Profile()
+        {
+            int dots = 4 * int.Parse(Keys["003"]), width = (dots + 6) / 7;
+            string head = new string(Enumerable.Range(0, dots).Select(d => BadDots.Contains(d) ? '1' : '0').ToArray());
+            return Enumerable.Range(0, 7).Select(r => head.Substring(r * width, Math.Min(width, dots - r * width))).ToList();
         }
 
         /// <summary>DOWNLOAD m,"name",length,bytes: stores the file (memory F unless m names another).</summary>

@@ -48,11 +48,16 @@ namespace VELSANIX.Tests
                 speed.Text = "3";
                 ComboBox baud = Ui.Find<ComboBox>(form, "ComboBoxBaudrate");
                 baud.SelectedIndex = baud.Items.IndexOf("115200");
+                Ui.Find<ComboBox>(form, "comboBox_Unit").SelectedIndex = 0;   // mm
+                TextBox width = Ui.Find<TextBox>(form, "EditWidth");
+                width.Text = "50";
                 Assert.Equal(Color.Yellow, speed.BackColor);
                 Ui.Find<Button>(form, "ButtonConfigSet").PerformClick();
                 Assert.True(Ui.WaitFor(() => speed.BackColor == Color.White && Global.jobflag == 0));
                 Assert.Equal("3", s.Printer.Keys["201"]);
                 Assert.Equal("115200", s.Printer.Keys["301"]);
+                Ui.Find<Button>(form, "ButtonConfigGet").PerformClick();
+                Assert.True(Ui.WaitFor(() => width.Text == "50.00" && Global.jobflag == 0));
             }
         }
 
