@@ -114,7 +114,7 @@ namespace VELSANIX.GlobalData.Connection {
 
                     // Keyed request for the dot-scan data, framed by ESC, STX and ETX control
                     // bytes.
-                    bytCmd = Encoding.UTF8.GetBytes("\x1B\x02E035\x03");
+                    bytCmd = Encoding.UTF8.GetBytes("\u001B\u0002E035\u0003");
                     int iRtn = CheckKeyword(bytCmd, null, ref strResult, false, iReadDuration);
                     if (iRtn == 0)
                     {
