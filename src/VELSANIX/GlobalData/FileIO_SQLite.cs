@@ -257,8 +257,10 @@ namespace VELSANIX.GlobalData
             }
         }
         public static void Disconnect() {
-            m_dbConnection.Close();
-            m_dbConnection = null;
+            lock (obj) {
+                m_dbConnection.Close();
+                m_dbConnection = null;
+            }
         }
 
         public static bool HasColumn(SQLiteDataReader reader, string columnName)

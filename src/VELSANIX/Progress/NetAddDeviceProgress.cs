@@ -75,11 +75,10 @@ namespace VELSANIX
             progressBar.Style = ProgressBarStyle.Continuous;
             progressBar.Maximum = Math.Max(total, 1);
             progressBar.Value = done;
+            // Tried on each tick until it takes: under Mono a window that another thread's modal
+            // message box has disabled ignores Close.
             if (done >= total)
-            {
-                timer.Stop();
                 this.Close();
-            }
         }
 
         protected override void Dispose(bool disposing)
