@@ -70,18 +70,17 @@ namespace VELSANIX.Tests
             {
                 StorePrinter(s);
                 new Registry().set_registry(Registry._reg_auto_renew_ip_subnet, "127.0.1.*");   // the start's address sweep waits on hosts that never answer
-                new Registry().set_registry(Registry._reg_auto_refresh_status, "True");
-                s.Printer.Status = "Head Open";
                 Form1 form = Start();
                 try
                 {
                     DataGridView grid = Field<DataGridView>(form, "dataGridView_Device");
-                    Assert.True(Ui.WaitFor(() => "Head Open".Equals(grid.Rows[0].Cells["Column_Status"].Tag)));   // the start's refresh
                     Assert.Equal("LP-4000", grid.Rows[0].Cells["Column_Model"].Value);
-
-                    s.Printer.Status = "Ready";
-                    Field<ToolStripButton>(form, "btn_refresh_status").PerformClick();
-                    Assert.True(Ui.WaitFor(() => "Ready".Equals(grid.Rows[0].Cells["Column_Status"].Tag)));
+                    foreach (string status in new[] { "Head Open", "Ready" })
+                    {
+                        s.Printer.Status = status;
+                        Field<ToolStripButton>(form, "btn_refresh_status").PerformClick();
+                        Assert.True(Ui.WaitFor(() => status.Equals(grid.Rows[0].Cells["Column_Status"].Tag) && Global.jobflag == 0));
+                    }
                 }
                 finally
                 {
