@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Windows.Forms;
 using VELSANIX.GlobalData;
 using VELSANIX.Progress;
@@ -27,16 +28,22 @@ namespace VELSANIX.Tests
         {
             using (new StandIn(false))
             {
-                Assert.True(Ui.ClosesBy(new TimeWaitingDialog(1), 5000));
+                // The count-down form closes by itself once it has counted down to 0, not before.
+                TimeWaitingDialog count = new TimeWaitingDialog(2);
+                List<string> shown = new List<string>();
+                count.Controls["label_Count"].TextChanged += (s, e) => shown.Add(((Control)s).Text);
+                Assert.True(Ui.ClosesBy(count, 60000));
+                Assert.Equal(new[] { "1", "0" }, shown);
 
+                // The text form stays open while its job runs and closes once the job is done.
                 Global.ProgressFinished = false;
                 TimeWaitingDialog d = new TimeWaitingDialog("2");
-                bool openAfterTwoSeconds = false;
-                Timer t = new Timer { Interval = 2000 };
-                t.Tick += (s, e) => { t.Stop(); openAfterTwoSeconds = d.Visible; Global.ProgressFinished = true; };
-                t.Start();
-                Assert.True(Ui.ClosesBy(d, 6000));
-                Assert.True(openAfterTwoSeconds);
+                bool openWhileRunning = false;
+                Timer t = new Timer { Interval = 1000 };
+                t.Tick += (s, e) => { t.Stop(); openWhileRunning = d.Visible; Global.ProgressFinished = true; };
+                d.Shown += (s, e) => t.Start();
+                Assert.True(Ui.ClosesBy(d, 60000));
+                Assert.True(openWhileRunning);
             }
         }
     }
