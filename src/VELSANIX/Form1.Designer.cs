@@ -2564,12 +2564,12 @@ namespace VELSANIX
                         }
                         else
                         {
-                            if (groupInterface.Equals(printerInterface))
+                            if (groupInterface.Equals(printerInterface) || (printerInterface.Equals("NET") && groupInterface.Equals("Network")))
                             {
                                 _interfaceCheck = true;
                             }
 
-                            if (!groupInterface.Equals("NET") && !groupInterface.Equals("Network") && printerInterface.Equals("NET"))
+                            if ((!groupInterface.Equals("NET") && !groupInterface.Equals("Network")) || !printerInterface.Equals("NET"))
                             {
                                 _ipCheck = true;
                             }
@@ -3219,6 +3219,7 @@ namespace VELSANIX
             this.cbb_subgroup.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cbb_subgroup.Name = "cbb_subgroup";
             resources.ApplyResources(this.cbb_subgroup, "cbb_subgroup");
+            this.cbb_subgroup.SelectedIndexChanged += new System.EventHandler(this.cbb_group_SelectedIndexChanged);
             // 
             // btn_edit_group
             // 

@@ -131,7 +131,7 @@ namespace VELSANIX.Tests
         }
 
         [Fact]
-        public void GroupWithAnAddressRangeHidesPrintersOutsideIt()
+        public void GroupAndSubGroupWithAnAddressRangeHidePrintersOutsideThem()
         {
             using (StandIn s = new StandIn())
             {
@@ -149,6 +149,14 @@ namespace VELSANIX.Tests
                     Assert.True(Ui.WaitFor(() => !grid.Rows[0].Visible));
                     groups.SelectedItem = "Near";
                     Assert.True(Ui.WaitFor(() => grid.Rows[0].Visible));
+                    // A sub-group narrows the group: its own range keeps the printer or hides it.
+                    ToolStripComboBox subgroups = Field<ToolStripComboBox>(form, "cbb_subgroup");
+                    subgroups.SelectedItem = "Near";
+                    Assert.True(grid.Rows[0].Visible);
+                    subgroups.SelectedItem = "Far";
+                    Assert.False(grid.Rows[0].Visible);
+                    subgroups.SelectedIndex = 0;
+                    Assert.True(grid.Rows[0].Visible);
                 }
                 finally
                 {
