@@ -2041,9 +2041,19 @@ namespace VELSANIX
 
                 try
                 {
+                    while (!Global.AutoRenewIP)
+                    {
+                        System.Threading.Thread.Sleep(1000);
+                    }
+
                     NET.Refresh_MappingTable();
 
-                    System.Threading.Thread.Sleep(1000 );
+                    int auto_renew_counter = 0;
+                    while (auto_renew_counter < Convert.ToInt32(Global.TimeInterval_RenewIP.Substring(0, Global.TimeInterval_RenewIP.IndexOf(' '))) * 60 * 60)
+                    {
+                        auto_renew_counter++;
+                        System.Threading.Thread.Sleep(1000);
+                    }
                 }
                 catch (Exception e) { Console.WriteLine(e.StackTrace); }
 

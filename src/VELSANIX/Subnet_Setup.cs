@@ -238,6 +238,8 @@ namespace VELSANIX
             //
             this.AutoScaleDimensions = new System.Drawing.SizeF(7F, 15F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            // Set before ClientSize: Mono sizes a form with no control box and no text without a title bar.
+            this.Text = "Subnet";
             this.ClientSize = new System.Drawing.Size(260, 288);
             this.ControlBox = false;
             this.Controls.Add(this.button_Cancel);
@@ -255,7 +257,6 @@ namespace VELSANIX
             this.MinimizeBox = false;
             this.Name = "Subnet_Setup";
             this.ShowIcon = false;
-            this.Text = "Subnet";
             ((System.ComponentModel.ISupportInitialize)(this.dataGridView_Subnet)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();

@@ -90,6 +90,31 @@ namespace VELSANIX.Tests
         }
 
         [Fact]
+        public void AddressSweepWaitsUntilAutoRenewIPIsSwitchedOn()
+        {
+            using (StandIn s = new StandIn())
+            {
+                StorePrinter(s);
+                Registry r = new Registry();
+                r.set_registry(Registry._reg_auto_renew_ip, "False");
+                r.set_registry(Registry._reg_auto_renew_ip_subnet, "127.0.0.*");
+                Form1 form = Start();
+                try
+                {
+                    Ui.WaitFor(() => false, 3000);
+                    Assert.False(s.Printer.Got("SNMP"));
+                    Global.AutoRenewIP = true;   // as Preference's OK sets it
+                    Assert.True(Ui.WaitFor(() => s.Printer.Got("SNMP")));
+                }
+                finally
+                {
+                    Close(form);
+                    r.set_registry(Registry._reg_auto_renew_ip, "True");
+                }
+            }
+        }
+
+        [Fact]
         public void RemovePrinterRemovesTheRowAndTheStoredPrinter()
         {
             using (StandIn s = new StandIn())
