@@ -238,7 +238,8 @@ namespace VELSANIX
             //
             this.AutoScaleDimensions = new System.Drawing.SizeF(7F, 15F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            // Set before ClientSize: Mono sizes a form with no control box and no text without a title bar.
+            // Set first: under Mono, ControlBox = false with no text drops the title bar, and the title
+            // that a later text brings back takes its height from the client area.
             this.Text = "Subnet";
             this.ClientSize = new System.Drawing.Size(260, 288);
             this.ControlBox = false;
