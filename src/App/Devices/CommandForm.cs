@@ -360,6 +360,7 @@ namespace App.Devices
                 }
                 // Both conditions are needed. Text left in a disabled box, for example after a
                 // Read filled it, must not be sent.
+                this.firstValueCommand = LazyStrings.CachedString178();
                 if (!string.IsNullOrWhiteSpace(this.firstValueTextBox.Text) && this.firstValueTextBox.Enabled == true)
                 {
                     this.firstValueCommand = LazyStrings.CachedString178();
@@ -368,6 +369,7 @@ namespace App.Devices
                     this.firstValueCommand += firstValue;
                     this.firstValueCommand += LazyStrings.pB();
                 }
+                this.secondValueCommand = LazyStrings.CachedString178();
                 if (!string.IsNullOrWhiteSpace(this.secondValueTextBox.Text) && this.secondValueTextBox.Enabled == true)
                 {
                     this.secondValueCommand = LazyStrings.CachedString178();
@@ -399,6 +401,7 @@ namespace App.Devices
                     this.thirdModeCommand += LazyStrings.pB();
                 }
                 // This value has no Enabled check, so any non-blank text is sent.
+                this.thirdValueCommand = LazyStrings.CachedString178();
                 if (!string.IsNullOrWhiteSpace(this.thirdValueTextBox.Text))
                 {
                     this.thirdValueCommand = LazyStrings.CachedString178();
@@ -692,51 +695,49 @@ namespace App.Devices
                                                     {
                                                         cfmessage = JsonObject.Parse(op);
                                                         string st = cfmessage[LazyStrings.CachedString183()]?[LazyStrings.pv()]?.ToString() ?? LazyStrings.CachedString45();
-                                                        // currentIndex is reused to carry the matched combo
+                                                        // A local variable carries the matched combo
                                                         // index. An unknown or missing value selects index
                                                         // 0.
-                                                        this.currentIndex = 0;
+                                                        int firstIndex = 0;
                                                         if (st == LazyStrings.nC() || st == LazyStrings.pW())
                                                         {
-                                                            this.currentIndex = 1;
+                                                            firstIndex = 1;
                                                         }
                                                         else if (st == LazyStrings.nb() || st == LazyStrings.pw())
                                                         {
-                                                            this.currentIndex = 2;
+                                                            firstIndex = 2;
                                                         }
                                                         if (this.firstModeComboBox.InvokeRequired)
                                                         {
-                                                            // Control.Invoke waits until the delegate has run on
-                                                            // the UI thread. So ApplyFirstModeIndex reads this
-                                                            // value before the next block overwrites
-                                                            // currentIndex.
+                                                            // Each task passes its own local index, so other
+                                                            // tasks cannot change it.
                                                             this.firstModeComboBox.Invoke(
                                                             (MethodInvoker)delegate
 
                                                             {
-                                                                this.ApplyFirstModeIndex();
+                                                                this.ApplyFirstModeIndex(firstIndex);
                                                             });
                                                         }
                                                         else
                                                         {
                                                             // This direct assignment only runs if the call is
                                                             // already on the UI thread.
-                                                            this.firstModeComboBox.SelectedIndex = this.currentIndex;
+                                                            this.firstModeComboBox.SelectedIndex = firstIndex;
                                                         }
 
                                                         st = cfmessage[LazyStrings.CachedString183()]?[LazyStrings.pX()]?.ToString() ?? LazyStrings.CachedString45();
-                                                        this.currentIndex = 0;
+                                                        int secondIndex = 0;
                                                         if (st == LazyStrings.px())
                                                         {
-                                                            this.currentIndex = 1;
+                                                            secondIndex = 1;
                                                         }
                                                         else if (st == LazyStrings.pY())
                                                         {
-                                                            this.currentIndex = 2;
+                                                            secondIndex = 2;
                                                         }
                                                         else if (st == LazyStrings.py())
                                                         {
-                                                            this.currentIndex = 3;
+                                                            secondIndex = 3;
                                                         }
                                                         if (this.secondModeComboBox.InvokeRequired)
                                                         {
@@ -744,12 +745,12 @@ namespace App.Devices
                                                             (MethodInvoker)delegate
 
                                                             {
-                                                                this.ApplySecondModeIndex();
+                                                                this.ApplySecondModeIndex(secondIndex);
                                                             });
                                                         }
                                                         else
                                                         {
-                                                            this.secondModeComboBox.SelectedIndex = this.currentIndex;
+                                                            this.secondModeComboBox.SelectedIndex = secondIndex;
                                                         }
 
                                                         // ReadValue returns null when the key is missing,
@@ -788,18 +789,18 @@ namespace App.Devices
                                                         }
 
                                                         st = cfmessage[LazyStrings.CachedString183()]?[LazyStrings.Qa()]?.ToString() ?? LazyStrings.CachedString45();
-                                                        this.currentIndex = 0;
+                                                        int thirdIndex = 0;
                                                         if (st == LazyStrings.QB())
                                                         {
-                                                            this.currentIndex = 1;
+                                                            thirdIndex = 1;
                                                         }
                                                         else if (st == LazyStrings.Qb())
                                                         {
-                                                            this.currentIndex = 2;
+                                                            thirdIndex = 2;
                                                         }
                                                         else if (st == LazyStrings.QC())
                                                         {
-                                                            this.currentIndex = 3;
+                                                            thirdIndex = 3;
                                                         }
                                                         if (this.thirdModeComboBox.InvokeRequired)
                                                         {
@@ -807,12 +808,12 @@ namespace App.Devices
                                                             (MethodInvoker)delegate
 
                                                             {
-                                                                this.ApplyThirdModeIndex();
+                                                                this.ApplyThirdModeIndex(thirdIndex);
                                                             });
                                                         }
                                                         else
                                                         {
-                                                            this.thirdModeComboBox.SelectedIndex = this.currentIndex;
+                                                            this.thirdModeComboBox.SelectedIndex = thirdIndex;
                                                         }
 
                                                         st = cfmessage[LazyStrings.CachedString183()]?[LazyStrings.Qc()]?.ToString() ?? LazyStrings.CachedString45();
@@ -1260,8 +1261,8 @@ namespace App.Devices
                     {
                         index = 2;
                     }
-                    // Runs on the worker thread, so it goes through Invoke. Unlike RunTaskSet, the
-                    // index is captured in a local variable, not in currentIndex.
+                    // Runs on the worker thread, so it goes through Invoke. As in RunTaskSet, the
+                    // index is captured in a local variable.
                     if (this.firstModeComboBox.InvokeRequired)
                     {
                         this.firstModeComboBox.Invoke(
@@ -1947,22 +1948,21 @@ namespace App.Devices
         private static readonly Object syncRoot = new Object();
 
         /// <summary>
-        /// Runs on the UI thread through Invoke and reads currentIndex at that moment. It depends
-        /// on the caller not changing the field until Invoke returns.
+        /// Runs on the UI thread through Invoke and selects the index it is given.
         /// </summary>
-        private void ApplyFirstModeIndex()
+        private void ApplyFirstModeIndex(int index)
         {
-            this.firstModeComboBox.SelectedIndex = currentIndex;
+            this.firstModeComboBox.SelectedIndex = index;
         }
 
-        private void ApplySecondModeIndex()
+        private void ApplySecondModeIndex(int index)
         {
-            this.secondModeComboBox.SelectedIndex = currentIndex;
+            this.secondModeComboBox.SelectedIndex = index;
         }
 
-        private void ApplyThirdModeIndex()
+        private void ApplyThirdModeIndex(int index)
         {
-            this.thirdModeComboBox.SelectedIndex = currentIndex;
+            this.thirdModeComboBox.SelectedIndex = index;
         }
 
         /// <summary>
