@@ -72,6 +72,7 @@ namespace App.Devices
             jobWorker = new BackgroundWorker();
             jobWorker.WorkerSupportsCancellation = true;
             jobWorker.DoWork += new DoWorkEventHandler(RunLoadJob);
+            CreateHandle();
             jobWorker.RunWorkerAsync(args);
         }
 
@@ -103,7 +104,6 @@ namespace App.Devices
                 jobWorker = new BackgroundWorker();
                 jobWorker.WorkerSupportsCancellation = true;
                 jobWorker.DoWork += new DoWorkEventHandler(RunSendJob);
-                jobWorker.RunWorkerAsync(sendArgs);
                 // The text is read here on the UI thread because the worker threads must not touch
                 // the control.
                 string value = valueTextBox.Text;
@@ -115,6 +115,8 @@ namespace App.Devices
                 writeWorker = new BackgroundWorker();
                 writeWorker.WorkerSupportsCancellation = true;
                 writeWorker.DoWork += new DoWorkEventHandler(RunWriteJob);
+                BackgroundWorker sendWorker = jobWorker;
+                writeWorker.RunWorkerCompleted += (s, ev) => sendWorker.RunWorkerAsync(sendArgs);
                 writeWorker.RunWorkerAsync(writeArgs);
             }
         }
@@ -152,7 +154,7 @@ namespace App.Devices
                                 // and its interface tag matches the interface being processed.
                                 if (!((String)row.Cells[LazyStrings.CachedString41()].Tag).Equals(LazyStrings.CachedString42()) && ((String)row.Cells[LazyStrings.CachedString20()].Tag).Equals(Global._Interface[i]))
                                 {
-                                    throttle.Wait();
+                                    throttle.Wait(token);
                                     Task task = Task.Factory.StartNew(() =>
                                     {
                                         try
@@ -235,7 +237,7 @@ namespace App.Devices
                             {
                                 if (!((String)row.Cells[LazyStrings.CachedString41()].Tag).Equals(LazyStrings.CachedString42()) && ((String)row.Cells[LazyStrings.CachedString20()].Tag).Equals(Global._Interface[i]))
                                 {
-                                    throttle.Wait();
+                                    throttle.Wait(token);
                                     Task task = Task.Factory.StartNew(() =>
                                     {
                                         try
@@ -338,7 +340,7 @@ namespace App.Devices
                             {
                                 if (!((String)row.Cells[LazyStrings.CachedString41()].Tag).Equals(LazyStrings.CachedString42()) && ((String)row.Cells[LazyStrings.CachedString20()].Tag).Equals(Global._Interface[i]))
                                 {
-                                    throttle.Wait();
+                                    throttle.Wait(token);
                                     Task task = Task.Factory.StartNew(() =>
                                     {
                                         try
@@ -463,7 +465,7 @@ namespace App.Devices
                             {
                                 if (!((String)row.Cells[LazyStrings.CachedString41()].Tag).Equals(LazyStrings.CachedString42()) && ((String)row.Cells[LazyStrings.CachedString20()].Tag).Equals(Global._Interface[i]))
                                 {
-                                    throttle.Wait();
+                                    throttle.Wait(token);
                                     Task task = Task.Factory.StartNew(() =>
                                     {
                                         try
