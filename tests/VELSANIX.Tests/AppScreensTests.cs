@@ -39,7 +39,12 @@ namespace VELSANIX.Tests
             return Ui.ShowDialog(new DeviceSelectDialog(), f =>
             {
                 Field<RadioButton>(f, radio).Checked = true;
-                f.BeginInvoke(new Action(Field<Button>(f, "btn_OK").PerformClick));
+                f.BeginInvoke(new Action(() =>
+                {
+                    Field<Button>(f, "btn_OK").PerformClick();
+                    if (f.DialogResult == DialogResult.None)
+                        f.Close();   // the dialog stayed open: the user closes it
+                }));
                 return true;
             }, "OK");
         }
@@ -57,7 +62,7 @@ namespace VELSANIX.Tests
                 Assert.Single(Global.Device_List.Values.OfType<SortedList>(), l => l.Contains(d._device_key));
 
                 int shown = Ui.Messages.Count;
-                Assert.Equal(DialogResult.OK, Choose("rbtn_CommPort"));   // no printer on that port: told, none added
+                Assert.Equal(DialogResult.Cancel, Choose("rbtn_CommPort"));   // no printer on that port: told, none added, the dialog stays open
                 Assert.Empty(Global.newDevice);
                 Assert.Equal(shown + 1, Ui.Messages.Count);
 

@@ -246,7 +246,6 @@ namespace App.Devices
 					
 					Global.messageBox(Global.language_data[LazyStrings.CachedString549()].ToString(), "", null, Utils.MessageBoxExLib.MessageBoxExIcon.None, "", "").Show(this);
 				}
-				this.DialogResult = DialogResult.OK;
 			}
 			else if (this.rbtn_Lpt.Checked)
 			{
