@@ -334,10 +334,9 @@ namespace App.Devices {
                                 // with the same condition is never reached.
                                 if (dataGridViewRow.Cells[Localization.LazyStrings.CachedString20()].Tag.ToString().Equals(Localization.LazyStrings.CachedString47()) && Convert.ToString(row[Localization.LazyStrings.ds()]).Equals(Localization.LazyStrings.CachedString47()))
                                 {
-                                    // The compared column must hold a byte array. Any other type
-                                    // throws an invalid cast, which ends the whole removal through
-                                    // the outer catch.
-                                    return VELSANIX.GlobalData.Parser.ByteArrayToString((Byte[])row[Localization.LazyStrings.apc()]).Equals(dataGridViewRow.Cells[Localization.LazyStrings.CachedString21()].Value);
+                                    // The stored parallel port info is compared as text with the
+                                    // grid value.
+                                    return Convert.ToString(row[Localization.LazyStrings.aQu()]).Equals(dataGridViewRow.Cells[Localization.LazyStrings.CachedString21()].Value);
                                 }
                                 else if (dataGridViewRow.Cells[Localization.LazyStrings.CachedString20()].Tag.ToString().Equals(Localization.LazyStrings.CachedString177()) && Convert.ToString(row[Localization.LazyStrings.ds()]).Equals(Localization.LazyStrings.CachedString177()))
                                 {
@@ -376,7 +375,7 @@ namespace App.Devices {
                                 }
                                 else if (dataGridViewRow.Cells[Localization.LazyStrings.CachedString20()].Tag.ToString().Equals(Localization.LazyStrings.FG()) && Convert.ToString(row[Localization.LazyStrings.ds()]).Equals(Localization.LazyStrings.FG()))
                                 {
-                                    var devIdTemp = Convert.ToString(row[Localization.LazyStrings.ds()]);
+                                    var devIdTemp = Convert.ToString(row[Localization.LazyStrings.aQW()]);
                                     // This uses the same 17-character window as line 219, so the
                                     // same marker and length rule applies to the grid value.
                                     var cellValTemp = dataGridViewRow.Cells[Localization.LazyStrings.CachedString21()].Value.ToString().Substring(dataGridViewRow.Cells[Localization.LazyStrings.CachedString21()].Value.ToString().IndexOf(Localization.LazyStrings.Js()), 17);
@@ -390,7 +389,7 @@ namespace App.Devices {
                                 }
                                 else if (dataGridViewRow.Cells[Localization.LazyStrings.CachedString20()].Tag.ToString().Equals(Localization.LazyStrings.Fg()) && Convert.ToString(row[Localization.LazyStrings.ds()]).Equals(Localization.LazyStrings.Fg()))
                                 {
-                                    return Convert.ToString(row[Localization.LazyStrings.aQu()]).Equals(dataGridViewRow.Cells[Localization.LazyStrings.CachedString21()].Value);
+                                    return Convert.ToString(row[Localization.LazyStrings.aQw()]).Equals(dataGridViewRow.Cells[Localization.LazyStrings.CachedString21()].Value);
                                 }
                                 else if (dataGridViewRow.Cells[Localization.LazyStrings.CachedString20()].Tag.ToString().Equals(Localization.LazyStrings.CachedString47()) && Convert.ToString(row[Localization.LazyStrings.ds()]).Equals(Localization.LazyStrings.CachedString47()))
                                 {
