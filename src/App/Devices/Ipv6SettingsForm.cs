@@ -245,7 +245,7 @@ namespace App.Devices
                                 // A slot is taken before the task starts and released inside it.
                                 // With MaxTask at 4 and ten matching rows, the fifth start waits
                                 // here until a send finishes.
-                                throttle.Wait();
+                                throttle.Wait(token);
                                 var task = Task.Factory.StartNew(() =>
                                 {
                                     try
