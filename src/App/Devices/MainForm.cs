@@ -25,8 +25,8 @@ namespace App.Devices
         protected Socket ClientSocket;
 
         // 직전 수신 데이터에서 집계한 완료/미조치 개수
-        private int lastDoneCount;
-        private int lastFixCount;
+        private Dictionary<int, int> lastDoneCounts = new Dictionary<int, int>();
+        private Dictionary<int, int> lastFixCounts = new Dictionary<int, int>();
 
         private List<DataGridViewRow> DataGridViewRows = new List<DataGridViewRow>();
 
@@ -131,9 +131,10 @@ namespace App.Devices
             IAsyncResult asyncResult = ClientSocket.BeginConnect(_ip, Port, null, null);
 
             // ConnectTimeOut 밀리 초안에 연결대기
-            if (!asyncResult.AsyncWaitHandle.WaitOne(Global.ConnectTimeOut, true))
+            if (!asyncResult.AsyncWaitHandle.WaitOne(Global.ConnectTimeOut, true) || !ClientSocket.Connected)
             {
-                ClientSocket.Disconnect(false);
+                if (ClientSocket.Connected)
+                    ClientSocket.Disconnect(false);
                 ClientSocket.Close();
                 ClientSocket = null;
                 return LazyStrings.CachedString45();
@@ -174,8 +175,8 @@ namespace App.Devices
             string _return_value = responseData.ToString();
 
             // 연결 종료
-            ClientSocket.Disconnect(false);
             ClientSocket.Shutdown(SocketShutdown.Both);
+            ClientSocket.Disconnect(false);
             ClientSocket.Close();
             ClientSocket.Dispose();
             ClientSocket = null;
@@ -328,6 +329,8 @@ namespace App.Devices
                                     receiveCount = 0;
                                 }
                             }
+                            else
+                                break;
                         }
                         catch (SocketException ex)
                         {
@@ -341,9 +344,9 @@ namespace App.Devices
                             if (!delivered && data.Length != 0)
                             {
                                 // This runs on a worker thread, so the ListView update is
-                                // marshalled to the UI thread through Invoke.
+                                // marshalled to the UI thread through BeginInvoke.
                                 if (ResultList.InvokeRequired)
-                                    ResultList.Invoke(new Action(() => ReceiveResult(index, data)));
+                                    ResultList.BeginInvoke(new Action(() => ReceiveResult(index, data)));
                                 else
                                     ReceiveResult(index, data);
 
@@ -373,7 +376,7 @@ namespace App.Devices
 
         private void ReceiveResult(int index, byte[] data)
         {
-            if (index >= 0 && index < ResultList.Items.Count)
+            if (index >= 0 && index < ResultList.Items.Count && ResultList.Items[index].SubItems[1].Text == LazyStrings.CachedString1390())
             {
                 int cnt_done = 0;
                 int cnt_fix = 0;
@@ -425,6 +428,11 @@ namespace App.Devices
                     }
                     File.Delete(tempSumDataPath);
 
+                    int lastDone;
+                    int lastFix;
+                    lastDoneCounts.TryGetValue(index, out lastDone);
+                    lastFixCounts.TryGetValue(index, out lastFix);
+
                     string past_Fix = detaillist.SubItems[2].Text;
 
                     int value_past = 0;
@@ -433,15 +441,15 @@ namespace App.Devices
                     // previous totals are therefore subtracted before the new ones are added, so
                     // records are not counted twice. For example, shown 5, new count 8 and last
                     // count 3 give 5 + 8 - 3 = 10.
-                    detaillist.SubItems[2].Text = (cnt_done + value_past - lastDoneCount).ToString();
+                    detaillist.SubItems[2].Text = (cnt_done + value_past - lastDone).ToString();
 
                     int.TryParse(detaillist.SubItems[3].Text, out value_past);
-                    detaillist.SubItems[3].Text = (cnt_fix + value_past - lastFixCount).ToString();
+                    detaillist.SubItems[3].Text = (cnt_fix + value_past - lastFix).ToString();
 
-                    // These fields are per form, not per row. They hold the counts from the most
-                    // recent delivery of any device and are zeroed when a scan is stopped.
-                    lastDoneCount = cnt_done;
-                    lastFixCount = cnt_fix;
+                    // These hold each row's counts from its most recent delivery and are
+                    // cleared when a scan is stopped.
+                    lastDoneCounts[index] = cnt_done;
+                    lastFixCounts[index] = cnt_fix;
                 }
             }
         }
@@ -578,8 +586,8 @@ namespace App.Devices
                     return;
             }
 
-            lastDoneCount = 0;
-            lastFixCount = 0;
+            lastDoneCounts.Clear();
+            lastFixCounts.Clear();
 
             // All tokens are cancelled first, and then each thread is joined. Joining waits up to
             // one 2-second receive timeout per thread, because each thread checks its token only
