@@ -520,12 +520,12 @@ namespace App.Devices
         }
 
         /// <summary>
-        /// The order is Disconnect, Shutdown, Close, Dispose. PrinterSocket is then set to null so
+        /// The order is Shutdown, Disconnect, Close, Dispose. PrinterSocket is then set to null so
         /// that a later call starts with a new socket.
         /// </summary>
         private void CloseSocket() {
-            PrinterSocket.Disconnect(false);
             PrinterSocket.Shutdown(SocketShutdown.Both);
+            PrinterSocket.Disconnect(false);
             PrinterSocket.Close();
             PrinterSocket.Dispose();
             PrinterSocket = null;
@@ -545,7 +545,8 @@ namespace App.Devices
                 // If the connect does not finish within the wait, the method gives up without
                 // sending anything.
                 if (!PrinterSocket.BeginConnect(ip, Port, null, null).AsyncWaitHandle.WaitOne(Global.ConnectTimeOut, true)) {
-                    PrinterSocket.Disconnect(false);
+                    if (PrinterSocket.Connected) PrinterSocket.Disconnect(false);
+                    PrinterSocket.Close();
                     PrinterSocket = null;
                     return;
                 }
@@ -581,7 +582,8 @@ namespace App.Devices
                 string ip = ((SortedList)e.Argument)[ops.NL()] as string;
                 string query = ((SortedList)e.Argument)[ops.ba()] as string;
                 if (!PrinterSocket.BeginConnect(ip, Port, null, null).AsyncWaitHandle.WaitOne(Global.ConnectTimeOut, true)) {
-                    PrinterSocket.Disconnect(false);
+                    if (PrinterSocket.Connected) PrinterSocket.Disconnect(false);
+                    PrinterSocket.Close();
                     PrinterSocket = null;
                     return;
                 }
@@ -615,7 +617,7 @@ namespace App.Devices
             PrinterSocket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
             PrinterSocket.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.DontLinger, false);
             if (!PrinterSocket.BeginConnect(IP, Port, null, null).AsyncWaitHandle.WaitOne(Global.ConnectTimeOut, true)) {
-                PrinterSocket.Disconnect(false);
+                if (PrinterSocket.Connected) PrinterSocket.Disconnect(false);
                 PrinterSocket.Close();
                 PrinterSocket = null;
                 return ops.CachedString45();
