@@ -1040,10 +1040,10 @@ namespace App.Devices
                                     {
                                         // Worksheet positions follow the order in which the sheets
                                         // were added: overview 1, TPH statistics 2, device
-                                        // statistics 3, media 4, TPH profile 5. This lookup
-                                        // expects the profile sheet at position 5, which holds
-                                        // only when every earlier sheet was created.
-                                        workSheet5 = package.Workbook.Worksheets[5];
+                                        // statistics 3, media 4, TPH profile 5. Optional sheets
+                                        // shift these positions, so the profile sheet is looked
+                                        // up by the name it was added with.
+                                        workSheet5 = package.Workbook.Worksheets[Global.language_data[CachedString967()].ToString()];
                                         bool profile_found = false;
                                         // The scan walks backwards so the newest record with a
                                         // non-empty profile supplies the date and the bad-dot
@@ -1151,9 +1151,10 @@ namespace App.Devices
                                     GC.Collect();
                                     if (enable_devices)
                                     {
-                                        // Position 3 is the device statistics sheet, and only when
-                                        // the TPH statistics sheet was also added before it.
-                                        workSheet3 = package.Workbook.Worksheets[3];
+                                        // The device statistics sheet is looked up by the name it
+                                        // was added with, because its position depends on the
+                                        // sheets added before it.
+                                        workSheet3 = package.Workbook.Worksheets[Global.language_data[CachedString829()].ToString()];
                                         int offset = 0;
                                         for (int index = 0; index < device_items.Count; index++)
                                         {
@@ -1197,9 +1198,10 @@ namespace App.Devices
                                     }
                                     if (enable_media)
                                     {
-                                        // Position 4 is the media sheet, and only when the
-                                        // statistics sheets were added before it.
-                                        workSheet4 = package.Workbook.Worksheets[4];
+                                        // The media sheet is looked up by the name it was added
+                                        // with, because its position depends on the sheets added
+                                        // before it.
+                                        workSheet4 = package.Workbook.Worksheets[Global.language_data[CachedString910()].ToString()];
 
                                         for (int media_index = 0; media_index < calculator.GetLabelNames().Length; media_index++)
                                         {
@@ -1304,7 +1306,7 @@ namespace App.Devices
                             {
                                 if (enable_media)
                                 {
-                                    workSheet4 = package.Workbook.Worksheets[4];
+                                    workSheet4 = package.Workbook.Worksheets[Global.language_data[CachedString910()].ToString()];
                                     if (enable_paper)
                                     {
                                         for (int index_2 = 0; index_2 < MediaLength_Hashtable.Count; index_2++)
@@ -1402,7 +1404,7 @@ namespace App.Devices
                     {
                         using (package = new ExcelPackage(File_Full_Path))
                         {
-                            workSheet3 = package.Workbook.Worksheets[3];
+                            workSheet3 = package.Workbook.Worksheets[Global.language_data[CachedString829()].ToString()];
                             for (int index = 0; index < device_chart_holder.Count; index++)
                             {
                                 MemoryStream tmpImage = new MemoryStream();
@@ -1445,7 +1447,7 @@ namespace App.Devices
                     {
                         using (package = new ExcelPackage(File_Full_Path))
                         {
-                            workSheet4 = package.Workbook.Worksheets[4];
+                            workSheet4 = package.Workbook.Worksheets[Global.language_data[CachedString910()].ToString()];
                             int chart_row = 1;
                             if (enable_paper)
                             {
