@@ -39,8 +39,8 @@ namespace App.Devices
         string testName = "";
         /// <summary>
         /// Holds the entries that can be opened in the details form, added in file order. Assembly
-        /// entries are never added, so this list only matches the row indexes while the file has no
-        /// assembly entries. With one, the rows after it open the wrong entry or run past the end.
+        /// entries hold a null place, so they cannot be opened while the rows after them keep
+        /// matching their indexes.
         /// </summary>
         List<JsonObject> FILE_WIP_SE_TEST_RESULT_ITEM_LIST = new List<JsonObject>();
         public ResultListForm(string pSN, string tName,string tCode, string sid, string seq)
@@ -157,6 +157,10 @@ namespace App.Devices
                 // The row index is used directly as an index into the entry list, so the two must
                 // stay in the same order and be the same length.
                 JsonObject item = FILE_WIP_SE_TEST_RESULT_ITEM_LIST[selectedItem.Index];
+                if (item == null)
+                {
+                    return;
+                }
 
                 FilePropertiesForm f = new FilePropertiesForm(orderSN, item, iss, testName, testCode, selectedItem.Index)
                 {
@@ -193,10 +197,14 @@ namespace App.Devices
 
           
             string t = it["testType"].ToString();
-            // Assembly entries are left out of the detail list even though they get a row.
+            // Assembly entries get a null place in the detail list even though they get a row.
             if (!t.Contains(Setting.Template.XML_ASSEMBLY))
             {
                 FILE_WIP_SE_TEST_RESULT_ITEM_LIST.Add(item);
+            }
+            else
+            {
+                FILE_WIP_SE_TEST_RESULT_ITEM_LIST.Add(null);
             }
             string previousString = "";
             if (t.Contains(Setting.Template.XML_BARCODE))
@@ -295,15 +303,15 @@ namespace App.Devices
                 string name = it["params"]["name"].ToString();
                 string value="";
                 byte[] decodedBytes;
-                // In this branch the key is looked up on the whole entry, while the value is read
-                // from params. The message branch looks it up on params instead.
-                if(ContainsJsonKey(it,Setting.Template.XML_INT_VALUE))
+                // In this branch the key is looked up on params, where the value is read from,
+                // as in the message branch.
+                if(ContainsJsonKey((JsonObject)it["params"],Setting.Template.XML_INT_VALUE))
                 {
                      value = it["params"][Setting.Template.XML_INT_VALUE].ToString();
-                } else if (ContainsJsonKey(it, Setting.Template.XML_STRING_VALUE))
+                } else if (ContainsJsonKey((JsonObject)it["params"], Setting.Template.XML_STRING_VALUE))
                 {
                     value = it["params"][Setting.Template.XML_STRING_VALUE].ToString();
-                } else if (ContainsJsonKey(it, Setting.Template.XML_BASE64_VALUE))
+                } else if (ContainsJsonKey((JsonObject)it["params"], Setting.Template.XML_BASE64_VALUE))
                 {
                      // Invalid Base64 throws here, and that stops the whole load.
                      decodedBytes = Convert.FromBase64String(it["params"][Setting.Template.XML_BASE64_VALUE].ToString());
