@@ -250,7 +250,7 @@ namespace App.Devices
 								// is sent at most once.
 								if (!((string)item.Cells[LazyStrings.CachedString41()].Tag).Equals(LazyStrings.CachedString42()) && ((string)item.Cells[LazyStrings.CachedString20()].Tag).Equals(VELSANIX.GlobalData.Global._Interface[i1]))
 								{
-									_semaphoreSlim.Wait();
+									_semaphoreSlim.Wait(token);
 									var task = Task.Factory.StartNew(() =>
 									   {
 										   try
