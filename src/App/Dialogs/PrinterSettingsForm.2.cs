@@ -566,8 +566,8 @@ namespace App.Dialogs
 						}
 
 						// Any exception while reading a file, such as access denied or a file
-						// deleted after the Exists check, is swallowed. The buffers then stay as
-						// they were at that point, and the method still returns success.
+						// deleted after the Exists check, stops the build. A warning is shown
+						// and the method returns 0.
 						try
 						{
 							string text = string.Empty;
@@ -731,6 +731,8 @@ namespace App.Dialogs
 						}
 						catch (Exception)
 						{
+							if (showMessages) VELSANIX.GlobalData.Global.messageBox(VELSANIX.GlobalData.Global.language_data[LazyStrings.adK()].ToString(), LazyStrings.CachedString45(), VELSANIX.GlobalData.Global.MsgBoxButtons.OK, MessageBoxExIcon.Warning, LazyStrings.CachedString45(), LazyStrings.CachedString45()).Show(this);
+							return 0;
 						}
 					}
 					else
@@ -889,21 +891,21 @@ namespace App.Dialogs
 					}
 				}
 
-				// Only the first ASCII byte is sent. An empty text would make the [0] index throw.
+				// Only the first ASCII byte is sent. An empty text sends nothing.
 				// A non-ASCII character is sent as '?'.
-				if (PR.BackColor == Color.Yellow)
+				if (PR.BackColor == Color.Yellow && PR.Text.Length > 0)
 				{
 					ok.z_ControlPrefix = Encoding.ASCII.GetBytes(PR.Text)[0];
 					ok.z_ControlPrefixFlag = 1;
 				}
 
-				if (PQ.BackColor == Color.Yellow)
+				if (PQ.BackColor == Color.Yellow && PQ.Text.Length > 0)
 				{
 					ok.z_FormatPrefix = Encoding.ASCII.GetBytes(PQ.Text)[0];
 					ok.z_FormatPrefixFlag = 1;
 				}
 
-				if (PP.BackColor == Color.Yellow)
+				if (PP.BackColor == Color.Yellow && PP.Text.Length > 0)
 				{
 					ok.z_DelimiterChar = Encoding.ASCII.GetBytes(PP.Text)[0];
 					ok.z_DelimiterCharFlag = 1;
@@ -971,10 +973,9 @@ namespace App.Dialogs
 
 				if (Qm.BackColor == Color.Yellow)
 				{
-					// Values outside 1 to 9999 are ignored without any message. Convert.ToInt32
-					// can still throw on a number that IsNumeric accepts but that is not an
-					// integer.
-					if (VELSANIX.GlobalData.Parser.IsNumeric(Qm.Text))
+					// Values outside 1 to 9999 are ignored without any message, and so is a
+					// number that is not an integer.
+					if (VELSANIX.GlobalData.Parser.IsNumeric(Qm.Text) && int.TryParse(Qm.Text, NumberStyles.Integer, CultureInfo.InvariantCulture, out _))
 						if (Convert.ToInt32(Qm.Text, CultureInfo.InvariantCulture) >= 1 && Convert.ToInt32(Qm.Text, CultureInfo.InvariantCulture) <= 9999)
 						{
 							ok.d_CutByAmount = Convert.ToInt32(Qm.Text, CultureInfo.InvariantCulture);
@@ -990,7 +991,7 @@ namespace App.Dialogs
 
 				if (QM.BackColor == Color.Yellow)
 				{
-					if (VELSANIX.GlobalData.Parser.IsNumeric(QM.Text))
+					if (VELSANIX.GlobalData.Parser.IsNumeric(QM.Text) && int.TryParse(QM.Text, NumberStyles.Integer, CultureInfo.InvariantCulture, out _))
 						if (Convert.ToInt32(QM.Text, CultureInfo.InvariantCulture) >= 0 && Convert.ToInt32(QM.Text, CultureInfo.InvariantCulture) <= 99)
 						{
 							ok.d_BarcodeMag = Convert.ToInt32(QM.Text, CultureInfo.InvariantCulture);
@@ -1330,9 +1331,12 @@ namespace App.Dialogs
 					ok.SNTPINTVMINFlag = 1;
 
 					// timeZones leaves out the blank first entry, so the index is shifted by one.
-					// Index 0 would make this lookup throw.
-					ok.SNTPTIMEZONE = timeZones[so.SelectedIndex - 1].Index.ToString();
-					ok.SNTPTIMEZONEFlag = 1;
+					// The blank entry sends no time zone.
+					if (so.SelectedIndex >= 1)
+					{
+						ok.SNTPTIMEZONE = timeZones[so.SelectedIndex - 1].Index.ToString();
+						ok.SNTPTIMEZONEFlag = 1;
+					}
 				}
 			}
 			else if (section == 10)
