@@ -23,7 +23,7 @@ namespace VELSANIX.ConfigFunction
         /// </summary>
         BackgroundWorker bw;
         /// <summary>
-        /// Separate from bw so one Yes click can start the reset and the interval write together.
+        /// Separate from bw so one Yes click can run the interval write and then the reset.
         /// </summary>
         BackgroundWorker bw1;
 
@@ -127,7 +127,7 @@ namespace VELSANIX.ConfigFunction
                 // 開啟一個執行緒可取消的功能
                 this.bw.WorkerSupportsCancellation = true;
                 bw.DoWork += new DoWorkEventHandler(bw_DoWork_Sendcommand);
-                bw.RunWorkerAsync(Parameter1);
+                BackgroundWorker resetWorker = this.bw;
                 // The box holds digits only, because of its TextChanged filter. It can still be
                 // empty, and then the command carries no value.
                 string input = this.textBox_IntervalLinerlessCutterCleaning.Text;
@@ -139,6 +139,9 @@ namespace VELSANIX.ConfigFunction
                 // 開啟一個執行緒可取消的功能
                 this.bw1.WorkerSupportsCancellation = true;
                 bw1.DoWork += new DoWorkEventHandler(bw_DoWork_Sendcommand_SetInterval);
+                // The reset starts only after the interval write has finished, so the two jobs
+                // never share the global token at the same time.
+                bw1.RunWorkerCompleted += (s, args) => resetWorker.RunWorkerAsync(Parameter1);
                 bw1.RunWorkerAsync(Parameter2);
             }
         }
