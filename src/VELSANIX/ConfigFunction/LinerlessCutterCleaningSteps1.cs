@@ -103,7 +103,7 @@ namespace VELSANIX.ConfigFunction
                             {
                                 if ((((string)row.Cells["Column_Status"].Tag).Equals("Offline") == false) && (((string)row.Cells["Column_Interface"].Tag).Equals(Global._Interface[i])))
                                 {
-                                    concurrencySemaphore.Wait();
+                                    concurrencySemaphore.Wait(ct);
                                     var t = System.Threading.Tasks.Task.Factory.StartNew(() =>
                                     {
                                         try
