@@ -19,8 +19,10 @@ namespace VELSANIX.Dataset
                 var query = "";
                 for (int row = 0; row < keyPairs.Count; row++)
                 {
-                    // Pairs are joined in key order, e.g. {A:1, B:2} gives "A = 1 and B = 2".
-                    query += keyPairs.GetKey(row).ToString() + " = " + keyPairs.GetByIndex(row).ToString();
+                    // Pairs are joined in key order, e.g. {A:1, B:"x"} gives "[A] = 1 and [B] = 'x'".
+                    var value = keyPairs.GetByIndex(row);
+                    query += "[" + keyPairs.GetKey(row).ToString().Replace("\\", "\\\\").Replace("]", "\\]") + "] = "
+                        + (value is string ? "'" + ((string)value).Replace("'", "''") + "'" : value.ToString());
                     if (row != keyPairs.Count - 1) query += " and ";
                 }
                 return tb.Select(query).Any();
