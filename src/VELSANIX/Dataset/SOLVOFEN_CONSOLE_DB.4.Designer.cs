@@ -108,6 +108,8 @@ namespace VELSANIX.Dataset {
                             while (sr.EndOfStream == false)
                             {
                                 string tmp = sr.ReadLine();
+                                try
+                                {
                                 if (tmp.Contains("Inerface:"))
                                 {
                                     device_info = new GlobalData.Structure.DeviceInfo();
@@ -303,13 +305,21 @@ namespace VELSANIX.Dataset {
                                             break;
                                     }
                                 }
+                                }
+                                catch (Exception ex)
+                                {
+                                    Console.WriteLine(ex.Message);
+                                    Console.WriteLine(ex.StackTrace);
+                                }
                             }
                         }
 
                         System.IO.File.Delete(GlobalData.Global.DirPath + GlobalData.Global.DeviceListName);
                     }
-                    catch (Exception)
+                    catch (Exception ex)
                     {
+                        Console.WriteLine(ex.Message);
+                        Console.WriteLine(ex.StackTrace);
                     }
                 }
             }
