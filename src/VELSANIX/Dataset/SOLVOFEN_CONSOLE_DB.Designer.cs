@@ -360,7 +360,7 @@ namespace VELSANIX.Dataset {
 
                                         lock (_loadReport)
                                         {
-                                            if (ValidateReportData(Report))
+                                            if (Report.Count > 0 && ValidateReportData(Report))
                                             {
                                                 ReportList.Add(Report);
                                             }
@@ -478,34 +478,34 @@ namespace VELSANIX.Dataset {
 
                 if (isMaintenance)
                 {                                        
-                    if (load_deviceReport["Maintenance_Next"].ToString().Equals("")) 
+                    if (!load_deviceReport["Maintenance_Next"].ToString().Equals("")) 
                         if (!GlobalData.Parser.IsNumeric(load_deviceReport["Maintenance_Next"].ToString().Replace("\r\n", ""))) return false;
                         
 
-                    if (load_deviceReport["TPH_Current"].ToString().Equals("")) 
+                    if (!load_deviceReport["TPH_Current"].ToString().Equals("")) 
                         if (!GlobalData.Parser.IsNumeric(load_deviceReport["TPH_Current"].ToString().Replace("\r\n", ""))) return false;                                                
                         
-                    if (load_deviceReport["TPH_Next"].ToString().Equals("")) 
+                    if (!load_deviceReport["TPH_Next"].ToString().Equals("")) 
                         if (!GlobalData.Parser.IsNumeric(load_deviceReport["TPH_Next"].ToString().Replace("\r\n", ""))) return false;
                         
 
-                    if (load_deviceReport["Platen_Current"].ToString().Equals("")) 
+                    if (!load_deviceReport["Platen_Current"].ToString().Equals("")) 
                         if (!GlobalData.Parser.IsNumeric(load_deviceReport["Platen_Current"].ToString().Replace("\r\n", ""))) return false;
                         
-                    if (load_deviceReport["Platen_Next"].ToString().Equals("")) 
+                    if (!load_deviceReport["Platen_Next"].ToString().Equals("")) 
                         if (!GlobalData.Parser.IsNumeric(load_deviceReport["Platen_Next"].ToString().Replace("\r\n", ""))) return false;                           
                         
 
-                    if (load_deviceReport["Cutter_Current"].ToString().Equals("")) 
+                    if (!load_deviceReport["Cutter_Current"].ToString().Equals("")) 
                         if (!GlobalData.Parser.IsNumeric(load_deviceReport["Cutter_Current"].ToString().Replace("\r\n", ""))) return false;
 
-                    if (load_deviceReport["Cutter_Next"].ToString().Equals("")) 
+                    if (!load_deviceReport["Cutter_Next"].ToString().Equals("")) 
                         if (!GlobalData.Parser.IsNumeric(load_deviceReport["Cutter_Next"].ToString().Replace("\r\n", ""))) return false;                            
 
-                    if (load_deviceReport["Label_Current"].ToString().Equals("")) 
+                    if (!load_deviceReport["Label_Current"].ToString().Equals("")) 
                         if (!GlobalData.Parser.IsNumeric(load_deviceReport["Label_Current"].ToString().Replace("\r\n", ""))) return false;
                         
-                    if (load_deviceReport["Label_Next"].ToString().Equals("")) 
+                    if (!load_deviceReport["Label_Next"].ToString().Equals("")) 
                         if (!GlobalData.Parser.IsNumeric(load_deviceReport["Label_Next"].ToString().Replace("\r\n", ""))) return false;
                 }
 
