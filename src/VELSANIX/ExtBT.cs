@@ -123,7 +123,7 @@ namespace VELSANIX
                                     // Cleared so that closing the form does not run the
                                     // leave-setup reset.
                                     IsInSetupMode = false;
-                                    Global.messageBox(Global.language_data["Cannot find external BT module!"].ToString()).Show(this);
+                                    BeginInvoke(new Action(() => Global.messageBox(Global.language_data["Cannot find external BT module!"].ToString()).Show(this)));
                                 }
                                 return;
                             }, ct);
@@ -151,6 +151,8 @@ namespace VELSANIX
 
         private void btn_external_setup_Click(object sender, EventArgs e)
         {
+            string tmpBTName = EditBTName.Text;
+            string tmpBTPinCode = EditBTPinCode.Text;
             try
             {
                 if (Global.jobflag <= (int)JOB_FLAG.JOB_FLAG_CLOSED)
@@ -170,17 +172,17 @@ namespace VELSANIX
                             // Name and PIN are sent as typed, name first. The PIN goes out only if
                             // the name was acknowledged with "\r\n1\r\n", so a failure here can
                             // leave the name changed and the PIN not.
-                            if (((DeviceInfo)((SortedList)Global.Device_List[tmpClientInterface])[tmpClientKey])._io_interface.CheckKeyword(Encoding.ASCII.GetBytes("at+sln=" + EditBTName.Text + "\r"), "\r\n1\r\n", ref recvStr, true, 200) != 0)
+                            if (((DeviceInfo)((SortedList)Global.Device_List[tmpClientInterface])[tmpClientKey])._io_interface.CheckKeyword(Encoding.ASCII.GetBytes("at+sln=" + tmpBTName + "\r"), "\r\n1\r\n", ref recvStr, true, 200) != 0)
                             {
-                                Global.messageBox(Global.language_data["TRANSMIT ERROR"].ToString()).Show(this);
+                                BeginInvoke(new Action(() => Global.messageBox(Global.language_data["TRANSMIT ERROR"].ToString()).Show(this)));
                                 return;
                             }
-                            if (((DeviceInfo)((SortedList)Global.Device_List[tmpClientInterface])[tmpClientKey])._io_interface.CheckKeyword(Encoding.ASCII.GetBytes("at+pin=" + EditBTPinCode.Text + "\r"), "\r\n1\r\n", ref recvStr, true, 200) != 0)
+                            if (((DeviceInfo)((SortedList)Global.Device_List[tmpClientInterface])[tmpClientKey])._io_interface.CheckKeyword(Encoding.ASCII.GetBytes("at+pin=" + tmpBTPinCode + "\r"), "\r\n1\r\n", ref recvStr, true, 200) != 0)
                             {
-                                Global.messageBox(Global.language_data["TRANSMIT ERROR"].ToString()).Show(this);
+                                BeginInvoke(new Action(() => Global.messageBox(Global.language_data["TRANSMIT ERROR"].ToString()).Show(this)));
                                 return;
                             }
-                            Global.messageBox(Global.language_data["SUCCESS"].ToString()).Show(this);
+                            BeginInvoke(new Action(() => Global.messageBox(Global.language_data["SUCCESS"].ToString()).Show(this)));
                             return;
                         }, ct);
                         tasks.Add(t);
