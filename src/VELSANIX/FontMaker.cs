@@ -177,6 +177,7 @@ namespace VELSANIX
                 if (AntiAlias)
                     tGraphics.TextRenderingHint = TextRenderingHint.AntiAliasGridFit;
                 TextRenderer.DrawText(tGraphics, s, pCharData.font, tPoint, Color.Black, TextFormatFlags.NoPrefix | TextFormatFlags.NoPadding);
+                tGraphics.Dispose();
                 
             }
 
@@ -212,6 +213,8 @@ namespace VELSANIX
                 }
             }
 
+            if (buffer != null)
+                buffer.Dispose();
             pCharData.RealWidth = tWidth;
             pCharData.RealHeight = tHeight;
             // Byte count of the glyph is whole bytes per row times FontHeight. Example: width 12
@@ -656,6 +659,7 @@ namespace VELSANIX
             // for the word plus "-" and 8 px for "-" give 20 - 7.6 = 12.4, rounded to 12.
             var size = TextRenderer.MeasureText(word + "-", myFont, new Size(2048, 2048), TextFormatFlags.NoPrefix | TextFormatFlags.NoPadding);
             var size2 = TextRenderer.MeasureText("-", myFont, new Size(2048, 2048), TextFormatFlags.NoPrefix | TextFormatFlags.NoPadding);
+            myFont.Dispose();
             double a = size2.Width * 0.95;
             double w = size.Width - a;
             size.Width = Convert.ToInt32(w);
