@@ -35,7 +35,7 @@ namespace VELSANIX.GlobalData.Connection
                 // Opens the port for writing only, with share mode 0 (no other handle may open it)
                 // and OPEN_EXISTING (fails if the port name does not exist). Because of the
                 // exclusive share mode, calling this again before ClosePort fails.
-                iHandle = DLL_Import.CreateFile(lpt_port, 0x40000000, 0, IntPtr.Zero, 3, 0, IntPtr.Zero);
+                iHandle = DLL_Import.CreateFile(lpt_port, 0x40000000, 0, IntPtr.Zero, 3, 0x40000000, IntPtr.Zero);
 
                 if (iHandle.ToInt32() == -1)
                 {
