@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Text;
 using System.Threading;
@@ -51,8 +52,21 @@ namespace VELSANIX.Tests
                 set.SpeedFlag = FUNC_FLAG.ON;
                 set.Density = 11;
                 set.DensityFlag = FUNC_FLAG.ON;
+                set.Direction = 1;   // unlike the mirror setting, which stays 0
+                set.DirectionFlag = FUNC_FLAG.ON;
+                set.MirrorFlag = FUNC_FLAG.ON;
+                set.RibbonSaver = 1;
+                set.RibbonSaverFlag = FUNC_FLAG.ON;
+                set.DHCPFlag = FUNC_FLAG.ON;   // a fixed address, then the raw port after the gateway
+                set.IPData = "127.0.0.1";
+                set.MaskData = "255.0.0.0";
+                set.GateWayData = "127.0.0.254";
+                set.RawPort = "9100";
+                set.RawPortFlag = FUNC_FLAG.ON;
                 d._io_interface.SetPrinterConfig(set);
                 Assert.True(Ui.WaitFor(() => s.Printer.Keys["201"] == "6", 5000));
+                string[] keys = { "20D", "20E", "050", "605", "607" };
+                Assert.Equal(new[] { "1", "0", "ON", "127.0.0.254", "9100" }, Array.ConvertAll(keys, k => s.Printer.Keys[k]));
 
                 PrinterConfigStruct got = new PrinterConfigStruct();
                 d._io_interface.GetPrinterConfig(ref got);

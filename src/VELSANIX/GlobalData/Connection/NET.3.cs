@@ -211,7 +211,7 @@ namespace VELSANIX.GlobalData.Connection
                 {
                     if (_config.DirectionFlag == (int)PrinterConfigEnum.FLAG_ON)
                     {
-                        final_immcmd = Parser.byte_array_combine(final_immcmd, Encoding.ASCII.GetBytes("20D:" + _config.Mirror.ToString() + ";"));
+                        final_immcmd = Parser.byte_array_combine(final_immcmd, Encoding.ASCII.GetBytes("20D:" + _config.Direction.ToString() + ";"));
                     }
                     if (_config.MirrorFlag == (int)PrinterConfigEnum.FLAG_ON)
                     {
@@ -356,7 +356,7 @@ namespace VELSANIX.GlobalData.Connection
                 // RibbonSaver and RibbonSaverFlag
                 if (_config.RibbonSaverFlag == (int)PrinterConfigEnum.FLAG_ON)
                 {
-                    final_immcmd = Parser.byte_array_combine(final_immcmd, Encoding.ASCII.GetBytes("050:" + (_config.RibbonSaver == (int)PrinterConfigEnum.RIBBONSAVER_OFF ? "OFF" : "0N") + ";"));
+                    final_immcmd = Parser.byte_array_combine(final_immcmd, Encoding.ASCII.GetBytes("050:" + (_config.RibbonSaver == (int)PrinterConfigEnum.RIBBONSAVER_OFF ? "OFF" : "ON") + ";"));
                 }
 
                 if (_config.BaudRateFlag == (int)PrinterConfigEnum.FLAG_ON ||
@@ -564,7 +564,7 @@ namespace VELSANIX.GlobalData.Connection
                     }
                     else
                     {
-                        final_immcmd = Parser.byte_array_combine(final_immcmd, Encoding.ASCII.GetBytes("603:" + _config.IPData + ";604:" + _config.MaskData + ";605:" + _config.GateWayData));
+                        final_immcmd = Parser.byte_array_combine(final_immcmd, Encoding.ASCII.GetBytes("603:" + _config.IPData + ";604:" + _config.MaskData + ";605:" + _config.GateWayData + ";"));
                     }
 
                 }
@@ -579,14 +579,14 @@ namespace VELSANIX.GlobalData.Connection
                 // RawPort and RawPortFlag
                 if (_config.RawPortFlag == (int)PrinterConfigEnum.FLAG_ON)
                 {
-                    final_immcmd = Parser.byte_array_combine(final_immcmd, Encoding.ASCII.GetBytes("607:" + _config.RawPort));
+                    final_immcmd = Parser.byte_array_combine(final_immcmd, Encoding.ASCII.GetBytes("607:" + _config.RawPort + ";"));
                 }
 
                 // DNSIP0 and DNSIP0Flag , DNSIP1 and DNSIP1Flag
                 if (_config.DNSIP0Flag == (int)PrinterConfigEnum.FLAG_ON || _config.DNSIP1Flag == (int)PrinterConfigEnum.FLAG_ON)
                 {
                     // Both DNS addresses go out when either flag is on.
-                    final_immcmd = Parser.byte_array_combine(final_immcmd, Encoding.ASCII.GetBytes("608:" + _config.DNSIP0 + ";609:" + _config.DNSIP1));
+                    final_immcmd = Parser.byte_array_combine(final_immcmd, Encoding.ASCII.GetBytes("608:" + _config.DNSIP0 + ";609:" + _config.DNSIP1 + ";"));
                 }
 
                 if (_config.SMTPSRVIPFlag == (int)PrinterConfigEnum.FLAG_ON)
