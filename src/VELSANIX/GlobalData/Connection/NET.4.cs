@@ -16,9 +16,10 @@ namespace VELSANIX.GlobalData.Connection
         /// </summary>
         public override void GetPrinterConfig(ref PrinterConfigStruct _config)
         {
-            // The finally block sets Global.ProgressFinished on every exit. That includes the
-            // early return when the port does not open and any exception thrown by the parsing
-            // below.
+            // The finally block closes a command port left open and sets Global.ProgressFinished
+            // on every exit. That includes the early return when the port does not open and any
+            // exception thrown by the parsing below.
+            bool bCommandPortOpened = false;
             try
             {
                 // Line-by-line path: every setting has its own DIAGNOSTIC REPORT query, and a
@@ -33,6 +34,7 @@ namespace VELSANIX.GlobalData.Connection
                     // gets its struct back unchanged.
                     if (!OpenCommandPort())
                         return;
+                    bCommandPortOpened = true;
 
                     // This is sent before any diagnostic query. Its return code and reply are not
                     // checked, so the queries below run whatever its outcome.
@@ -2624,6 +2626,7 @@ namespace VELSANIX.GlobalData.Connection
                             }
                         }
                         ClosePort();
+                        bCommandPortOpened = false;
                     }
                     else
                     {
@@ -5879,6 +5882,8 @@ namespace VELSANIX.GlobalData.Connection
             {
                 // Set on every exit, so anything waiting on ProgressFinished is released even when
                 // the port did not open or an exception escaped.
+                if (bCommandPortOpened)
+                    ClosePort();
                 Global.ProgressFinished = true;
             }
         }
