@@ -168,6 +168,10 @@ namespace VELSANIX.Tests
                 Assert.True(Ui.WaitFor(() => files.Items.Count == 0 && download.Enabled));
                 Assert.Empty(s.Printer.Files["F"]);
                 f.Close();
+
+                s.Printer.Files["F"]["OLD.BAS"] = new byte[1];   // a printer without the keyed commands is asked in its own command
+                s.NetDevice(support6101: false, key: "plain")._io_interface.DeleteFile("OLD.BAS", "F,");
+                Assert.True(Ui.WaitFor(() => s.Printer.Got("KILL F,\"OLD.BAS\"") && s.Printer.Files["F"].Count == 0));
             }
         }
 

@@ -86,6 +86,7 @@ namespace VELSANIX.GlobalData.Connection
                 Array.Resize(ref Result, count);
                 Result[count - 1] = (byte)Resp[0];
             }            
+            ClosePort();
             readback = Encoding.GetEncoding("BIG5").GetString(Result);
             return readback;
         }
@@ -384,6 +385,12 @@ namespace VELSANIX.GlobalData.Connection
         {
             if (deviceInfo._status.Equals("Offline"))
             {
+                return;
+            }
+
+            if (!support6101)
+            {
+                base.DeleteFile(FilesName, FileLocateMem);
                 return;
             }
 
@@ -810,7 +817,7 @@ namespace VELSANIX.GlobalData.Connection
                         // Waiting before each StartNew keeps at most MaxThread_snmp requests in
                         // flight. Every task must release in its finally, or the loop blocks for
                         // good.
-                        concurrencySemaphore.Wait();
+                        concurrencySemaphore.Wait(ct);
                         var _IP = Target_IP[i];
 
                         Task t = Task.Factory.StartNew(() =>
@@ -860,12 +867,13 @@ namespace VELSANIX.GlobalData.Connection
             // The method returns "" on any failure: no reply, an error status, a varbind count
             // other than 1, or an exception.
             String result = "";
+            UdpTarget target = null;
             try
             {
                 AgentParameters param = new AgentParameters(new OctetString("public"));
                 param.Version = SnmpVersion.Ver1;                
                 
-                UdpTarget target = new UdpTarget((IPAddress)new IpAddress(ipaddress), 161, 3000, 0);
+                target = new UdpTarget((IPAddress)new IpAddress(ipaddress), 161, 3000, 0);
 
                 // GetNext on the IF-MIB ifPhysAddress column returns the first interface's
                 // hardware address. The target uses port 161, a 3000 ms timeout and no retries.
@@ -905,6 +913,7 @@ namespace VELSANIX.GlobalData.Connection
             }
             catch(Exception)
             {
+                if (target != null) target.Close();
             }
             return result;
         }
@@ -997,7 +1006,7 @@ namespace VELSANIX.GlobalData.Connection
 
                     if (response.Contains("P22"))
                     {
-                        if (response["S01"].ToString().Equals("1")) return 1;
+                        if (response["P22"].ToString().Equals("1")) return 1;
                         else return 0;
                     }
                     return -1;
