@@ -228,7 +228,7 @@ namespace VELSANIX.GlobalData.Connection
                                         else
                                         {
                                             // 連接超時
-                                            pStream.Disconnect(false);
+                                            pStream.Close();
                                             pStream = null;
                                             currentProgress = -1;
                                             return 1;
@@ -240,7 +240,7 @@ namespace VELSANIX.GlobalData.Connection
                                 else
                                 {
                                     // 連接超時
-                                    pStream.Disconnect(false);
+                                    pStream.Close();
                                     pStream = null;
                                     currentProgress = -1;
                                     return 1;
@@ -802,8 +802,7 @@ namespace VELSANIX.GlobalData.Connection
                         pByteCompense = Encoding.UTF8.GetBytes("\x1B\x02R10B;001;003;020;023;040;101;102;104;105;10A;201;202;204;205;401;405;406;601;602;606;501;512;516;B03;B07" + (Global.OpenReportingFunction ? ";022;P01;P03;P10;P14;P23" : "") + "\x03");
                         SortedList tmp = new SortedList();
                         // E007 is sent as a separate request, and its reply goes into tmp. The
-                        // Wi-Fi version and the Bluetooth version and MAC are read from tmp, not
-                        // from ALL_DATA.
+                        // Wi-Fi version is read from tmp, not from ALL_DATA.
                         pByteCutCompense = Encoding.UTF8.GetBytes("\u001B\u0002E007\u0003");
                         // This path does not open the port first. The port opened at the top of
                         // the method is reused.
@@ -927,13 +926,13 @@ namespace VELSANIX.GlobalData.Connection
                             {
                                 deviceInfo.IsBT = Convert.ToBoolean(((string)ALL_DATA["401"]).Equals("1") ? 1 : 0);
                             }
-                            if (tmp.Contains("405"))
+                            if (ALL_DATA.Contains("405"))
                             {
-                                deviceInfo._bt_version = (string)tmp["405"];
+                                deviceInfo._bt_version = (string)ALL_DATA["405"];
                             }
-                            if (tmp.Contains("406"))
+                            if (ALL_DATA.Contains("406"))
                             {
-                                deviceInfo._bt_mac = (string)tmp["406"];
+                                deviceInfo._bt_mac = (string)ALL_DATA["406"];
                             }
                             if (ALL_DATA.Contains("102"))
                             {
@@ -1117,11 +1116,10 @@ namespace VELSANIX.GlobalData.Connection
                                 }
 
                                 //維護狀態
-                                if (ALL_DATA.Contains("P07"))
+                                if (ALL_DATA.Contains("P03"))
                                 {
-                                    // P07 is not in the request string, so this key is present
-                                    // only if the printer sends it unasked.
-                                    deviceInfo.Maintenance_Status = (string)ALL_DATA["P07"];
+                                    // P03 is part of the reporting keys in the request string.
+                                    deviceInfo.Maintenance_Status = (string)ALL_DATA["P03"];
                                 }
 
                                 //PSN DPI
