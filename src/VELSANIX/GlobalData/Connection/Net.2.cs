@@ -71,6 +71,7 @@ namespace VELSANIX.GlobalData.Connection
 
                         if (reader.Length < 8)
                         {
+                            ClosePort();
                             tch = "Please Retry";
                             return tch;
                         }
@@ -366,9 +367,9 @@ namespace VELSANIX.GlobalData.Connection
 
                     if (table.Count > 0 && table.Contains("534"))
                     {
-                        if (Parser.IsNumeric(table["501"].ToString()) == true)
+                        if (Parser.IsNumeric(table["534"].ToString()) == true)
                         {
-                            checkTime = Convert.ToInt32(table["501"].ToString());
+                            checkTime = Convert.ToInt32(table["534"].ToString());
                         }
                     }
                     tch = checkTime;
