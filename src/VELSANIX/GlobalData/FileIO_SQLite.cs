@@ -71,7 +71,8 @@ namespace VELSANIX.GlobalData
             {
                 cmd.ExecuteNonQuery();
             }
-            new SQLiteCommand("ALTER TABLE Records ADD COLUMN PsnDPI TEXT;", m_dbConnection).ExecuteNonQuery();
+            if (!ColumnExists("Records", "PsnDPI"))
+                new SQLiteCommand("ALTER TABLE Records ADD COLUMN PsnDPI TEXT;", m_dbConnection).ExecuteNonQuery();
         }
 
         public static bool CreateSQLite() {
@@ -1175,7 +1176,7 @@ UPDATE [PrinterList] SET [PrinterName] = @PrinterName, [ManualName] = @ManualNam
                                         load_deviceReport.Add("RibbonInfo", contain[39]);
                                     }
                                     lock (_loadReport) {
-                                        if (ValidateReportData(load_deviceReport)) {
+                                        if (load_deviceReport.Count > 0 && ValidateReportData(load_deviceReport)) {
                                             reportList.Add(load_deviceReport);
                                         }
                                     }
@@ -2208,15 +2209,15 @@ UPDATE [PrinterList] SET [PrinterName] = @PrinterName, [ManualName] = @ManualNam
             if (!load_deviceReport["TPHProfile"].ToString().Equals("") && !load_deviceReport["TPHProfile"].ToString().Replace("\r\n", "").IsIntegerWhithoutSign()) return false;
             bool MC_has_data = false;
             if (!load_deviceReport["Maintenance_Current"].ToString().Equals("") && load_deviceReport["Maintenance_Current"].ToString().Replace("\r\n", "").IsNumeric()) MC_has_data = true;
-            if (MC_has_data && load_deviceReport["Maintenance_Next"].ToString().Equals("") && !load_deviceReport["Maintenance_Next"].ToString().Replace("\r\n", "").IsNumeric()) return false;
-            if (MC_has_data && load_deviceReport["TPH_Current"].ToString().Equals("") && !load_deviceReport["TPH_Current"].ToString().Replace("\r\n", "").IsNumeric()) return false;
-            if (MC_has_data && load_deviceReport["TPH_Next"].ToString().Equals("") && !load_deviceReport["TPH_Next"].ToString().Replace("\r\n", "").IsNumeric()) return false;
-            if (MC_has_data && load_deviceReport["Platen_Current"].ToString().Equals("") && !load_deviceReport["Platen_Current"].ToString().Replace("\r\n", "").IsNumeric()) return false;
-            if (MC_has_data && load_deviceReport["Platen_Next"].ToString().Equals("") && !load_deviceReport["Platen_Next"].ToString().Replace("\r\n", "").IsNumeric()) return false;
-            if (MC_has_data && load_deviceReport["Cutter_Current"].ToString().Equals("") && !load_deviceReport["Cutter_Current"].ToString().Replace("\r\n", "").IsNumeric()) return false;
-            if (MC_has_data && load_deviceReport["Cutter_Next"].ToString().Equals("") && !load_deviceReport["Cutter_Next"].ToString().Replace("\r\n", "").IsNumeric()) return false;
-            if (MC_has_data && load_deviceReport["Label_Current"].ToString().Equals("") && !load_deviceReport["Label_Current"].ToString().Replace("\r\n", "").IsNumeric()) return false;
-            if (MC_has_data && load_deviceReport["Label_Next"].ToString().Equals("") && !load_deviceReport["Label_Next"].ToString().Replace("\r\n", "").IsNumeric()) return false;
+            if (MC_has_data && !load_deviceReport["Maintenance_Next"].ToString().Equals("") && !load_deviceReport["Maintenance_Next"].ToString().Replace("\r\n", "").IsNumeric()) return false;
+            if (MC_has_data && !load_deviceReport["TPH_Current"].ToString().Equals("") && !load_deviceReport["TPH_Current"].ToString().Replace("\r\n", "").IsNumeric()) return false;
+            if (MC_has_data && !load_deviceReport["TPH_Next"].ToString().Equals("") && !load_deviceReport["TPH_Next"].ToString().Replace("\r\n", "").IsNumeric()) return false;
+            if (MC_has_data && !load_deviceReport["Platen_Current"].ToString().Equals("") && !load_deviceReport["Platen_Current"].ToString().Replace("\r\n", "").IsNumeric()) return false;
+            if (MC_has_data && !load_deviceReport["Platen_Next"].ToString().Equals("") && !load_deviceReport["Platen_Next"].ToString().Replace("\r\n", "").IsNumeric()) return false;
+            if (MC_has_data && !load_deviceReport["Cutter_Current"].ToString().Equals("") && !load_deviceReport["Cutter_Current"].ToString().Replace("\r\n", "").IsNumeric()) return false;
+            if (MC_has_data && !load_deviceReport["Cutter_Next"].ToString().Equals("") && !load_deviceReport["Cutter_Next"].ToString().Replace("\r\n", "").IsNumeric()) return false;
+            if (MC_has_data && !load_deviceReport["Label_Current"].ToString().Equals("") && !load_deviceReport["Label_Current"].ToString().Replace("\r\n", "").IsNumeric()) return false;
+            if (MC_has_data && !load_deviceReport["Label_Next"].ToString().Equals("") && !load_deviceReport["Label_Next"].ToString().Replace("\r\n", "").IsNumeric()) return false;
             if (!load_deviceReport["PaperInfo"].ToString().Equals("")) {
                 string[] Paper_Info = load_deviceReport["PaperInfo"].ToString().Split(new[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
                 if (Paper_Info[0].IsNumeric()) {
