@@ -51,6 +51,7 @@ namespace VELSANIX.GlobalData
                 {
 
                     splitStringList.Add("");
+                    continue;
                 }
                 // Removes the separator comma the pattern includes in every match after the first.
                 // The captured part never begins with a comma: a quoted field starts with a quote,
