@@ -157,6 +157,17 @@ namespace VELSANIX
             // on close.
             int index = dataGridView_Group.SelectedRows[0].Index;
 
+            // Modify applies to the row whose name matches the typed text, the same row that
+            // check_button compared with the form.
+            for (int i = 0; i < dataGridView_Group.RowCount; i++)
+            {
+                if (dataGridView_Group.Rows[i].Cells["Column_Name"].Value != null && dataGridView_Group.Rows[i].Cells["Column_Name"].Value.ToString().Equals(Text_Name.Text))
+                {
+                    index = i;
+                    break;
+                }
+            }
+
             string ip1; string ip2;
 
             if ((Text_IP2.Text.Length > 0) && (Text_IP1.Text.Length == 0))

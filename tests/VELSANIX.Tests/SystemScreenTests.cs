@@ -176,6 +176,15 @@ namespace VELSANIX.Tests
                     badAddress = Ui.Find<Button>(f, "Button_Add").Enabled;
                     Type(f, "Text_IP2", "127.0.0.9");
                     Click(f, "Button_Add");
+                    Type(f, "Text_Name", "Office");
+                    Click(f, "Button_Add");
+                    Type(f, "Text_Name", "Store");
+                    Click(f, "Button_Add");
+                    DataGridView grid = Ui.Find<DataGridView>(f, "dataGridView_Group");
+                    grid.CurrentCell = grid.Rows[1].Cells["Column_Name"];   // Office chosen, then the form names Store
+                    Type(f, "Text_Name", "Store");
+                    Ui.Find<RadioButton>(f, "radioButton_USB").Checked = true;
+                    Click(f, "Button_Modify");
                     f.Close();
                 }));
 
@@ -191,6 +200,8 @@ namespace VELSANIX.Tests
                 Assert.Equal("Network", lab.Column_Interface);
                 Assert.Equal("127.0.0.1" + Global.ip_separ + "127.0.0.9", lab.Column_IP);
                 Assert.Equal("", lab.Column_Model);
+                Assert.Equal("Network", ((Structure._GroupStruct)Global.Group_List["Office"]).Column_Interface);
+                Assert.Equal("USB", ((Structure._GroupStruct)Global.Group_List["Store"]).Column_Interface);
             }
         }
 
