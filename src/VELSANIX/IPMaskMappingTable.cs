@@ -96,7 +96,7 @@ namespace VELSANIX
             // "192.168.1.".
             string Subnet_Prefix = Subnet.Substring(0, Subnet.LastIndexOf('.') + 1);
 
-            if (table.Exists(x => x.IP_Address.Contains(Subnet_Prefix + "1")))
+            if (table.Exists(x => x.IP_Address.Equals(Subnet_Prefix + "1")))
                 return false;
 
             if (!Global.SNMP_SubnetList.Contains(Subnet))
@@ -116,11 +116,11 @@ namespace VELSANIX
 
             string Subnet_Prefix = Subnet.Substring(0, Subnet.LastIndexOf('.') + 1);
 
-            // Removes at most one matching row per host number, using the same substring match as
+            // Removes at most one matching row per host number, using the same exact match as
             // AddSubnet. Global.SNMP_SubnetList is left unchanged here.
             for (int i = 1; i <= 254; i++)
-                if (table.Exists(x => x.IP_Address.Contains(Subnet_Prefix + i)))
-                    table.Remove(table.Find(x => x.IP_Address.Contains(Subnet_Prefix + i)));
+                if (table.Exists(x => x.IP_Address.Equals(Subnet_Prefix + i)))
+                    table.RemoveAt(table.FindIndex(x => x.IP_Address.Equals(Subnet_Prefix + i)));
 
             return true;
         }
@@ -164,8 +164,8 @@ namespace VELSANIX
                 if (table.Exists(x => x.MAC_Address.Contains(_MAC)))
                     table.Find(x => x.MAC_Address.Contains(_MAC)).MAC_Address = "";
 
-                if (table.Exists(x => x.IP_Address.Contains(_IP)))
-                    table.Find(x => x.IP_Address.Contains(_IP)).MAC_Address = _MAC;
+                if (table.Exists(x => x.IP_Address.Equals(_IP)))
+                    table.Find(x => x.IP_Address.Equals(_IP)).MAC_Address = _MAC;
 
             }
             catch (Exception)
@@ -186,8 +186,8 @@ namespace VELSANIX
 
         public string GetMACbyIP(string _IP)
         {
-            if (table.Exists(x => x.IP_Address.Contains(_IP)))
-                return table.Find(x => x.IP_Address.Contains(_IP)).MAC_Address;
+            if (table.Exists(x => x.IP_Address.Equals(_IP)))
+                return table.Find(x => x.IP_Address.Equals(_IP)).MAC_Address;
             else
                 return "";
         }
