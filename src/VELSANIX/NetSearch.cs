@@ -200,7 +200,7 @@ namespace VELSANIX
                             Add_Subnet(ip1, ip2);
                         }
                     }
-                    else if (!ip1.Equals("") || !ip2.Equals(""))
+                    else if (!string.IsNullOrEmpty(ip1) || !string.IsNullOrEmpty(ip2))
                     {
                         Global.messageBox(Global.language_data["Invalid IP!!!"].ToString()).Show(this);
                         return;
@@ -502,6 +502,7 @@ namespace VELSANIX
             {
                 net_device._device_key = net_device._eth_mac;
 
+                lock (_lock)
                 if (!((SortedList)Global.Device_List["NET"]).Contains(net_device._device_key))
                 {
                     // Before the new device is added, every known device is checked against its IP
@@ -519,6 +520,7 @@ namespace VELSANIX
             {
                 net_device._device_key = net_device._wifi_mac;
 
+                lock (_lock)
                 if (!((SortedList)Global.Device_List["NET"]).Contains(net_device._device_key))
                 {
                     for (int i = 0; i < ((SortedList)Global.Device_List["NET"]).Count; i++)
@@ -554,7 +556,7 @@ namespace VELSANIX
 
             // The menu only appears when there is more than one row and the click is not on the
             // last row.
-            if (dataGridView_Subnet.Rows.Count > 1 && CurrentRowIndex != dataGridView_Subnet.Rows.Count - 1)
+            if (CurrentRowIndex >= 0 && dataGridView_Subnet.Rows.Count > 1 && CurrentRowIndex != dataGridView_Subnet.Rows.Count - 1)
             {
                 ShowMenu(dgv, e);
             }
