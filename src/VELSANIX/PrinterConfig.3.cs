@@ -393,9 +393,9 @@ namespace VELSANIX
 							// The module text is split at 'R' into a dotted version and a trailing
 							// number, and both parts feed the comparison below.
 							string[] strSplit = EditWiFiModule.Text.Split('R');
-							if (Parser.IsNumeric(strSplit[1]))
+							if (strSplit.Length == 2)
 							{
-								if (strSplit.Length == 2)
+								if (Parser.IsNumeric(strSplit[1]))
 								{
 									Version nowFwVer = new Version(strSplit[0]);
 									Version maxFwVer = new Version("5.2.1.0");
