@@ -259,9 +259,9 @@ namespace VELSANIX
                             // goes back to 0 but the status button stays disabled.
                             Task.WaitAll(taskList.ToArray(), token);
                         }
-                        SetStatusButtonEnable(true);
                     }
-                    catch (AggregateException) { }
+                    catch (AggregateException) { SetStatusText("Unknown"); }
+                    SetStatusButtonEnable(true);
                     Global.jobflag = 0;    
                 }
             }
