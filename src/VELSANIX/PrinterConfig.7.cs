@@ -775,6 +775,7 @@ namespace VELSANIX
                     catch (AggregateException)
                     {
                         Global.jobflag = 0;
+                        SetStatusButtonEnable(true);
                     }
                     Global.jobflag = 0;
                 }
@@ -782,6 +783,7 @@ namespace VELSANIX
             catch (Exception)
             {
                 Global.jobflag = 0;
+                SetStatusButtonEnable(true);
             }
         }
     }
