@@ -153,7 +153,7 @@ namespace VELSANIX
                                     // Global.MaxThread WirelessReady calls run at once. The
                                     // release sits in finally so that a call that throws still
                                     // gives its slot back.
-                                    concurrencySemaphore.Wait();
+                                    concurrencySemaphore.Wait(cancellation);
 
                                     // Since C# 5, each foreach iteration has its own rows
                                     // variable, so each task reads the row it was started for.
