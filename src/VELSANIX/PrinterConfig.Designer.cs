@@ -488,6 +488,8 @@ namespace VELSANIX
                         }
                         catch (Exception ex)
                         {
+                            if (ShowMessage) Global.messageBox(Global.language_data["Invalid file path!"].ToString() + " " + ex.Message, "", Global.MsgBoxButtons.OK, MessageBoxExIcon.Warning, "", "").Show(this);
+                            return 0;
                         }
 
                     }
@@ -626,17 +628,17 @@ namespace VELSANIX
                     _config_for_setting.z_PrintWidthFlag = 1;
                 }
 
-                if (EditControlPrefixZ.BackColor == Color.Yellow)
+                if (EditControlPrefixZ.BackColor == Color.Yellow && EditControlPrefixZ.Text.Length > 0)
                 {
                     _config_for_setting.z_ControlPrefix = System.Text.Encoding.ASCII.GetBytes(EditControlPrefixZ.Text)[0];
                     _config_for_setting.z_ControlPrefixFlag = 1;
                 }
-                if (EditFormatPrefixZ.BackColor == Color.Yellow)
+                if (EditFormatPrefixZ.BackColor == Color.Yellow && EditFormatPrefixZ.Text.Length > 0)
                 {
                     _config_for_setting.z_FormatPrefix = System.Text.Encoding.ASCII.GetBytes(EditFormatPrefixZ.Text)[0];
                     _config_for_setting.z_FormatPrefixFlag = 1;
                 }
-                if (EditDelimiterCharZ.BackColor == Color.Yellow)
+                if (EditDelimiterCharZ.BackColor == Color.Yellow && EditDelimiterCharZ.Text.Length > 0)
                 {
                     _config_for_setting.z_DelimiterChar = System.Text.Encoding.ASCII.GetBytes(EditDelimiterCharZ.Text)[0];
                     _config_for_setting.z_DelimiterCharFlag = 1;
@@ -897,8 +899,11 @@ namespace VELSANIX
                     _config_for_setting.SNTPINTVHOURFlag = 1;
                     _config_for_setting.SNTPINTVMIN = EditSNTPINTVMIN.Text;
                     _config_for_setting.SNTPINTVMINFlag = 1;
-                    _config_for_setting.SNTPTIMEZONE = ZoneList[ComboBoxTimeZone.SelectedIndex - 1].Index.ToString();
-                    _config_for_setting.SNTPTIMEZONEFlag = 1;
+                    if (ComboBoxTimeZone.SelectedIndex > 0)
+                    {
+                        _config_for_setting.SNTPTIMEZONE = ZoneList[ComboBoxTimeZone.SelectedIndex - 1].Index.ToString();
+                        _config_for_setting.SNTPTIMEZONEFlag = 1;
+                    }
                 }
             }
             else if (Part == 10)       //802.1X
