@@ -302,7 +302,7 @@ namespace VELSANIX.SystemFunction.Records
 
         private void checkedListBox_PrinterList_ItemCheck(object sender, ItemCheckEventArgs e)
         {
-            showLineChart();
+            if (IsHandleCreated) BeginInvoke(new MethodInvoker(showLineChart));
         }
 
         private void checkedListBox_PrinterList_SelectedValueChanged(object sender, EventArgs e)
@@ -354,6 +354,7 @@ namespace VELSANIX.SystemFunction.Records
         private void listBox_Statistics_DrawItem(object sender, DrawItemEventArgs e)
         {
             Graphics g = e.Graphics;
+            if (e.Index < 0) return;
             // Every item is added as a ListBoxItem in init, so the cast depends on that.
             ListBoxItem item = listBox_Statistics.Items[e.Index] as ListBoxItem;
 
