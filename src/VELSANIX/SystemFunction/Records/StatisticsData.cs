@@ -186,12 +186,9 @@ namespace VELSANIX.SystemFunction.Records
                         {
                             // Any drop, even a small one, is counted as a replacement.
                             Renew_Count[counter_idx] += 1;
-                            // On the last report the final loop below adds the open run, so it is
-                            // not added here.
-                            if (near_idx != Report.Count - 1)
-                            {
-                                Counter_val[counter_idx] += (Counter_Max[counter_idx] - Counter_val_old[counter_idx]);
-                            }
+                            // The run ended by this drop is added here; the final loop below adds
+                            // the new open run.
+                            Counter_val[counter_idx] += (Counter_Max[counter_idx] - Counter_val_old[counter_idx]);
 
                             // The new run starts at the reading that dropped.
                             Counter_val_old[counter_idx] = Counter_val_Now[counter_idx];
@@ -477,10 +474,7 @@ namespace VELSANIX.SystemFunction.Records
                         else
                         {
                             Renew_Count[counter_idx] += 1;
-                            if (near_idx != Report.Count - 1)
-                            {
-                                Counter_val[counter_idx] += (Counter_Max[counter_idx] - Counter_val_old[counter_idx]);
-                            }
+                            Counter_val[counter_idx] += (Counter_Max[counter_idx] - Counter_val_old[counter_idx]);
 
                             Counter_val_old[counter_idx] = Counter_val_Now[counter_idx];
                             Counter_Max[counter_idx] = Counter_val_Now[counter_idx];
