@@ -201,6 +201,7 @@ namespace VELSANIX.Utilities.BitmapFontManager
                     graphics1.TextRenderingHint = TextRenderingHint.AntiAliasGridFit;
                 }
                 TextRenderer.DrawText(graphics1, str, pCharData.font, p, Color.Black, TextFormatFlags.NoPrefix | TextFormatFlags.NoPadding);
+                graphics1.Dispose();
             }
             for (int i = 0; i < num3; i++)
             {
@@ -233,6 +234,10 @@ namespace VELSANIX.Utilities.BitmapFontManager
                     pCharData.pBuffer[num2] = (byte)num6;
                     num2++;
                 }
+            }
+            if (img != null)
+            {
+                img.Dispose();
             }
             pCharData.RealWidth = num;
             pCharData.RealHeight = num3;
@@ -584,7 +589,8 @@ namespace VELSANIX.Utilities.BitmapFontManager
                 {
                     buffer2[i * 6] = pFontAttr.EncodeTable[i * 2];
                     buffer2[(i * 6) + 1] = pFontAttr.EncodeTable[(i * 2) + 1];
-                    buffer2[(i * 6) + 2] = (byte)num3;
+                    buffer2[(i * 6) + 2] = (byte)(num3 & 0xff);
+                    buffer2[(i * 6) + 3] = (byte)((num3 & 0xff00) >> 8);
                 }
                 if (pFontAttr.FontPitch == _FontPitch.FONT_VARIABLE_PITCH)
                 {
@@ -639,6 +645,7 @@ namespace VELSANIX.Utilities.BitmapFontManager
             Size proposedSize = new Size(2048, 2048);
             var proposedSize2 = TextRenderer.MeasureText(word + "-", font2, proposedSize, TextFormatFlags.NoPrefix | TextFormatFlags.NoPadding);
             var size2 = TextRenderer.MeasureText("-", font2, proposedSize, TextFormatFlags.NoPrefix | TextFormatFlags.NoPadding);
+            font2.Dispose();
             // Measures the text followed by a hyphen, then subtracts 95% of a lone hyphen. For
             // example, 30 - 10 * 0.95 = 20.5, which Convert.ToInt32 rounds to even, giving 20.
             var num = size2.Width * 0.95;
