@@ -1355,6 +1355,7 @@ namespace VELSANIX.Utilities
                     timeWaitingDialog_BGWorker.reset_ManualResetEvent();
                     timeWaitingDialog_BGWorker.setCountDown(true, restoreWLAN_WaitTime * 10);
                     timeWaitingDialog_BGWorker.wait_ManualResetEvent(1000 * (restoreWLAN_WaitTime + 10));
+                    Global.jobflag = 0;
                 }
             }
             catch (Exception ex)
