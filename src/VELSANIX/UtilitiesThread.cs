@@ -66,7 +66,7 @@ namespace VELSANIX
                                     // Wait is taken on this thread before the task starts, so the
                                     // loop itself throttles scheduling instead of queueing every
                                     // row at once.
-                                    concurrencySemaphore.Wait();
+                                    concurrencySemaphore.Wait(_token);
                                     var t = Task.Factory.StartNew(() =>
                                     {
                                         // The device is looked up by interface name and then by
