@@ -38,8 +38,9 @@ namespace VELSANIX
             try
             {
                 // 1073741824 is GENERIC_WRITE and 3 is OPEN_EXISTING; share mode 0 means the port
-                // is opened exclusively. The flags value 0 does not request overlapped I/O.
-                iHandle = DLL_Import.CreateFile(lpt_port, 1073741824, 0, IntPtr.Zero, 3, 0, IntPtr.Zero);
+                // is opened exclusively. The flags value 1073741824 requests overlapped I/O, which
+                // the write waits on.
+                iHandle = DLL_Import.CreateFile(lpt_port, 1073741824, 0, IntPtr.Zero, 3, 1073741824, IntPtr.Zero);
                 // CreateFile returns INVALID_HANDLE_VALUE (-1) on failure, for example when the
                 // port does not exist or another process holds it.
                 if (iHandle.ToInt32() == -1)
