@@ -155,11 +155,9 @@ namespace VELSANIX
                             else
                             {
                                 renewCount[j]++;
-                                // Skipped on the final report because the closing pass at the end
-                                // of the loop adds the open segment. Adding it here as well would
-                                // count it twice.
-                                if (i != Report.Count - 1)
-                                    currLifeCycle[j] += (lastCounterValue[j] - firstCounterValue[j]);
+                                // The segment ended by this drop is added here; the closing pass
+                                // at the end of the loop adds the new open segment.
+                                currLifeCycle[j] += (lastCounterValue[j] - firstCounterValue[j]);
 
                                 firstCounterValue[j] = currCounterValue[j];
                                 lastCounterValue[j] = currCounterValue[j];

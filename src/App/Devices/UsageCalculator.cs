@@ -197,12 +197,9 @@ namespace App.Devices
                         else
                         {
                             reversals[ch]++;
-                            // On the last report the run is not added here, because the closing
-                            // step after the channel loop adds peak - start for every channel.
-                            if (i != records.Count - 1)
-                            {
-                                areas[ch] += peakCurrents[ch] - startCurrents[ch];
-                            }
+                            // The run ended by this drop is added here; the closing step after
+                            // the channel loop adds the new open run.
+                            areas[ch] += peakCurrents[ch] - startCurrents[ch];
                             startCurrents[ch] = currents[ch];
                             peakCurrents[ch] = currents[ch];
                         }
@@ -482,10 +479,7 @@ namespace App.Devices
                         else
                         {
                             reversals[ch]++;
-                            if (i != records.Count - 1)
-                            {
-                                areas[ch] += peakCurrents[ch] - startCurrents[ch];
-                            }
+                            areas[ch] += peakCurrents[ch] - startCurrents[ch];
                             startCurrents[ch] = currents[ch];
                             peakCurrents[ch] = currents[ch];
                         }
