@@ -2080,7 +2080,7 @@ namespace VELSANIX
                             {
                                 if (((string)r.Cells["Column_Interface"].Tag).Equals(Global._Interface[tp_idx]))
                                 {
-                                    concurrencySemaphore.Wait();
+                                    concurrencySemaphore.Wait(token);
                                     Task t = Task.Factory.StartNew(() =>
                                     {
                                         try
@@ -2158,7 +2158,7 @@ namespace VELSANIX
                                 {
                                     if (((string)r.Cells["Column_Interface"].Tag).Equals(Global._Interface[tp_idx]))
                                     {
-                                        concurrencySemaphore.Wait();
+                                        concurrencySemaphore.Wait(token);
                                         Task t = Task.Factory.StartNew(() =>
                                         {
                                             try
@@ -2233,7 +2233,7 @@ namespace VELSANIX
                             {
                                 if (((string)r.Cells["Column_Interface"].Tag).Equals(Global._Interface[tp_idx]))
                                 {
-                                    concurrencySemaphore.Wait();
+                                    concurrencySemaphore.Wait(token);
                                     Task t = Task.Factory.StartNew(() =>
                                     {
                                         try

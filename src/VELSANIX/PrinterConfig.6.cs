@@ -122,7 +122,7 @@ namespace VELSANIX
                     }
 
                     int threadCount = 0;
-                    // MaxThread caps how many printers are talked to at once. Wait() sits on this
+                    // MaxThread caps how many printers are talked to at once. Wait(ct) sits on this
                     // worker thread before each StartNew, so queuing a task blocks once that many
                     // are still in flight.
                     using (SemaphoreSlim concurrencySemaphore = new SemaphoreSlim(Global.MaxThread))
@@ -136,7 +136,7 @@ namespace VELSANIX
                             {
                                 if ((((string)Row.Cells["Column_Status"].Tag).Equals("Offline") == false) && ((string)Row.Cells["Column_Interface"].Tag).Equals(Global._Interface[j]))
                                 {
-                                    concurrencySemaphore.Wait();
+                                    concurrencySemaphore.Wait(ct);
                                     // The lambda captures the foreach variable Row. Under C# 5 and
                                     // later, each iteration gets its own copy.
                                     var task = Task.Factory.StartNew(() =>
@@ -236,7 +236,7 @@ namespace VELSANIX
                                 {
                                     if ((((string)Row.Cells["Column_Status"].Tag).Equals("Offline") == false) && ((string)Row.Cells["Column_Interface"].Tag).Equals(Global._Interface[i]))
                                     {
-                                        concurrencySemaphore.Wait();
+                                        concurrencySemaphore.Wait(ct);
                                         var task = Task.Factory.StartNew(() =>
                                         {
                                             try
@@ -395,7 +395,7 @@ namespace VELSANIX
                             {
                                 if ((((string)Row.Cells["Column_Status"].Tag).Equals("Offline") == false) && ((string)Row.Cells["Column_Interface"].Tag).Equals(Global._Interface[i]))
                                 {
-                                    concurrencySemaphore.Wait();
+                                    concurrencySemaphore.Wait(ct);
                                     var task = Task.Factory.StartNew(() =>
                                     {
                                         try

@@ -91,8 +91,8 @@ namespace VELSANIX
                                     }, _token);
 
                                     // If the token is already cancelled, the task may never run
-                                    // its body. Its slot was still taken by Wait above, and it is
-                                    // only recovered when the semaphore is disposed.
+                                    // its body, and the slot Wait took is not given back. The
+                                    // next Wait(_token) then throws instead of blocking.
                                     tasks.Add(t);
                                 }
                             }
@@ -141,7 +141,7 @@ namespace VELSANIX
                             {
                                 if (!((string)x.Cells["Column_Status"].Tag).Equals("Offline") && ((string)x.Cells["Column_Interface"].Tag).Equals(Global._Interface[i]))
                                 {
-                                    concurrencySemaphore.Wait();
+                                    concurrencySemaphore.Wait(_token);
                                     var t = Task.Factory.StartNew(() =>
                                     {
                                         try
@@ -199,7 +199,7 @@ namespace VELSANIX
                             {
                                 if (!((string)x.Cells["Column_Status"].Tag).Equals("Offline") && ((string)x.Cells["Column_Interface"].Tag).Equals(Global._Interface[i]))
                                 {
-                                    concurrencySemaphore.Wait();
+                                    concurrencySemaphore.Wait(_token);
                                     var t = Task.Factory.StartNew(() =>
                                     {
                                         try
@@ -257,7 +257,7 @@ namespace VELSANIX
                             {
                                 if (!((string)x.Cells["Column_Status"].Tag).Equals("Offline") && ((string)x.Cells["Column_Interface"].Tag).Equals(Global._Interface[i]))
                                 {
-                                    concurrencySemaphore.Wait();
+                                    concurrencySemaphore.Wait(_token);
                                     var t = Task.Factory.StartNew(() =>
                                     {
                                         try
@@ -315,7 +315,7 @@ namespace VELSANIX
                             {
                                 if (!((string)x.Cells["Column_Status"].Tag).Equals("Offline") && ((string)x.Cells["Column_Interface"].Tag).Equals(Global._Interface[i]))
                                 {
-                                    concurrencySemaphore.Wait();
+                                    concurrencySemaphore.Wait(_token);
                                     var t = Task.Factory.StartNew(() =>
                                     {
                                         try
@@ -373,7 +373,7 @@ namespace VELSANIX
                             {
                                 if (!((string)x.Cells["Column_Status"].Tag).Equals("Offline") && ((string)x.Cells["Column_Interface"].Tag).Equals(Global._Interface[i]))
                                 {
-                                    concurrencySemaphore.Wait();
+                                    concurrencySemaphore.Wait(_token);
                                     var t = Task.Factory.StartNew(() =>
                                     {
                                         try
@@ -431,7 +431,7 @@ namespace VELSANIX
                             {
                                 if (!((string)x.Cells["Column_Status"].Tag).Equals("Offline") && ((string)x.Cells["Column_Interface"].Tag).Equals(Global._Interface[i]))
                                 {
-                                    concurrencySemaphore.Wait();
+                                    concurrencySemaphore.Wait(_token);
                                     var t = Task.Factory.StartNew(() =>
                                     {
                                         try
@@ -497,7 +497,7 @@ namespace VELSANIX
                             {
                                 if (!((string)x.Cells["Column_Status"].Tag).Equals("Offline") && ((string)x.Cells["Column_Interface"].Tag).Equals(Global._Interface[i]))
                                 {
-                                    concurrencySemaphore.Wait();
+                                    concurrencySemaphore.Wait(_token);
                                     var t = Task.Factory.StartNew(() =>
                                     {
                                         try
@@ -579,7 +579,7 @@ namespace VELSANIX
                             {
                                 if (!((string)x.Cells["Column_Status"].Tag).Equals("Offline") && ((string)x.Cells["Column_Interface"].Tag).Equals(Global._Interface[i]))
                                 {
-                                    concurrencySemaphore.Wait();
+                                    concurrencySemaphore.Wait(_token);
                                     var t = Task.Factory.StartNew(() =>
                                     {
                                         try
@@ -650,7 +650,7 @@ namespace VELSANIX
                             {
                                 if (!((string)x.Cells["Column_Status"].Tag).Equals("Offline") && ((string)x.Cells["Column_Interface"].Tag).Equals(Global._Interface[i]))
                                 {
-                                    concurrencySemaphore.Wait();
+                                    concurrencySemaphore.Wait(_token);
                                     var t = Task.Factory.StartNew(() =>
                                     {
                                         try
@@ -701,7 +701,7 @@ namespace VELSANIX
                             {
                                 if (!((string)x.Cells["Column_Status"].Tag).Equals("Offline") && ((string)x.Cells["Column_Interface"].Tag).Equals(Global._Interface[i]))
                                 {
-                                    concurrencySemaphore.Wait();
+                                    concurrencySemaphore.Wait(_token);
                                     var t = Task.Factory.StartNew(() =>
                                     {
                                         try
@@ -761,7 +761,7 @@ namespace VELSANIX
                             {
                                 if (!((string)x.Cells["Column_Status"].Tag).Equals("Offline") && ((string)x.Cells["Column_Interface"].Tag).Equals(Global._Interface[i]))
                                 {                                    
-                                    concurrencySemaphore.Wait();
+                                    concurrencySemaphore.Wait(_token);
                                     var t = Task.Factory.StartNew(() =>
                                     {      
 
@@ -813,7 +813,7 @@ namespace VELSANIX
                             {
                                 if (!((string)x.Cells["Column_Status"].Tag).Equals("Offline") && ((string)x.Cells["Column_Interface"].Tag).Equals(Global._Interface[i]))
                                 {
-                                    concurrencySemaphore.Wait();
+                                    concurrencySemaphore.Wait(_token);
                                     var t = Task.Factory.StartNew(() =>
                                     {
                                         try

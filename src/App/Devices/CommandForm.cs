@@ -588,7 +588,7 @@ namespace App.Devices
                                 {
                                     // This blocks the worker thread until a slot is free, so no
                                     // more than MaxTask tasks exist at the same time.
-                                    localsemaphore.Wait();
+                                    localsemaphore.Wait(cancellationToken);
 
                                     // The row, semaphore and request are captured in a fresh
                                     // object per iteration, so each task sees its own row.
@@ -960,7 +960,7 @@ namespace App.Devices
                                 {
                                     // Blocks until a slot is free. The matching Release is in the
                                     // finally block of the task.
-                                    localsemaphore.Wait();
+                                    localsemaphore.Wait(cancellationToken);
 
                                     var arg = new
                                     {

@@ -368,7 +368,7 @@ namespace App.Devices
                                 // run through the outer catch.
                                 if (!((string)row.Cells[ops.CachedString41()].Tag).Equals(ops.CachedString42())
                                     && ((string)row.Cells[ops.CachedString20()].Tag).Equals(Global._Interface[j])) {
-                                    throttle.Wait();
+                                    throttle.Wait(token);
                                     // The row is copied into a local so that each lambda captures
                                     // its own row.
                                     DataGridViewRow current = row;

@@ -451,9 +451,7 @@ namespace App.Dialogs
                                 {
                                     if (((string)row.Cells[LazyStrings.CachedString20()].Tag).Equals(Global._Interface[p]))
                                     {
-                                        // This Wait has no token, so cancellation only takes
-                                        // effect at the StartNew and WaitAll calls.
-                                        semaphore.Wait();
+                                        semaphore.Wait(ct);
 
                                         Task task = Task.Factory.StartNew(() =>
                                         {

@@ -180,7 +180,7 @@ namespace VELSANIX.ConfigFunction
                             {
                                 if (!((string)dr.Cells["Column_Status"].Tag).Equals("Offline") && ((string)dr.Cells["Column_Interface"].Tag).Equals(Global._Interface[i]))
                                 {
-                                    concurrencySemaphore.Wait();
+                                    concurrencySemaphore.Wait(token);
                                     // The lambda captures the foreach variable, which is a new
                                     // variable on each pass in C# 5 and later, so each task works
                                     // on its own row.
@@ -262,7 +262,7 @@ namespace VELSANIX.ConfigFunction
                             {
                                 if (!((string)dr.Cells["Column_Status"].Tag).Equals("Offline") && ((string)dr.Cells["Column_Interface"].Tag).Equals(Global._Interface[i]))
                                 {
-                                    concurrencySemaphore.Wait();
+                                    concurrencySemaphore.Wait(token);
                                     var t = Task.Factory.StartNew(() =>
                                     {
                                         try
@@ -357,7 +357,7 @@ namespace VELSANIX.ConfigFunction
                             {
                                 if (!((string)dr.Cells["Column_Status"].Tag).Equals("Offline") && ((string)dr.Cells["Column_Interface"].Tag).Equals(Global._Interface[i]))
                                 {
-                                    concurrencySemaphore.Wait();
+                                    concurrencySemaphore.Wait(token);
                                     var t = Task.Factory.StartNew(() =>
                                     {
                                         try
@@ -481,7 +481,7 @@ namespace VELSANIX.ConfigFunction
                             {
                                 if (!((string)dr.Cells["Column_Status"].Tag).Equals("Offline") && ((string)dr.Cells["Column_Interface"].Tag).Equals(Global._Interface[i]))
                                 {
-                                    concurrencySemaphore.Wait();
+                                    concurrencySemaphore.Wait(token);
                                     var t = Task.Factory.StartNew(() =>
                                     {
                                         try

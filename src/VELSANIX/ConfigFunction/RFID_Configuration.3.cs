@@ -171,7 +171,7 @@ namespace VELSANIX.ConfigFunction
                                 {
                                     // Blocks this worker thread until a slot is free. The slot is
                                     // given back only in the task's finally.
-                                    concurrencySemaphore.Wait();
+                                    concurrencySemaphore.Wait(token);
                                     // C# 5 and later give each foreach iteration its own r, so
                                     // each task works on its own row.
                                     Task task = Task.Factory.StartNew(() =>
@@ -380,7 +380,7 @@ namespace VELSANIX.ConfigFunction
 
                                 if ((r.Cells["Column_Interface"].Tag as string).Equals(Global._Interface[p]))
                                 {
-                                    concurrencySemaphore.Wait();
+                                    concurrencySemaphore.Wait(token);
                                     Task task = Task.Factory.StartNew(() =>
                                     {
                                         try

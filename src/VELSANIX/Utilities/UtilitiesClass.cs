@@ -222,7 +222,7 @@ namespace VELSANIX.Utilities
                                     // Waiting here on the worker thread, before the task starts,
                                     // is what holds back new tasks once MaxTask are running. The
                                     // matching Release is in the task's finally.
-                                    concurrencySemaphore.Wait();
+                                    concurrencySemaphore.Wait(ct);
                                     // row is the foreach variable, so each task captures its own
                                     // row rather than the last one.
                                     var task = Task.Factory.StartNew(() =>
@@ -321,7 +321,7 @@ namespace VELSANIX.Utilities
                                 string Interface = (string)row.Cells["Column_Interface"].Tag;
                                 if (Interface.Equals(Global._Interface[i]))
                                 {
-                                    concurrencySemaphore.Wait();
+                                    concurrencySemaphore.Wait(ct);
                                     var task = Task.Factory.StartNew(() =>
                                     {
                                         try
@@ -403,7 +403,7 @@ namespace VELSANIX.Utilities
                                 string Interface = (string)row.Cells["Column_Interface"].Tag;
                                 if (Interface.Equals(Global._Interface[i]))
                                 {
-                                    concurrencySemaphore.Wait();
+                                    concurrencySemaphore.Wait(ct);
                                     var task = Task.Factory.StartNew(() =>
                                     {
                                         try
@@ -485,7 +485,7 @@ namespace VELSANIX.Utilities
                                 string Interface = (string)row.Cells["Column_Interface"].Tag;
                                 if (Interface.Equals(Global._Interface[i]))
                                 {
-                                    concurrencySemaphore.Wait();
+                                    concurrencySemaphore.Wait(ct);
                                     var task = Task.Factory.StartNew(() =>
                                     {
                                         try
@@ -565,7 +565,7 @@ namespace VELSANIX.Utilities
                                 string Interface = (string)row.Cells["Column_Interface"].Tag;
                                 if (Interface.Equals(Global._Interface[i]))
                                 {
-                                    concurrencySemaphore.Wait();
+                                    concurrencySemaphore.Wait(ct);
                                     var task = Task.Factory.StartNew(() =>
                                     {
                                         try
@@ -644,7 +644,7 @@ namespace VELSANIX.Utilities
                                 string Interface = (string)row.Cells["Column_Interface"].Tag;
                                 if (Interface.Equals(Global._Interface[i]))
                                 {
-                                    concurrencySemaphore.Wait();
+                                    concurrencySemaphore.Wait(ct);
                                     var task = Task.Factory.StartNew(() =>
                                     {
                                         try
@@ -721,7 +721,7 @@ namespace VELSANIX.Utilities
                                 string Interface = (string)row.Cells["Column_Interface"].Tag;
                                 if (Interface.Equals(Global._Interface[i]))
                                 {
-                                    concurrencySemaphore.Wait();
+                                    concurrencySemaphore.Wait(ct);
                                     var task = Task.Factory.StartNew(() =>
                                     {
                                         try
@@ -811,7 +811,7 @@ namespace VELSANIX.Utilities
                                 string Interface = (string)row.Cells["Column_Interface"].Tag;
                                 if (Interface.Equals(Global._Interface[i]))
                                 {
-                                    concurrencySemaphore.Wait();
+                                    concurrencySemaphore.Wait(ct);
                                     var task = Task.Factory.StartNew(() =>
                                     {
                                         try
@@ -925,7 +925,7 @@ namespace VELSANIX.Utilities
                                 string Interface = (string)row.Cells["Column_Interface"].Tag;
                                 if (Interface.Equals(Global._Interface[i]))
                                 {
-                                    concurrencySemaphore.Wait();
+                                    concurrencySemaphore.Wait(ct);
                                     var task = Task.Factory.StartNew(() =>
                                     {
                                         try
@@ -1018,7 +1018,7 @@ namespace VELSANIX.Utilities
                                 string Interface = (string)row.Cells["Column_Interface"].Tag;
                                 if (Interface.Equals(Global._Interface[i]))
                                 {
-                                    concurrencySemaphore.Wait();
+                                    concurrencySemaphore.Wait(ct);
                                     var task = Task.Factory.StartNew(() =>
                                     {
                                         try
@@ -1086,7 +1086,7 @@ namespace VELSANIX.Utilities
                                 string Interface = (string)row.Cells["Column_Interface"].Tag;
                                 if (Interface.Equals(Global._Interface[i]))
                                 {
-                                    concurrencySemaphore.Wait();
+                                    concurrencySemaphore.Wait(ct);
                                     var task = Task.Factory.StartNew(() =>
                                     {
                                         try
@@ -1169,7 +1169,7 @@ namespace VELSANIX.Utilities
                                 string Interface = (string)row.Cells["Column_Interface"].Tag;
                                 if (Interface.Equals(Global._Interface[i]))
                                 {
-                                    concurrencySemaphore.Wait();
+                                    concurrencySemaphore.Wait(ct);
                                     var task = Task.Factory.StartNew(() =>
                                     {
                                         try
@@ -1230,7 +1230,7 @@ namespace VELSANIX.Utilities
                                 string Interface = (string)row.Cells["Column_Interface"].Tag;
                                 if (Interface.Equals(Global._Interface[i]))
                                 {
-                                    concurrencySemaphore.Wait();
+                                    concurrencySemaphore.Wait(ct);
                                     var task = Task.Factory.StartNew(() =>
                                     {
                                         try
@@ -1314,7 +1314,7 @@ namespace VELSANIX.Utilities
                                 string Interface = (string)row.Cells["Column_Interface"].Tag;
                                 if (Interface.Equals(Global._Interface[i]))
                                 {
-                                    concurrencySemaphore.Wait();
+                                    concurrencySemaphore.Wait(ct);
                                     var task = Task.Factory.StartNew(() =>
                                     {
                                         try
