@@ -300,6 +300,7 @@ namespace VELSANIX
             catch (Exception)
             {
                 Global.jobflag = 0;
+                SetStatusButtonEnable(true);
             }
         }
 
@@ -340,8 +341,8 @@ namespace VELSANIX
                             Task.WaitAll(tasks.ToArray(), ct);
                         }
                         // The form is filled and the buttons are re-enabled only when the read
-                        // completes. After a failure or cancellation they stay disabled, and only
-                        // jobflag is reset.
+                        // completes. After a failure or cancellation only the status button is
+                        // re-enabled.
                         FillAllConfig(false);
                         SetButtonEnableHasFunction();
                         SetButtonEnablePermission();
@@ -350,6 +351,7 @@ namespace VELSANIX
                     catch (AggregateException)
                     {
                         Global.jobflag = 0;
+                        SetStatusButtonEnable(true);
                     }
 
                     Global.jobflag = 0;
@@ -358,6 +360,7 @@ namespace VELSANIX
             catch (Exception)
             {
                 Global.jobflag = 0;
+                SetStatusButtonEnable(true);
             }
         }
 

@@ -97,12 +97,14 @@ namespace VELSANIX
                     Global.jobflag = 0;
                 }
 
+                SetStatusButtonEnable(true);
                 Global.jobflag = 0;
             }
 
             catch (Exception ex)
             {
                 Global.jobflag = 0;
+                SetStatusButtonEnable(true);
             }
         }
 
