@@ -1122,9 +1122,9 @@ namespace App.Devices
 
                 // The connect is bounded by Global.ConnectTimeOut. On timeout the socket is
                 // dropped and no request is sent.
-                if (!this.ClientSocket.BeginConnect(hostip, this.Port, null, null).AsyncWaitHandle.WaitOne(Global.ConnectTimeOut, true))
+                if (!this.ClientSocket.BeginConnect(hostip, this.Port, null, null).AsyncWaitHandle.WaitOne(Global.ConnectTimeOut, true) || !this.ClientSocket.Connected)
                 {
-                    this.ClientSocket.Disconnect(false);
+                    this.ClientSocket.Close();
                     this.ClientSocket = null;
                 }
                 else
@@ -1171,8 +1171,8 @@ namespace App.Devices
                         // query sequence started.
                         if (!string.IsNullOrEmpty(cfmessage[LazyStrings.CachedString183()][LazyStrings.Gk()].ToString()))
                         {
-                            this.ClientSocket.Disconnect(false);
                             this.ClientSocket.Shutdown(SocketShutdown.Both);
+                            this.ClientSocket.Disconnect(false);
                             this.ClientSocket.Close();
                             this.ClientSocket.Dispose();
                             this.ClientSocket = null;
@@ -1218,8 +1218,8 @@ namespace App.Devices
                     {
                         // A reply without the CachedString183 object closes the socket and skips
                         // every query.
-                        this.ClientSocket.Disconnect(false);
                         this.ClientSocket.Shutdown(SocketShutdown.Both);
+                        this.ClientSocket.Disconnect(false);
                         this.ClientSocket.Close();
                         this.ClientSocket.Dispose();
                         this.ClientSocket = null;
@@ -1230,8 +1230,8 @@ namespace App.Devices
             {
                 Console.WriteLine(LazyStrings.CachedString185() + exc.Message);
 
-                this.ClientSocket.Disconnect(false);
                 this.ClientSocket.Shutdown(SocketShutdown.Both);
+                this.ClientSocket.Disconnect(false);
                 this.ClientSocket.Close();
                 this.ClientSocket.Dispose();
                 this.ClientSocket = null;
@@ -1449,9 +1449,8 @@ namespace App.Devices
             this.ClientSocket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
             this.ClientSocket.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.DontLinger, false);
 
-            if (!this.ClientSocket.BeginConnect(hostip, this.Port, null, null).AsyncWaitHandle.WaitOne(Global.ConnectTimeOut, true))
+            if (!this.ClientSocket.BeginConnect(hostip, this.Port, null, null).AsyncWaitHandle.WaitOne(Global.ConnectTimeOut, true) || !this.ClientSocket.Connected)
             {
-                this.ClientSocket.Disconnect(false);
                 this.ClientSocket.Close();
                 this.ClientSocket = null;
 
@@ -1519,8 +1518,8 @@ namespace App.Devices
 
             Console.WriteLine(responsed);
 
-            this.ClientSocket.Disconnect(false);
             this.ClientSocket.Shutdown(SocketShutdown.Both);
+            this.ClientSocket.Disconnect(false);
             this.ClientSocket.Close();
             this.ClientSocket.Dispose();
             this.ClientSocket = null;
@@ -1542,9 +1541,9 @@ namespace App.Devices
                 string hostip = ((SortedList)e.Argument)[LazyStrings.NL()] as string;
                 string data = ((SortedList)e.Argument)[LazyStrings.CachedString157()] as string;
 
-                if (!this.ClientSocket.BeginConnect(hostip, this.Port, null, null).AsyncWaitHandle.WaitOne(Global.ConnectTimeOut, true))
+                if (!this.ClientSocket.BeginConnect(hostip, this.Port, null, null).AsyncWaitHandle.WaitOne(Global.ConnectTimeOut, true) || !this.ClientSocket.Connected)
                 {
-                    this.ClientSocket.Disconnect(false);
+                    this.ClientSocket.Close();
                     this.ClientSocket = null;
                 }
                 else
@@ -1612,8 +1611,8 @@ namespace App.Devices
                         }
                     }
 
-                    this.ClientSocket.Disconnect(false);
                     this.ClientSocket.Shutdown(SocketShutdown.Both);
+                    this.ClientSocket.Disconnect(false);
                     this.ClientSocket.Close();
                     this.ClientSocket.Dispose();
                     this.ClientSocket = null;
@@ -1623,8 +1622,8 @@ namespace App.Devices
             {
                 Console.WriteLine(LazyStrings.CachedString185() + exc.Message);
 
-                this.ClientSocket.Disconnect(false);
                 this.ClientSocket.Shutdown(SocketShutdown.Both);
+                this.ClientSocket.Disconnect(false);
                 this.ClientSocket.Close();
                 this.ClientSocket.Dispose();
                 this.ClientSocket = null;

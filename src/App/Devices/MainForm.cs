@@ -363,8 +363,8 @@ namespace App.Devices
                     DataPath[index] = responseData.ToString();
 
                     // 연결 종료
-                    socket.Disconnect(false);
                     socket.Shutdown(SocketShutdown.Both);
+                    socket.Disconnect(false);
                     socket.Close();
                     socket.Dispose();
                 }
@@ -734,10 +734,10 @@ namespace App.Devices
                             continue;
 
                         // 네트워크 비정상 접근시
-                        if (!ClientSocket.BeginConnect(ipAddress, Port, null, null).AsyncWaitHandle.WaitOne(Global.ConnectTimeOut, true))
+                        if (!ClientSocket.BeginConnect(ipAddress, Port, null, null).AsyncWaitHandle.WaitOne(Global.ConnectTimeOut, true) || !ClientSocket.Connected)
                         {
                             // 연결 종료
-                            ClientSocket.Disconnect(false);
+                            ClientSocket.Close();
                             ClientSocket = null;
                             continue;
                         }
@@ -837,8 +837,8 @@ namespace App.Devices
                         }
 
                         // 연결 종료
-                        ClientSocket.Disconnect(false);
                         ClientSocket.Shutdown(SocketShutdown.Both);
+                        ClientSocket.Disconnect(false);
                         ClientSocket.Close();
                         ClientSocket.Dispose();
                         ClientSocket = null;

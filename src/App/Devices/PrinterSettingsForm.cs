@@ -544,7 +544,7 @@ namespace App.Devices
                 string query = ((SortedList)e.Argument)[ops.ba()] as string;
                 // If the connect does not finish within the wait, the method gives up without
                 // sending anything.
-                if (!PrinterSocket.BeginConnect(ip, Port, null, null).AsyncWaitHandle.WaitOne(Global.ConnectTimeOut, true)) {
+                if (!PrinterSocket.BeginConnect(ip, Port, null, null).AsyncWaitHandle.WaitOne(Global.ConnectTimeOut, true) || !PrinterSocket.Connected) {
                     if (PrinterSocket.Connected) PrinterSocket.Disconnect(false);
                     PrinterSocket.Close();
                     PrinterSocket = null;
@@ -581,7 +581,7 @@ namespace App.Devices
                 PrinterSocket.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.DontLinger, false);
                 string ip = ((SortedList)e.Argument)[ops.NL()] as string;
                 string query = ((SortedList)e.Argument)[ops.ba()] as string;
-                if (!PrinterSocket.BeginConnect(ip, Port, null, null).AsyncWaitHandle.WaitOne(Global.ConnectTimeOut, true)) {
+                if (!PrinterSocket.BeginConnect(ip, Port, null, null).AsyncWaitHandle.WaitOne(Global.ConnectTimeOut, true) || !PrinterSocket.Connected) {
                     if (PrinterSocket.Connected) PrinterSocket.Disconnect(false);
                     PrinterSocket.Close();
                     PrinterSocket = null;
@@ -616,7 +616,7 @@ namespace App.Devices
         protected string SendRequest(string command, string IP) {
             PrinterSocket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
             PrinterSocket.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.DontLinger, false);
-            if (!PrinterSocket.BeginConnect(IP, Port, null, null).AsyncWaitHandle.WaitOne(Global.ConnectTimeOut, true)) {
+            if (!PrinterSocket.BeginConnect(IP, Port, null, null).AsyncWaitHandle.WaitOne(Global.ConnectTimeOut, true) || !PrinterSocket.Connected) {
                 if (PrinterSocket.Connected) PrinterSocket.Disconnect(false);
                 PrinterSocket.Close();
                 PrinterSocket = null;

@@ -664,9 +664,9 @@ namespace App.Dialogs
                 string request = ((SortedList)e.Argument)[LazyStrings.CachedString157()] as string;
 
                 // Gives up when the connect does not finish within Global.ConnectTimeOut ms.
-                if (!Connection.BeginConnect(IP, Port, null, null).AsyncWaitHandle.WaitOne(Global.ConnectTimeOut, true))
+                if (!Connection.BeginConnect(IP, Port, null, null).AsyncWaitHandle.WaitOne(Global.ConnectTimeOut, true) || !Connection.Connected)
                 {
-                    Connection.Disconnect(false);
+                    Connection.Close();
                     Connection = null;
                     return;
                 }
@@ -711,8 +711,8 @@ namespace App.Dialogs
                 {
                     if (!string.IsNullOrEmpty(JsonObject.Parse(rv)[LazyStrings.CachedString183()][LazyStrings.Gk()].ToString()))
                     {
-                        Connection.Disconnect(false);
                         Connection.Shutdown(SocketShutdown.Both);
+                        Connection.Disconnect(false);
                         Connection.Close();
                         Connection.Dispose();
                         Connection = null;
@@ -726,8 +726,8 @@ namespace App.Dialogs
                     }
                     else
                     {
-                        Connection.Disconnect(false);
                         Connection.Shutdown(SocketShutdown.Both);
+                        Connection.Disconnect(false);
                         Connection.Close();
                         Connection.Dispose();
                         Connection = null;
@@ -736,8 +736,8 @@ namespace App.Dialogs
                 }
                 else
                 {
-                    Connection.Disconnect(false);
                     Connection.Shutdown(SocketShutdown.Both);
+                    Connection.Disconnect(false);
                     Connection.Close();
                     Connection.Dispose();
                     Connection = null;
@@ -765,9 +765,9 @@ namespace App.Dialogs
                 string IP = ((SortedList)e.Argument)[LazyStrings.NL()] as string;
                 string request = ((SortedList)e.Argument)[LazyStrings.CachedString157()] as string;
 
-                if (!Connection.BeginConnect(IP, Port, null, null).AsyncWaitHandle.WaitOne(Global.ConnectTimeOut, true))
+                if (!Connection.BeginConnect(IP, Port, null, null).AsyncWaitHandle.WaitOne(Global.ConnectTimeOut, true) || !Connection.Connected)
                 {
-                    Connection.Disconnect(false);
+                    Connection.Close();
                     Connection = null;
                     return;
                 }
@@ -812,8 +812,8 @@ namespace App.Dialogs
                         SendOnOpenSocket(Connection, commandText, out string reply);
                     }
                 }
-                Connection.Disconnect(false);
                 Connection.Shutdown(SocketShutdown.Both);
+                Connection.Disconnect(false);
                 Connection.Close();
                 Connection.Dispose();
                 Connection = null;
@@ -823,8 +823,8 @@ namespace App.Dialogs
                 Console.WriteLine(LazyStrings.CachedString185() + ex.Message);
                 // If the exception came before the socket was created, Connection may be null or
                 // left over from another call here.
-                Connection.Disconnect(false);
                 Connection.Shutdown(SocketShutdown.Both);
+                Connection.Disconnect(false);
                 Connection.Close();
                 Connection.Dispose();
                 Connection = null;
@@ -863,9 +863,8 @@ namespace App.Dialogs
             Connection = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
             Connection.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.DontLinger, false);
 
-            if (!Connection.BeginConnect(ip, Port, null, null).AsyncWaitHandle.WaitOne(Global.ConnectTimeOut, true))
+            if (!Connection.BeginConnect(ip, Port, null, null).AsyncWaitHandle.WaitOne(Global.ConnectTimeOut, true) || !Connection.Connected)
             {
-                Connection.Disconnect(false);
                 Connection.Close();
                 Connection = null;
                 return LazyStrings.CachedString45();
@@ -904,8 +903,8 @@ namespace App.Dialogs
             } while (byteCount > 0);
             string rv = sb.ToString();
 
-            Connection.Disconnect(false);
             Connection.Shutdown(SocketShutdown.Both);
+            Connection.Disconnect(false);
             Connection.Close();
             Connection.Dispose();
             Connection = null;

@@ -31,11 +31,11 @@ namespace VELSANIX.ConfigFunction
                 // The connect is bounded by GlobalData.Global.ConnectTimeOut. On timeout the
                 // method returns before either list is touched, so the form is filled again from
                 // whatever they held before.
-                bool success = result.AsyncWaitHandle.WaitOne(GlobalData.Global.ConnectTimeOut, true);
+                bool success = result.AsyncWaitHandle.WaitOne(GlobalData.Global.ConnectTimeOut, true) && pStream.Connected;
                 if (!success)
                 {
                     // NOTE, MUST CLOSE THE SOCKET
-                    pStream.Disconnect(false);
+                    pStream.Close();
                     pStream = null;
 
                     return;
@@ -152,14 +152,14 @@ namespace VELSANIX.ConfigFunction
 
                     persistentResult = persistentSocket.BeginConnect(IP, json_port, null, null);
 
-                    bool success1 = persistentResult.AsyncWaitHandle.WaitOne(GlobalData.Global.ConnectTimeOut, true);
+                    bool success1 = persistentResult.AsyncWaitHandle.WaitOne(GlobalData.Global.ConnectTimeOut, true) && persistentSocket.Connected;
                     // If this second connect times out, rfidConfigArray already holds the fresh
                     // values but rfidConfigArrayEx stays empty. FillControl then updates its
                     // controls, and FillControlEx changes none of its own.
                     if (!success1)
                     {
                         // NOTE, MUST CLOSE THE SOCKET
-                        persistentSocket.Disconnect(false);
+                        persistentSocket.Close();
                         persistentSocket = null;
 
                         return;
@@ -249,12 +249,12 @@ namespace VELSANIX.ConfigFunction
 
                 persistentResult = persistentSocket.BeginConnect(IP, json_port, null, null);
 
-                bool success = persistentResult.AsyncWaitHandle.WaitOne(GlobalData.Global.ConnectTimeOut, true);
+                bool success = persistentResult.AsyncWaitHandle.WaitOne(GlobalData.Global.ConnectTimeOut, true) && persistentSocket.Connected;
                 // On connect timeout nothing is sent.
                 if (!success)
                 {
                     // NOTE, MUST CLOSE THE SOCKET
-                    persistentSocket.Disconnect(false);
+                    persistentSocket.Close();
                     persistentSocket = null;
 
                     return;
@@ -311,11 +311,11 @@ namespace VELSANIX.ConfigFunction
 
                 persistentResult = persistentSocket.BeginConnect(IP, json_port, null, null);
 
-                bool success1 = persistentResult.AsyncWaitHandle.WaitOne(GlobalData.Global.ConnectTimeOut, true);
+                bool success1 = persistentResult.AsyncWaitHandle.WaitOne(GlobalData.Global.ConnectTimeOut, true) && persistentSocket.Connected;
                 if (!success1)
                 {
                     // NOTE, MUST CLOSE THE SOCKET
-                    persistentSocket.Disconnect(false);
+                    persistentSocket.Close();
                     persistentSocket = null;
 
                     return;
@@ -358,11 +358,11 @@ namespace VELSANIX.ConfigFunction
 
                 var result = pStream.BeginConnect(printerIpAddress, json_port, null, null);
 
-                bool success = result.AsyncWaitHandle.WaitOne(GlobalData.Global.ConnectTimeOut, true);
+                bool success = result.AsyncWaitHandle.WaitOne(GlobalData.Global.ConnectTimeOut, true) && pStream.Connected;
                 if (!success)
                 {
                     // NOTE, MUST CLOSE THE SOCKET
-                    pStream.Disconnect(false);
+                    pStream.Close();
                     pStream = null;
 
                     return;

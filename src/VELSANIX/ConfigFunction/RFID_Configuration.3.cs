@@ -40,9 +40,9 @@ namespace VELSANIX.ConfigFunction
 
                 // WaitOne takes milliseconds, so the connect waits at most Global.ConnectTimeOut
                 // ms. If it has not finished by then, nothing is sent and the method returns.
-                if (!pStream.BeginConnect(_ip, json_port, null, null).AsyncWaitHandle.WaitOne(Global.ConnectTimeOut, true))
+                if (!pStream.BeginConnect(_ip, json_port, null, null).AsyncWaitHandle.WaitOne(Global.ConnectTimeOut, true) || !pStream.Connected)
                 {
-                    pStream.Disconnect(false);
+                    pStream.Close();
                     pStream = null;
                     return;
                 }
