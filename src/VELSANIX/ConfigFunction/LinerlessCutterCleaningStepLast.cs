@@ -92,6 +92,8 @@ namespace VELSANIX.ConfigFunction
             // 開啟一個執行緒可取消的功能
             this.bw.WorkerSupportsCancellation = true;
             bw.DoWork += new DoWorkEventHandler(bw_DoWork_Sendcommand_GetInterval);
+            // The query's Invoke needs the window handle, also when it ends before the dialog shows.
+            CreateHandle();
             bw.RunWorkerAsync(Parameter1);
         }
         private void button_ResetYesLinerlessCutterCleaning_Click(object sender, EventArgs e)
