@@ -113,12 +113,12 @@ namespace VELSANIX
                 }
                 if (EditReferenceX.BackColor == Color.Yellow)
                 {
-                    if (Parser.IsNumeric(EditReferenceX.Text))
+                    if (int.TryParse(EditReferenceX.Text, out _))
                     {
                         _config_for_setting.ReferenceX = Convert.ToInt32(EditReferenceX.Text);
                         _config_for_setting.ReferenceXFlag = 1;
                     }
-                    if (!Parser.IsNumeric(EditReferenceY.Text))
+                    if (!int.TryParse(EditReferenceY.Text, out _))
                     {
                         if (ShowMessage) Global.messageBox(Global.language_data["Please fill in Reference Y!"].ToString(), "", Global.MsgBoxButtons.OK, MessageBoxExIcon.Warning, "", "").Show(this);
                         return 0;
@@ -128,12 +128,12 @@ namespace VELSANIX
                 }
                 if (EditReferenceY.BackColor == Color.Yellow)
                 {
-                    if (Parser.IsNumeric(EditReferenceY.Text))
+                    if (int.TryParse(EditReferenceY.Text, out _))
                     {
                         _config_for_setting.ReferenceY = Convert.ToInt32(EditReferenceY.Text);
                         _config_for_setting.ReferenceYFlag = 1;
                     }
-                    if (!Parser.IsNumeric(EditReferenceX.Text))
+                    if (!int.TryParse(EditReferenceX.Text, out _))
                     {
                         if (ShowMessage) Global.messageBox(Global.language_data["Please fill in Reference X!"].ToString(), "", Global.MsgBoxButtons.OK, MessageBoxExIcon.Warning, "", "").Show(this);
                         return 0;
@@ -159,17 +159,17 @@ namespace VELSANIX
                     _config_for_setting.Direction = Convert.ToInt32(ComboBoxDirection.SelectedIndex - 1);
                     _config_for_setting.DirectionFlag = 1;
                 }
-                if (EditOffset.BackColor == Color.Yellow && Parser.IsNumeric(EditOffset.Text))
+                if (EditOffset.BackColor == Color.Yellow && int.TryParse(EditOffset.Text, out _))
                 {
                     _config_for_setting.Offset = Convert.ToInt32(EditOffset.Text);
                     _config_for_setting.OffsetFlag = 1;
                 }
-                if (EditShiftX.BackColor == Color.Yellow && Parser.IsNumeric(EditShiftX.Text))
+                if (EditShiftX.BackColor == Color.Yellow && int.TryParse(EditShiftX.Text, out _))
                 {
                     _config_for_setting.ShiftX = Convert.ToInt32(EditShiftX.Text);
                     _config_for_setting.ShiftXFlag = 1;
                 }
-                if (EditShiftY.BackColor == Color.Yellow && Parser.IsNumeric(EditShiftY.Text))
+                if (EditShiftY.BackColor == Color.Yellow && int.TryParse(EditShiftY.Text, out _))
                 {
                     _config_for_setting.ShiftY = Convert.ToInt32(EditShiftY.Text);
                     _config_for_setting.ShiftYFlag = 1;
@@ -214,17 +214,17 @@ namespace VELSANIX
                     _config_for_setting.MaximumLength = Convert.ToSingle(EditMaximumLength.Text, CultureInfo.InvariantCulture);
                     _config_for_setting.MaximumLengthFlag = 1;
                 }
-                if (EditGapInten.BackColor == Color.Yellow && Parser.IsNumeric(EditGapInten.Text))
+                if (EditGapInten.BackColor == Color.Yellow && int.TryParse(EditGapInten.Text, out _))
                 {
                     _config_for_setting.GapInten = Convert.ToInt32(EditGapInten.Text);
                     _config_for_setting.GapIntenFlag = 1;
                 }
-                if (EditBlineInten.BackColor == Color.Yellow && Parser.IsNumeric(EditBlineInten.Text))
+                if (EditBlineInten.BackColor == Color.Yellow && int.TryParse(EditBlineInten.Text, out _))
                 {
                     _config_for_setting.BlineInten = Convert.ToInt32(EditBlineInten.Text);
                     _config_for_setting.BlineIntenFlag = 1;
                 }
-                if (EditContinuousInten.BackColor == Color.Yellow && Parser.IsNumeric(EditContinuousInten.Text))
+                if (EditContinuousInten.BackColor == Color.Yellow && int.TryParse(EditContinuousInten.Text, out _))
                 {
                     _config_for_setting.ConInten = Convert.ToInt32(EditContinuousInten.Text);
                     _config_for_setting.ConIntenFlag = 1;
@@ -239,12 +239,12 @@ namespace VELSANIX
                     _config_for_setting.PrintQuality = ComboBoxPrintQuality.SelectedIndex == 1 ? "DRAFT" : ComboBoxPrintQuality.SelectedIndex == 2 ? "STANDARD" : "OPTIMUM";
                     _config_for_setting.PrintQualityFlag = 1;
                 }
-                if (EditStandByTime.BackColor == Color.Yellow && Parser.IsNumeric(EditStandByTime.Text))
+                if (EditStandByTime.BackColor == Color.Yellow && int.TryParse(EditStandByTime.Text, out _))
                 {
                     _config_for_setting.StandByTime = Convert.ToInt32(EditStandByTime.Text);
                     _config_for_setting.StandByTimeFlag = 1;
                 }
-                if (EditSleepTime.BackColor == Color.Yellow && Parser.IsNumeric(EditSleepTime.Text))
+                if (EditSleepTime.BackColor == Color.Yellow && int.TryParse(EditSleepTime.Text, out _))
                 {
                     _config_for_setting.SleepTime = Convert.ToInt32(EditSleepTime.Text);
                     _config_for_setting.SleepTimeFlag = 1;
@@ -598,19 +598,19 @@ namespace VELSANIX
 
                 NeedWLANDefault = (checkBox_WLANDefault.Checked && checkBox_WLANDefault.Enabled && checkBox_WLANDefault.Visible);
                 //for Zebra mode
-                if (EditDarknessZ.BackColor == Color.Yellow && Parser.IsNumeric(EditDarknessZ.Text))
+                if (EditDarknessZ.BackColor == Color.Yellow && int.TryParse(EditDarknessZ.Text, out _))
                 {
                     _config_for_setting.z_Darkness = Convert.ToInt32(EditDarknessZ.Text);
                     _config_for_setting.z_DarknessFlag = 1;
                 }
 
-                if (EditPrintSpeedZ.BackColor == Color.Yellow && Parser.IsNumeric(EditPrintSpeedZ.Text))
+                if (EditPrintSpeedZ.BackColor == Color.Yellow && int.TryParse(EditPrintSpeedZ.Text, out _))
                 {
                     _config_for_setting.z_PrintSpeed = Convert.ToInt32(EditPrintSpeedZ.Text);
                     _config_for_setting.z_PrintSpeedFlag = 1;
                 }
 
-                if (EditTearOffZ.BackColor == Color.Yellow && Parser.IsNumeric(EditTearOffZ.Text))
+                if (EditTearOffZ.BackColor == Color.Yellow && int.TryParse(EditTearOffZ.Text, out _))
                 {
                     _config_for_setting.z_TearOff = Convert.ToInt32(EditTearOffZ.Text);
                     _config_for_setting.z_TearOffFlag = 1;
@@ -622,7 +622,7 @@ namespace VELSANIX
                     _config_for_setting.z_PrintModeFlag = 1;
                 }
 
-                if (EditPrintWidthZ.BackColor == Color.Yellow && Parser.IsNumeric(EditPrintWidthZ.Text))
+                if (EditPrintWidthZ.BackColor == Color.Yellow && int.TryParse(EditPrintWidthZ.Text, out _))
                 {
                     _config_for_setting.z_PrintWidth = Convert.ToInt32(EditPrintWidthZ.Text);
                     _config_for_setting.z_PrintWidthFlag = 1;
@@ -662,24 +662,24 @@ namespace VELSANIX
                     _config_for_setting.z_HeadClose = Convert.ToInt32(ComboBoxHeadCloseZ.SelectedIndex);
                     _config_for_setting.z_HeadCloseFlag = 1;
                 }
-                if (EditLabelTopZ.BackColor == Color.Yellow && Parser.IsNumeric(EditLabelTopZ.Text))
+                if (EditLabelTopZ.BackColor == Color.Yellow && int.TryParse(EditLabelTopZ.Text, out _))
                 {
                     _config_for_setting.z_LabelTop = Convert.ToInt32(EditLabelTopZ.Text);
                     _config_for_setting.z_LabelTopFlag = 1;
                 }
-                if (EditLeftPositionZ.BackColor == Color.Yellow && Parser.IsNumeric(EditLeftPositionZ.Text))
+                if (EditLeftPositionZ.BackColor == Color.Yellow && int.TryParse(EditLeftPositionZ.Text, out _))
                 {
                     _config_for_setting.z_LeftPosition = Convert.ToInt32(EditLeftPositionZ.Text);
                     _config_for_setting.z_LeftPositionFlag = 1;
                 }
 
                 //for Datamax
-                if (EditHeatD.BackColor == Color.Yellow && Parser.IsNumeric(EditHeatD.Text))
+                if (EditHeatD.BackColor == Color.Yellow && int.TryParse(EditHeatD.Text, out _))
                 {
                     _config_for_setting.d_Heat = Convert.ToInt32(EditHeatD.Text);
                     _config_for_setting.d_HeatFlag = 1;
                 }
-                if (EditPrintSpeedD.BackColor == Color.Yellow && Parser.IsNumeric(EditPrintSpeedD.Text))
+                if (EditPrintSpeedD.BackColor == Color.Yellow && int.TryParse(EditPrintSpeedD.Text, out _))
                 {
                     _config_for_setting.d_PrintSpeed = Convert.ToInt32(EditPrintSpeedD.Text);
                     _config_for_setting.d_PrintSpeedFlag = 1;
@@ -937,7 +937,7 @@ namespace VELSANIX
                         if (ShowMessage) Global.messageBox(Global.language_data["Please fill in the timeout for leaving 802.1X!"].ToString(), "", Global.MsgBoxButtons.OK, MessageBoxExIcon.Warning, "", "").Show(this);
                         return 0;
                     }
-                    if (!Parser.IsNumeric(textBox_8021X_Timeout.Text))
+                    if (!int.TryParse(textBox_8021X_Timeout.Text, NumberStyles.Integer, CultureInfo.InvariantCulture, out _))
                     {
                         if (ShowMessage) Global.messageBox(Global.language_data["Invalid timeout value!"].ToString(), "", Global.MsgBoxButtons.OK, MessageBoxExIcon.Warning, "", "").Show(this);
                         return 0;
@@ -955,7 +955,7 @@ namespace VELSANIX
                     { _config_for_setting._8021X_TLSVer = 0x02; }
                     _config_for_setting._8021X_TLSVerFlag = 1;
 
-                    if (Parser.IsNumeric(textBox_8021X_Timeout.Text))
+                    if (int.TryParse(textBox_8021X_Timeout.Text, NumberStyles.Integer, CultureInfo.InvariantCulture, out _))
                     {
                         _config_for_setting._8021X_Timeout = Convert.ToInt32(textBox_8021X_Timeout.Text, CultureInfo.InvariantCulture);
                     }

@@ -51,6 +51,7 @@ namespace VELSANIX.Tests
                 Ui.Find<ComboBox>(form, "comboBox_Unit").SelectedIndex = 0;   // mm
                 TextBox width = Ui.Find<TextBox>(form, "EditWidth");
                 width.Text = "50";
+                Ui.Find<TextBox>(form, "EditOffset").Text = "1.5";   // not a whole number: passed over
                 Assert.Equal(Color.Yellow, speed.BackColor);
                 Ui.Find<Button>(form, "ButtonConfigSet").PerformClick();
                 Assert.True(Ui.WaitFor(() => speed.BackColor == Color.White && Global.jobflag == 0));
