@@ -12,8 +12,7 @@ namespace App.Devices
     using System.Threading.Tasks;
     using System.Windows.Forms;
     using Localization;
-    using JsonObject = Newtonsoft.Json.Linq.JObject;
-    using ValueConverter = Newtonsoft.Json.Linq.Extensions;
+    using Newtonsoft.Json.Linq;
     using VELSANIX.GlobalData;
 
     /// <summary>
@@ -654,7 +653,7 @@ namespace App.Devices
                                             // further requests.
                                             if (op.Contains(LazyStrings.CachedString183()))
                                             {
-                                                JsonObject cfmessage = JsonObject.Parse(op);
+                                                JObject cfmessage = JObject.Parse(op);
                                                 if (!string.IsNullOrEmpty(cfmessage[LazyStrings.CachedString183()][LazyStrings.Gk()].ToString()))
                                                 {
                                                     // socket reconnect
@@ -693,7 +692,7 @@ namespace App.Devices
                                                     System.Console.WriteLine(op);
                                                     if (op.Contains(LazyStrings.CachedString183()))
                                                     {
-                                                        cfmessage = JsonObject.Parse(op);
+                                                        cfmessage = JObject.Parse(op);
                                                         string st = cfmessage[LazyStrings.CachedString183()]?[LazyStrings.pv()]?.ToString() ?? LazyStrings.CachedString45();
                                                         // A local variable carries the matched combo
                                                         // index. An unknown or missing value selects index
@@ -1016,7 +1015,7 @@ namespace App.Devices
 
                                             if (op.Contains(LazyStrings.CachedString183()))
                                             {
-                                                JsonObject cfmessage = JsonObject.Parse(op);
+                                                JObject cfmessage = JObject.Parse(op);
                                                 // The combined command is sent only when the
                                                 // handshake reply's Gk field has text.
                                                 if (!string.IsNullOrEmpty(cfmessage[LazyStrings.CachedString183()][LazyStrings.Gk()].ToString()))
@@ -1166,7 +1165,7 @@ namespace App.Devices
 
                     if (responsed.Contains(LazyStrings.CachedString183()))
                     {
-                        JsonObject cfmessage = JsonObject.Parse(responsed);
+                        JObject cfmessage = JObject.Parse(responsed);
                         // Only when the Gk field has text is the handshake socket closed and the
                         // query sequence started.
                         if (!string.IsNullOrEmpty(cfmessage[LazyStrings.CachedString183()][LazyStrings.Gk()].ToString()))
@@ -1246,7 +1245,7 @@ namespace App.Devices
         {
             if (response.Contains(LazyStrings.CachedString183()))
             {
-                JsonObject cfmessage = JsonObject.Parse(response);
+                JObject cfmessage = JObject.Parse(response);
                 if (step == 1)
                 {
                     string stx = cfmessage[LazyStrings.CachedString183()]?[LazyStrings.pv()]?.ToString() ?? LazyStrings.CachedString45();
@@ -1583,7 +1582,7 @@ namespace App.Devices
 
                     if (responsed.Contains(LazyStrings.CachedString183()))
                     {
-                        JsonObject cfmessage = JsonObject.Parse(responsed);
+                        JObject cfmessage = JObject.Parse(responsed);
                         // Commands are sent only when the handshake reply's Gk field has text.
                         // Otherwise the socket is simply closed.
                         if (!string.IsNullOrEmpty(cfmessage[LazyStrings.CachedString183()][LazyStrings.Gk()].ToString()))
@@ -1975,12 +1974,12 @@ namespace App.Devices
 
         /// <summary>
         /// Returns null when the CachedString183 object or the key is missing. Otherwise the value
-        /// is converted to T by ValueConverter.Value.
+        /// is converted to T by Extensions.Value.
         /// </summary>
-        private static T? ReadValue<T>(JsonObject message, string key) where T : struct
+        private static T? ReadValue<T>(JObject message, string key) where T : struct
         {
             var token = message[LazyStrings.CachedString183()]?[key];
-            return token == null ? null : ValueConverter.Value<T?>(token);
+            return token == null ? null : Extensions.Value<T?>(token);
         }
 
         public enum ChannelKind

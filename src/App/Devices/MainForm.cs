@@ -13,8 +13,7 @@ using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
 using VELSANIX.GlobalData;
 using Newtonsoft.Json;
-using JsonObject = Newtonsoft.Json.Linq.JObject;
-using ValueConverter = Newtonsoft.Json.Linq.Extensions;
+using Newtonsoft.Json.Linq;
 using CatalogInterfaces;
 using Localization;
 
@@ -253,13 +252,13 @@ namespace App.Devices
                                 {
                                     if (reader.TokenType == JsonToken.StartObject)
                                     {
-                                        JsonObject objData4 = wxf.Deserialize<JsonObject>(reader);
+                                        JObject objData4 = wxf.Deserialize<JObject>(reader);
 
                                         string eventString = objData4[LazyStrings.CachedString157()].ToString();
 
                                         if (eventString.Contains(LazyStrings.CachedString834()))
                                         {
-                                            if (ValueConverter.Value<bool>(objData4[LazyStrings.CachedString183()][LazyStrings.CachedString1383()]))
+                                            if (Extensions.Value<bool>(objData4[LazyStrings.CachedString183()][LazyStrings.CachedString1383()]))
                                                 cnt_done++;
                                             else
                                                 cnt_fix++;
@@ -402,13 +401,13 @@ namespace App.Devices
                             {
                                 if (reader.TokenType == JsonToken.StartObject)
                                 {
-                                    JsonObject objData4 = wxf.Deserialize<JsonObject>(reader);
+                                    JObject objData4 = wxf.Deserialize<JObject>(reader);
 
                                     string eventString = objData4[LazyStrings.CachedString157()].ToString();
 
                                     if (eventString.Contains(LazyStrings.CachedString834()))
                                     {
-                                        if (ValueConverter.Value<bool>(objData4[LazyStrings.CachedString183()][LazyStrings.CachedString1383()]))
+                                        if (Extensions.Value<bool>(objData4[LazyStrings.CachedString183()][LazyStrings.CachedString1383()]))
                                             cnt_done++;
                                         else
                                             cnt_fix++;
@@ -781,7 +780,7 @@ namespace App.Devices
                         // log.
                         if (text.Contains(LazyStrings.CachedString183()))
                         {
-                            JsonObject obj = JsonObject.Parse(text);
+                            JObject obj = JObject.Parse(text);
 
                             string device_status = obj[LazyStrings.CachedString183()][LazyStrings.CachedString1393()].ToString();
                             string current_status = obj[LazyStrings.CachedString183()][LazyStrings.CachedString1394()].ToString();
@@ -1026,7 +1025,7 @@ namespace App.Devices
 
         }
 
-        private bool HasContentCount(JsonObject obj, string text)
+        private bool HasContentCount(JObject obj, string text)
         {
             return obj.GetValue(text) != null;
         }
@@ -1233,7 +1232,7 @@ namespace App.Devices
                                         if (reader.TokenType != JsonToken.StartObject)
                                             continue;
 
-                                        JsonObject obj = wxf.Deserialize<JsonObject>(reader);
+                                        JObject obj = wxf.Deserialize<JObject>(reader);
 
                                         string eventString = obj[LazyStrings.CachedString157()].ToString();
 
@@ -1262,7 +1261,7 @@ namespace App.Devices
                                             data += ReadText(obj, LazyStrings.CachedString1409());
                                             data += LazyStrings.CachedString1480();
 
-                                            int level = ValueConverter.Value<int>(obj[LazyStrings.CachedString183()][LazyStrings.CachedString1405()]);
+                                            int level = Extensions.Value<int>(obj[LazyStrings.CachedString183()][LazyStrings.CachedString1405()]);
                                             string state = LazyStrings.CachedString1406();
 
                                             if (level == 0)
@@ -1457,13 +1456,13 @@ namespace App.Devices
                         if (reader.TokenType != JsonToken.StartObject)
                             continue;
 
-                        JsonObject obj = wxf.Deserialize<JsonObject>(reader);
+                        JObject obj = wxf.Deserialize<JObject>(reader);
 
                         string eventString = obj[LazyStrings.CachedString157()].ToString();
 
                         if (eventString.Contains(LazyStrings.CachedString834()))
                         {
-                            if (ValueConverter.Value<bool>(obj[LazyStrings.CachedString183()][LazyStrings.CachedString1383()]))
+                            if (Extensions.Value<bool>(obj[LazyStrings.CachedString183()][LazyStrings.CachedString1383()]))
                                 done++;
                             else
                                 fix++;
@@ -1482,7 +1481,7 @@ namespace App.Devices
             }
         }
 
-        private string ReadText(JsonObject obj, string key)
+        private string ReadText(JObject obj, string key)
         {
             return obj[LazyStrings.CachedString183()][key].ToString();
         }
@@ -1491,7 +1490,7 @@ namespace App.Devices
         /// The check key decides presence, while the value is read from a different key. When the
         /// check key is absent, the separator-safe default text is returned.
         /// </summary>
-        private string ReadOptionalText(JsonObject obj, string checkKey, string valueKey)
+        private string ReadOptionalText(JObject obj, string checkKey, string valueKey)
         {
             if (HasContentCount(obj, checkKey))
                 return ReadText(obj, valueKey);
@@ -1499,10 +1498,10 @@ namespace App.Devices
             return LazyStrings.CachedString110();
         }
 
-        private string ReadOptionalNumber(JsonObject obj, string checkKey, string valueKey)
+        private string ReadOptionalNumber(JObject obj, string checkKey, string valueKey)
         {
             if (HasContentCount(obj, checkKey))
-                return ValueConverter.Value<int>(obj[LazyStrings.CachedString183()][valueKey]).ToString();
+                return Extensions.Value<int>(obj[LazyStrings.CachedString183()][valueKey]).ToString();
 
             return LazyStrings.CachedString110();
         }
@@ -1566,7 +1565,7 @@ namespace App.Devices
                         if (reader.TokenType != JsonToken.StartObject)
                             continue;
 
-                        JsonObject obj = wxf.Deserialize<JsonObject>(reader);
+                        JObject obj = wxf.Deserialize<JObject>(reader);
 
                         string eventString = obj[LazyStrings.CachedString157()].ToString();
 
@@ -1584,7 +1583,7 @@ namespace App.Devices
                             dateText = GetDateTime(path, total, out isEol, false);
                             string time = GetEventTime(path, dateText, isEol);
 
-                            int level = ValueConverter.Value<int>(obj[LazyStrings.CachedString183()][LazyStrings.CachedString1405()]);
+                            int level = Extensions.Value<int>(obj[LazyStrings.CachedString183()][LazyStrings.CachedString1405()]);
                             string state = LazyStrings.CachedString1406();
                             string stateText = LazyStrings.CachedString1407();
 
@@ -1615,7 +1614,7 @@ namespace App.Devices
                         }
                         else if (eventString.Contains(LazyStrings.CachedString834()))
                         {
-                            bool completed = ValueConverter.Value<bool>(obj[LazyStrings.CachedString183()][LazyStrings.CachedString1383()]);
+                            bool completed = Extensions.Value<bool>(obj[LazyStrings.CachedString183()][LazyStrings.CachedString1383()]);
 
                             resultSeq++;
                             seqText = LazyStrings.CachedString1417() + resultSeq.ToString() + LazyStrings.CachedString1151();

@@ -10,8 +10,7 @@ using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using JsonObject = Newtonsoft.Json.Linq.JObject;
-using ValueConverter = Newtonsoft.Json.Linq.Extensions;
+using Newtonsoft.Json.Linq;
 using VELSANIX.GlobalData;
 using VELSANIX.GlobalData.Serialize;
 using static VELSANIX.GlobalData.Structure;
@@ -439,7 +438,7 @@ namespace App.Devices
                 GetDevice(iface, address)._io_interface.SendLargeData_Check(Encoding.ASCII.GetBytes(command));
                 string response = ReadDeviceResponse(iface, address);
                 if (response.Contains(ops.CachedString183())) {
-                    if (!string.IsNullOrEmpty(JsonObject.Parse(response)[ops.CachedString183()][ops.Gk()].ToString())) {
+                    if (!string.IsNullOrEmpty(JObject.Parse(response)[ops.CachedString183()][ops.Gk()].ToString())) {
                         GetDevice(iface, address)._io_interface.OpenPort_Check();
                         GetDevice(iface, address)._io_interface.SendLargeData_Check(Encoding.ASCII.GetBytes(_setCommand));
                         response = ReadDeviceResponse(iface, address);
@@ -473,7 +472,7 @@ namespace App.Devices
                 GetDevice(iface, address)._io_interface.SendLargeData_Check(Encoding.ASCII.GetBytes(payload));
                 string response = ReadDeviceResponse(iface, address);
                 if (response.Contains(ops.CachedString183())) {
-                    if (!string.IsNullOrEmpty(JsonObject.Parse(response)[ops.CachedString183()][ops.Gk()].ToString())) {
+                    if (!string.IsNullOrEmpty(JObject.Parse(response)[ops.CachedString183()][ops.Gk()].ToString())) {
                         GetDevice(iface, address)._io_interface.OpenPort_Check();
                         GetDevice(iface, address)._io_interface.SendLargeData_Check(Encoding.ASCII.GetBytes(_queryCommand));
                         response = ReadDeviceResponse(iface, address);
@@ -553,7 +552,7 @@ namespace App.Devices
                 PrinterSocket.Send(Encoding.UTF8.GetBytes(query));
                 string responseData = ReceiveAll(PrinterSocket, 2000);
                 if (responseData.Contains(ops.CachedString183())
-                    && !string.IsNullOrEmpty(JsonObject.Parse(responseData)[ops.CachedString183()][ops.Gk()].ToString())) {
+                    && !string.IsNullOrEmpty(JObject.Parse(responseData)[ops.CachedString183()][ops.Gk()].ToString())) {
                     string receive;
                     Normal_send(PrinterSocket, _setCommand, out receive);
                 }
@@ -590,7 +589,7 @@ namespace App.Devices
                 PrinterSocket.Send(Encoding.UTF8.GetBytes(query));
                 string responseData = ReceiveAll(PrinterSocket, 2000);
                 if (responseData.Contains(ops.CachedString183())) {
-                    if (!string.IsNullOrEmpty(JsonObject.Parse(responseData)[ops.CachedString183()][ops.Gk()].ToString())) {
+                    if (!string.IsNullOrEmpty(JObject.Parse(responseData)[ops.CachedString183()][ops.Gk()].ToString())) {
                         // The socket is closed on this branch before reconnecting. The else branch
                         // closes it when the reply lacks CachedString183.
                         CloseSocket();
@@ -628,7 +627,7 @@ namespace App.Devices
             return receive;
         }
 
-        private static string ReadText(JsonObject json, string key) {
+        private static string ReadText(JObject json, string key) {
             var value = json[ops.CachedString183()]?[key];
             return value?.ToString() ?? ops.CachedString45();
         }
@@ -637,9 +636,9 @@ namespace App.Devices
         /// Returns null when the key is absent, so the switch statements fall to their default of
         /// index 0.
         /// </summary>
-        private static int? ReadNumber(JsonObject json, string key) {
+        private static int? ReadNumber(JObject json, string key) {
             var value = json[ops.CachedString183()]?[key];
-            return value == null ? (int?)null : ValueConverter.Value<int?>(value);
+            return value == null ? (int?)null : Extensions.Value<int?>(value);
         }
 
         /// <summary>
@@ -680,7 +679,7 @@ namespace App.Devices
         /// </summary>
         private void Handled_receive(string receive) {
             if (receive.Contains(ops.CachedString183())) {
-                JsonObject json = JsonObject.Parse(receive);
+                JObject json = JObject.Parse(receive);
 
                 int modeIndex;
                 switch (ReadNumber(json, ops.Rw())) {

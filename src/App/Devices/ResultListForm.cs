@@ -10,12 +10,8 @@ using TOOL;
 using VELSANIX.GlobalData;
 using Localization;
 using CatalogInterfaces;
-using JsonObject = Newtonsoft.Json.Linq.JObject;
-using ResponseValue = Newtonsoft.Json.Linq.JToken;
-using ValueConverter = Newtonsoft.Json.Linq.Extensions;
-using Deserializer = Newtonsoft.Json.JsonSerializer;
-using JsonTextReader = Newtonsoft.Json.JsonTextReader;
-using JsonTokenType = Newtonsoft.Json.JsonToken;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
 
 namespace App.Devices
 {
@@ -42,7 +38,7 @@ namespace App.Devices
         /// entries hold a null place, so they cannot be opened while the rows after them keep
         /// matching their indexes.
         /// </summary>
-        List<JsonObject> FILE_WIP_SE_TEST_RESULT_ITEM_LIST = new List<JsonObject>();
+        List<JObject> FILE_WIP_SE_TEST_RESULT_ITEM_LIST = new List<JObject>();
         public ResultListForm(string pSN, string tName,string tCode, string sid, string seq)
         {
             InitializeComponent();
@@ -104,7 +100,7 @@ namespace App.Devices
                     {               
                         using (JsonTextReader reader = new JsonTextReader(stream1))
                         {
-                            Deserializer deserializer = new Deserializer();
+                            JsonSerializer deserializer = new JsonSerializer();
                             // The file may hold several top-level JSON values one after another,
                             // not a single array. Each StartObject token met at any depth is
                             // deserialized as one entry.
@@ -119,9 +115,9 @@ namespace App.Devices
                             while (reader.Read())
                             {
                               
-                                if (reader.TokenType == JsonTokenType.StartObject)
+                                if (reader.TokenType == JsonToken.StartObject)
                                 {                                   
-                                    JsonObject itx = deserializer.Deserialize<JsonObject>(reader);                                    
+                                    JObject itx = deserializer.Deserialize<JObject>(reader);                                    
                                     AddEntryRow(itx, ref number, ref number2);
                                 }                          
                                 
@@ -156,7 +152,7 @@ namespace App.Devices
 
                 // The row index is used directly as an index into the entry list, so the two must
                 // stay in the same order and be the same length.
-                JsonObject item = FILE_WIP_SE_TEST_RESULT_ITEM_LIST[selectedItem.Index];
+                JObject item = FILE_WIP_SE_TEST_RESULT_ITEM_LIST[selectedItem.Index];
                 if (item == null)
                 {
                     return;
@@ -181,9 +177,9 @@ namespace App.Devices
         /// <summary>
         /// Returns true when a path lookup of the key on the token finds a value.
         /// </summary>
-        private bool ContainsJsonKey(JsonObject token, string key)
+        private bool ContainsJsonKey(JObject token, string key)
         {
-            return ((ResponseValue)token).SelectToken(key) != null;
+            return ((JToken)token).SelectToken(key) != null;
         }
         /// <summary>
         /// Adds one table row for an entry, chosen by the first testType match in the order below.
@@ -191,7 +187,7 @@ namespace App.Devices
         /// earlier branch. An entry matching no keyword adds no row, but it is still added to the
         /// list, which shifts the row indexes.
         /// </summary>
-        protected void AddEntryRow(JsonObject item, ref int cv ,ref int cv2)
+        protected void AddEntryRow(JObject item, ref int cv ,ref int cv2)
         {
             var it = item;
 
@@ -211,9 +207,9 @@ namespace App.Devices
             {
                 // For barcodes, a pass value of 0 means pass. Any other number is shown as a red
                 // FAIL.
-                int pass = ValueConverter.Value<int>((IEnumerable<ResponseValue>)it["params"]["pass"]);
+                int pass = Extensions.Value<int>((IEnumerable<JToken>)it["params"]["pass"]);
                 string name = it["params"]["name"].ToString();
-                int barLen = ValueConverter.Value<int>((IEnumerable<ResponseValue>)it["params"]["barLen"]);
+                int barLen = Extensions.Value<int>((IEnumerable<JToken>)it["params"]["barLen"]);
                 string barValue = it["params"]["barValue"].ToString();
                 // Only barcode entries whose name contains the message-barcode text advance the
                 // counter. Other barcodes reuse the current number, so labels can repeat, for
@@ -262,7 +258,7 @@ namespace App.Devices
             else if (t.Contains(Setting.Template.XML_PPM))
             {
                 // Here pass is read as a boolean, unlike the barcode branch.
-                bool pass = ValueConverter.Value<bool>((IEnumerable<ResponseValue>)it["params"]["pass"]);
+                bool pass = Extensions.Value<bool>((IEnumerable<JToken>)it["params"]["pass"]);
                 cv2 = cv2 + 1;
 
                  previousString = "PPM-"+cv2.ToString()+ Setting.Template.PPM_STEP_NAME;
@@ -305,13 +301,13 @@ namespace App.Devices
                 byte[] decodedBytes;
                 // In this branch the key is looked up on params, where the value is read from,
                 // as in the message branch.
-                if(ContainsJsonKey((JsonObject)it["params"],Setting.Template.XML_INT_VALUE))
+                if(ContainsJsonKey((JObject)it["params"],Setting.Template.XML_INT_VALUE))
                 {
                      value = it["params"][Setting.Template.XML_INT_VALUE].ToString();
-                } else if (ContainsJsonKey((JsonObject)it["params"], Setting.Template.XML_STRING_VALUE))
+                } else if (ContainsJsonKey((JObject)it["params"], Setting.Template.XML_STRING_VALUE))
                 {
                     value = it["params"][Setting.Template.XML_STRING_VALUE].ToString();
-                } else if (ContainsJsonKey((JsonObject)it["params"], Setting.Template.XML_BASE64_VALUE))
+                } else if (ContainsJsonKey((JObject)it["params"], Setting.Template.XML_BASE64_VALUE))
                 {
                      // Invalid Base64 throws here, and that stops the whole load.
                      decodedBytes = Convert.FromBase64String(it["params"][Setting.Template.XML_BASE64_VALUE].ToString());
@@ -355,7 +351,7 @@ namespace App.Devices
             }
             else if (t.Contains(Setting.Template.XML_RESULT))
             {
-                bool pass = ValueConverter.Value<bool>((IEnumerable<ResponseValue>)it["params"]["pass"]);
+                bool pass = Extensions.Value<bool>((IEnumerable<JToken>)it["params"]["pass"]);
                 cv2 = cv2 + 1;
                 previousString = "A-"+cv2.ToString() + Setting.Template.RESULT_STEP_NAME;
 
@@ -398,15 +394,15 @@ namespace App.Devices
                 byte[] decodedBytes;
                 // Integer, then string, then Base64: the first key found wins. When none is
                 // present, valueCheck stays empty.
-                if (ContainsJsonKey((JsonObject)it["params"],Setting.Template.XML_INT_VALUE))
+                if (ContainsJsonKey((JObject)it["params"],Setting.Template.XML_INT_VALUE))
                 {
                     valueCheck = it["params"][Setting.Template.XML_INT_VALUE].ToString();
                 }
-                else if (ContainsJsonKey((JsonObject)it["params"],Setting.Template.XML_STRING_VALUE))
+                else if (ContainsJsonKey((JObject)it["params"],Setting.Template.XML_STRING_VALUE))
                 {
                     valueCheck = it["params"][Setting.Template.XML_STRING_VALUE].ToString();
                 }
-                else if (ContainsJsonKey((JsonObject)it["params"],Setting.Template.XML_BASE64_VALUE))
+                else if (ContainsJsonKey((JObject)it["params"],Setting.Template.XML_BASE64_VALUE))
                 {
                     decodedBytes = Convert.FromBase64String(it["params"][Setting.Template.XML_BASE64_VALUE].ToString());
                     valueCheck = Encoding.UTF8.GetString(decodedBytes);
@@ -449,11 +445,11 @@ namespace App.Devices
 
             else if (t.Contains(Setting.Template.XML_SE_RESULT))
             {
-                bool pass = ValueConverter.Value<bool>((IEnumerable<ResponseValue>)it["params"]["pass"]);
+                bool pass = Extensions.Value<bool>((IEnumerable<JToken>)it["params"]["pass"]);
                 string name = it["params"]["name"].ToString();
                 // The time is appended to the millisecond suffix using the current culture's
                 // number format.
-                double time = ValueConverter.Value<double>((IEnumerable<ResponseValue>)it["params"]["time"]);
+                double time = Extensions.Value<double>((IEnumerable<JToken>)it["params"]["time"]);
 
                 cv2 = cv2 + 1;
                  previousString = "SE" + cv2.ToString() + Setting.Template.SE_STEP_NAME;

@@ -1,8 +1,5 @@
 using App.Devices;
 using Newtonsoft.Json.Linq;
-using JsonObject = Newtonsoft.Json.Linq.JObject;
-using ResponseValue = Newtonsoft.Json.Linq.JToken;
-using ValueConverter = Newtonsoft.Json.Linq.Extensions;
 using Localization;
 using System;
 using System.Collections;
@@ -501,7 +498,7 @@ namespace App.Dialogs
                                                 // non-empty status field.
                                                 if (rxStr.Contains(LazyStrings.CachedString183()))
                                                 {
-                                                    if (!string.IsNullOrEmpty(JsonObject.Parse(rxStr)[LazyStrings.CachedString183()][LazyStrings.Gk()].ToString()))
+                                                    if (!string.IsNullOrEmpty(JObject.Parse(rxStr)[LazyStrings.CachedString183()][LazyStrings.Gk()].ToString()))
                                                     {
                                                         // Reads actionKind when the task runs, not when it
                                                         // was queued. Clicking another button in the
@@ -541,12 +538,12 @@ namespace App.Dialogs
                                                                     sb.Clear();
                                                                     if (rxStr.Contains(LazyStrings.CachedString183()))
                                                                     {
-                                                                        ResponseValue value = JsonObject.Parse(rxStr)[LazyStrings.CachedString183()]?[LazyStrings.th()];
+                                                                        JToken value = JObject.Parse(rxStr)[LazyStrings.CachedString183()]?[LazyStrings.th()];
                                                                         // The value counts as true only when the field
                                                                         // exists and is not in the excluded state. Otherwise
                                                                         // it counts as false. True selects mode index 1 and
                                                                         // false selects index 2.
-                                                                        bool recipe_change = value != null && value.Type != JTokenType.Null ? ValueConverter.Value<bool>(value) : false;
+                                                                        bool recipe_change = value != null && value.Type != JTokenType.Null ? Extensions.Value<bool>(value) : false;
                                                                         // The combo belongs to the UI thread, and this code
                                                                         // runs on a pool thread, so the update goes through
                                                                         // Invoke.
@@ -709,7 +706,7 @@ namespace App.Dialogs
 
                 if (rv.Contains(LazyStrings.CachedString183()))
                 {
-                    if (!string.IsNullOrEmpty(JsonObject.Parse(rv)[LazyStrings.CachedString183()][LazyStrings.Gk()].ToString()))
+                    if (!string.IsNullOrEmpty(JObject.Parse(rv)[LazyStrings.CachedString183()][LazyStrings.Gk()].ToString()))
                     {
                         Connection.Shutdown(SocketShutdown.Both);
                         Connection.Disconnect(false);
@@ -807,7 +804,7 @@ namespace App.Dialogs
 
                 if (rv.Contains(LazyStrings.CachedString183()))
                 {
-                    if (!string.IsNullOrEmpty(JsonObject.Parse(rv)[LazyStrings.CachedString183()][LazyStrings.Gk()].ToString()))
+                    if (!string.IsNullOrEmpty(JObject.Parse(rv)[LazyStrings.CachedString183()][LazyStrings.Gk()].ToString()))
                     {
                         SendOnOpenSocket(Connection, commandText, out string reply);
                     }
@@ -840,8 +837,8 @@ namespace App.Dialogs
         {
             if (response.Contains(LazyStrings.CachedString183()))
             {
-                ResponseValue value = JsonObject.Parse(response)[LazyStrings.CachedString183()]?[LazyStrings.th()];
-                bool recipe_change = value != null && value.Type != JTokenType.Null ? ValueConverter.Value<bool>(value) : false;
+                JToken value = JObject.Parse(response)[LazyStrings.CachedString183()]?[LazyStrings.th()];
+                bool recipe_change = value != null && value.Type != JTokenType.Null ? Extensions.Value<bool>(value) : false;
                 if (this.modeComboBox.InvokeRequired)
                 {
                     this.modeComboBox.Invoke(new MethodInvoker(delegate { this.modeComboBox.SelectedIndex = (recipe_change ? 1 : 2); }));

@@ -10,8 +10,6 @@ using System.Text.RegularExpressions;
 using System.Threading;
 using VELSANIX.GlobalData;
 using Newtonsoft.Json.Linq;
-using JsonObject = Newtonsoft.Json.Linq.JObject;
-using ResponseValue = Newtonsoft.Json.Linq.JToken;
 using XmlNodes;
 using XmlWriters;
 
@@ -95,14 +93,14 @@ namespace VELSANIX.GlobalData.Connection
                 if (CheckKeyword(arrayToSend,
                     null, ref result, false, 500) == 0)
                 {
-                    JsonObject content = JsonObject.Parse(result)["Content"] as JsonObject;
+                    JObject content = JObject.Parse(result)["Content"] as JObject;
 
                     if (content != null)
                     {
                         // Each flag becomes 1 only when its key is present and passes the status
                         // test. A flag of 0 tells callers the matching string was not reported and
                         // stays empty.
-                        ResponseValue AppSetting = content["Ethernet.IPMode"];
+                        JToken AppSetting = content["Ethernet.IPMode"];
                         if (AppSetting != null && AppSetting.Type != JTokenType.Null)
                         {
                             _ipv6.IPV4ModeFlag = 1;

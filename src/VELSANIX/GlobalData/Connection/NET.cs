@@ -7,7 +7,7 @@ using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using System.Net.Sockets;
-using JsonObject = Newtonsoft.Json.Linq.JObject;
+using Newtonsoft.Json.Linq;
 
 namespace VELSANIX.GlobalData.Connection
 {
@@ -113,7 +113,7 @@ namespace VELSANIX.GlobalData.Connection
                                     // not treated as a failure.
                                     if (result0.Contains("Content"))
                                     {
-                                        string str = JsonObject.Parse(result0)["Content"]["Ethernet.MAC"].ToString();
+                                        string str = JObject.Parse(result0)["Content"]["Ethernet.MAC"].ToString();
                                         // A bare 12-hex-digit MAC is given colons below. A
                                         // 17-character value is taken to be formatted already and
                                         // stored as is. Error.NotAvail is taken to mean there is
@@ -192,7 +192,7 @@ namespace VELSANIX.GlobalData.Connection
                                             result0 = receivedData.ToString();
                                             if (result0.Contains("Content"))
                                             {
-                                                var hashResult = JsonObject.Parse(result0);
+                                                var hashResult = JObject.Parse(result0);
                                                 // SelectToken is used because a missing WiFi.MAC key
                                                 // would make the indexer fail. In that case the
                                                 // Wi-Fi MAC and NetType are left unchanged.
