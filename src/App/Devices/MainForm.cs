@@ -245,14 +245,14 @@ namespace App.Devices
                         {
                             using (JsonTextReader reader = new JsonTextReader(sr))
                             {
-                                JsonSerializer wxf = new JsonSerializer();
+                                JsonSerializer serializer = new JsonSerializer();
 
                                 reader.SupportMultipleContent = true;
                                 while (reader.Read())
                                 {
                                     if (reader.TokenType == JsonToken.StartObject)
                                     {
-                                        JObject objData4 = wxf.Deserialize<JObject>(reader);
+                                        JObject objData4 = serializer.Deserialize<JObject>(reader);
 
                                         string eventString = objData4[LazyStrings.CachedString157()].ToString();
 
@@ -394,14 +394,14 @@ namespace App.Devices
                     {
                         using (JsonTextReader reader = new JsonTextReader(sr))
                         {
-                            JsonSerializer wxf = new JsonSerializer();
+                            JsonSerializer serializer = new JsonSerializer();
 
                             reader.SupportMultipleContent = true;
                             while (reader.Read())
                             {
                                 if (reader.TokenType == JsonToken.StartObject)
                                 {
-                                    JObject objData4 = wxf.Deserialize<JObject>(reader);
+                                    JObject objData4 = serializer.Deserialize<JObject>(reader);
 
                                     string eventString = objData4[LazyStrings.CachedString157()].ToString();
 
@@ -1224,7 +1224,7 @@ namespace App.Devices
                             {
                                 using (JsonTextReader reader = new JsonTextReader(sr))
                                 {
-                                    JsonSerializer wxf = new JsonSerializer();
+                                    JsonSerializer serializer = new JsonSerializer();
 
                                     reader.SupportMultipleContent = true;
                                     while (reader.Read())
@@ -1232,7 +1232,7 @@ namespace App.Devices
                                         if (reader.TokenType != JsonToken.StartObject)
                                             continue;
 
-                                        JObject obj = wxf.Deserialize<JObject>(reader);
+                                        JObject obj = serializer.Deserialize<JObject>(reader);
 
                                         string eventString = obj[LazyStrings.CachedString157()].ToString();
 
@@ -1448,7 +1448,7 @@ namespace App.Devices
             {
                 using (JsonTextReader reader = new JsonTextReader(sr))
                 {
-                    JsonSerializer wxf = new JsonSerializer();
+                    JsonSerializer serializer = new JsonSerializer();
 
                     reader.SupportMultipleContent = true;
                     while (reader.Read())
@@ -1456,7 +1456,7 @@ namespace App.Devices
                         if (reader.TokenType != JsonToken.StartObject)
                             continue;
 
-                        JObject obj = wxf.Deserialize<JObject>(reader);
+                        JObject obj = serializer.Deserialize<JObject>(reader);
 
                         string eventString = obj[LazyStrings.CachedString157()].ToString();
 
@@ -1557,7 +1557,7 @@ namespace App.Devices
             {
                 using (JsonTextReader reader = new JsonTextReader(sr))
                 {
-                    JsonSerializer wxf = new JsonSerializer();
+                    JsonSerializer serializer = new JsonSerializer();
 
                     reader.SupportMultipleContent = true;
                     while (reader.Read())
@@ -1565,7 +1565,7 @@ namespace App.Devices
                         if (reader.TokenType != JsonToken.StartObject)
                             continue;
 
-                        JObject obj = wxf.Deserialize<JObject>(reader);
+                        JObject obj = serializer.Deserialize<JObject>(reader);
 
                         string eventString = obj[LazyStrings.CachedString157()].ToString();
 

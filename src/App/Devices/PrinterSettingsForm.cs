@@ -15,7 +15,7 @@ using VELSANIX.GlobalData;
 using VELSANIX.GlobalData.Serialize;
 using static VELSANIX.GlobalData.Structure;
 using Utils.MessageBoxExLib;
-using ops = Localization.LazyStrings;
+using Localization;
 
 namespace App.Devices
 {
@@ -55,8 +55,8 @@ namespace App.Devices
 
         private List<DataGridViewRow> _rows = new List<DataGridViewRow>();
 
-        private string _setCommand = ops.CachedString45();
-        private string _queryCommand = ops.CachedString45();
+        private string _setCommand = LazyStrings.CachedString45();
+        private string _queryCommand = LazyStrings.CachedString45();
 
         /// <summary>
         /// Items must be added by initial_language_text before SelectedIndex is set from the model,
@@ -82,43 +82,43 @@ namespace App.Devices
         /// 語系初始化
         /// </summary>
         private void initial_language_text() {
-            this.Text = Global.language_data[ops.qZ()].ToString();
-            label_mode.Text = Global.language_data[ops.qz()].ToString();
-            label_StartPrintSIG.Text = Global.language_data[ops.RA()].ToString();
-            label_Reprint.Text = Global.language_data[ops.Ra()].ToString();
-            label_RibbonLow.Text = Global.language_data[ops.RB()].ToString();
-            fileToolStripMenuItem.Text = Global.language_data[ops.qA()].ToString();
-            exportToolStripMenuItem.Text = Global.language_data[ops.CachedString76()].ToString();
-            importToolStripMenuItem.Text = Global.language_data[ops.CachedString309()].ToString();
+            this.Text = Global.language_data[LazyStrings.qZ()].ToString();
+            label_mode.Text = Global.language_data[LazyStrings.qz()].ToString();
+            label_StartPrintSIG.Text = Global.language_data[LazyStrings.RA()].ToString();
+            label_Reprint.Text = Global.language_data[LazyStrings.Ra()].ToString();
+            label_RibbonLow.Text = Global.language_data[LazyStrings.RB()].ToString();
+            fileToolStripMenuItem.Text = Global.language_data[LazyStrings.qA()].ToString();
+            exportToolStripMenuItem.Text = Global.language_data[LazyStrings.CachedString76()].ToString();
+            importToolStripMenuItem.Text = Global.language_data[LazyStrings.CachedString309()].ToString();
 
-            ApplicatorPort.Items.Add(ops.fx());
-            ApplicatorPort.Items.Add(ops.Rb());
-            ApplicatorPort.Items.Add(ops.RC());
-            ApplicatorPort.Items.Add(ops.Rc());
-            ApplicatorPort.Items.Add(ops.RD());
+            ApplicatorPort.Items.Add(LazyStrings.fx());
+            ApplicatorPort.Items.Add(LazyStrings.Rb());
+            ApplicatorPort.Items.Add(LazyStrings.RC());
+            ApplicatorPort.Items.Add(LazyStrings.Rc());
+            ApplicatorPort.Items.Add(LazyStrings.RD());
 
-            StartPrintSIG.Items.Add(ops.Rd());
-            StartPrintSIG.Items.Add(ops.RE());
+            StartPrintSIG.Items.Add(LazyStrings.Rd());
+            StartPrintSIG.Items.Add(LazyStrings.RE());
 
-            ReprintMode.Items.Add(ops.Re());
-            ReprintMode.Items.Add(ops.CachedString308());
+            ReprintMode.Items.Add(LazyStrings.Re());
+            ReprintMode.Items.Add(LazyStrings.CachedString308());
 
-            RibbonLowMode.Items.Add(ops.Re());
-            RibbonLowMode.Items.Add(ops.CachedString308());
+            RibbonLowMode.Items.Add(LazyStrings.Re());
+            RibbonLowMode.Items.Add(LazyStrings.CachedString308());
 
-            ErrorOnPause.Items.Add(ops.Re());
-            ErrorOnPause.Items.Add(ops.CachedString308());
+            ErrorOnPause.Items.Add(LazyStrings.Re());
+            ErrorOnPause.Items.Add(LazyStrings.CachedString308());
 
-            RibbonLowOutput.Items.Add(ops.Re());
-            RibbonLowOutput.Items.Add(ops.CachedString308());
+            RibbonLowOutput.Items.Add(LazyStrings.Re());
+            RibbonLowOutput.Items.Add(LazyStrings.CachedString308());
 
-            Backfeed.Items.Add(ops.RF());
-            Backfeed.Items.Add(ops.Rf());
-            Backfeed.Items.Add(ops.RG());
-            Backfeed.Items.Add(ops.fx());
+            Backfeed.Items.Add(LazyStrings.RF());
+            Backfeed.Items.Add(LazyStrings.Rf());
+            Backfeed.Items.Add(LazyStrings.RG());
+            Backfeed.Items.Add(LazyStrings.fx());
 
-            button_save.Text = Global.language_data[ops.CachedString143()].ToString();
-            button_read.Text = Global.language_data[ops.CachedString136()].ToString();
+            button_save.Text = Global.language_data[LazyStrings.CachedString143()].ToString();
+            button_read.Text = Global.language_data[LazyStrings.CachedString136()].ToString();
         }
 
         /// <summary>
@@ -139,9 +139,9 @@ namespace App.Devices
             for (int i = 0; i < _rows.Count; i++) {
                 // A row whose tag is null throws here, because ToString is called before the empty
                 // check.
-                string connectType = _rows[i].Cells[ops.CachedString20()].Tag.ToString();
+                string connectType = _rows[i].Cells[LazyStrings.CachedString20()].Tag.ToString();
                 if (!string.IsNullOrEmpty(connectType)) {
-                    kind = connectType == ops.CachedString177() ? 1 : 2;
+                    kind = connectType == LazyStrings.CachedString177() ? 1 : 2;
                     _currentRowIndex = i;
                     break;
                 }
@@ -156,9 +156,9 @@ namespace App.Devices
         private static string EdgeValue(int index) {
             switch (index) {
                 case 1:
-                    return ops.pR();
+                    return LazyStrings.pR();
                 case 2:
-                    return ops.pr();
+                    return LazyStrings.pr();
                 default:
                     return string.Empty;
             }
@@ -175,82 +175,82 @@ namespace App.Devices
             // ApplicatorPort holds 6 items: the designer item plus five added in
             // initial_language_text. Indexes 1 to 5 map to RH, Rh, RI, Ri and RJ.
             if (ApplicatorPort.SelectedIndex != 0) {
-                string mode = ops.Rg();
+                string mode = LazyStrings.Rg();
                 switch (ApplicatorPort.SelectedIndex) {
                     case 1:
-                        mode += ops.RH();
+                        mode += LazyStrings.RH();
                         break;
                     case 2:
-                        mode += ops.Rh();
+                        mode += LazyStrings.Rh();
                         break;
                     case 3:
-                        mode += ops.RI();
+                        mode += LazyStrings.RI();
                         break;
                     case 4:
-                        mode += ops.Ri();
+                        mode += LazyStrings.Ri();
                         break;
                     case 5:
-                        mode += ops.RJ();
+                        mode += LazyStrings.RJ();
                         break;
                 }
                 command += mode;
             }
 
             if (StartPrintSIG.SelectedIndex != 0) {
-                string startPrint = ops.Rj();
+                string startPrint = LazyStrings.Rj();
                 switch (StartPrintSIG.SelectedIndex) {
                     case 1:
-                        startPrint += ops.RH();
+                        startPrint += LazyStrings.RH();
                         break;
                     case 2:
-                        startPrint += ops.Rh();
+                        startPrint += LazyStrings.Rh();
                         break;
                 }
                 command += startPrint;
             }
 
             if (ReprintMode.SelectedIndex != 0) {
-                command += ops.RK() + EdgeValue(ReprintMode.SelectedIndex);
+                command += LazyStrings.RK() + EdgeValue(ReprintMode.SelectedIndex);
             }
             if (RibbonLowMode.SelectedIndex != 0) {
-                command += ops.Rk() + EdgeValue(RibbonLowMode.SelectedIndex);
+                command += LazyStrings.Rk() + EdgeValue(RibbonLowMode.SelectedIndex);
             }
             if (ErrorOnPause.SelectedIndex != 0) {
-                command += ops.RL() + EdgeValue(ErrorOnPause.SelectedIndex);
+                command += LazyStrings.RL() + EdgeValue(ErrorOnPause.SelectedIndex);
             }
             if (RibbonLowOutput.SelectedIndex != 0) {
-                command += ops.Rl() + EdgeValue(RibbonLowOutput.SelectedIndex);
+                command += LazyStrings.Rl() + EdgeValue(RibbonLowOutput.SelectedIndex);
             }
 
             if (Backfeed.SelectedIndex != 0) {
-                string backfeed = ops.RM();
+                string backfeed = LazyStrings.RM();
                 switch (Backfeed.SelectedIndex) {
                     case 1:
-                        backfeed += ops.Rm();
+                        backfeed += LazyStrings.Rm();
                         break;
                     case 2:
-                        backfeed += ops.RN();
+                        backfeed += LazyStrings.RN();
                         break;
                     case 3:
-                        backfeed += ops.Rn();
+                        backfeed += LazyStrings.Rn();
                         break;
                     case 4:
-                        backfeed += ops.RO();
+                        backfeed += LazyStrings.RO();
                         break;
                 }
                 command += backfeed;
             }
 
             // A delay value ends the command. Without one, a trailing separator is cut off
-            // instead. The ops.pt() check comes first and removes 3 characters; otherwise a
+            // instead. The LazyStrings.pt() check comes first and removes 3 characters; otherwise a
             // trailing CachedString153() loses 1 character.
             if (!string.IsNullOrWhiteSpace(DataReadyDelay.Text)) {
-                command += ops.Ro() + DataReadyDelay.Text;
+                command += LazyStrings.Ro() + DataReadyDelay.Text;
             }
-            else if (command.EndsWith(ops.pt())) {
+            else if (command.EndsWith(LazyStrings.pt())) {
                 command = command.Substring(0, command.Length - 3);
             }
-            else if (command.EndsWith(ops.CachedString153())) {
+            else if (command.EndsWith(LazyStrings.CachedString153())) {
                 command = command.Substring(0, command.Length - 1);
             }
 
@@ -266,7 +266,7 @@ namespace App.Devices
             _progressDialog = new TimeWaitingDialog_BGWorker();
             _progressDialog.setDoWork(work);
             _progressDialog.setRunWorkerCompleted(completed);
-            _progressDialog.setLabelText(Global.language_data[ops.CachedString11()].ToString());
+            _progressDialog.setLabelText(Global.language_data[LazyStrings.CachedString11()].ToString());
             _progressDialog.setArgs((object)argument);
             _progressDialog.StartPosition = FormStartPosition.CenterParent;
             _progressDialog.ShowDialog();
@@ -282,22 +282,22 @@ namespace App.Devices
             if (kind == 0) { return; }
             if (kind == 1) {
                 SortedList argument = new SortedList();
-                string ip = _rows[_currentRowIndex].Cells[ops.CachedString186()].Value.ToString();
-                if (ip == ops.CachedString45()) { return; }
-                argument.Add(ops.NL(), ip);
-                argument.Add(ops.ba(), ops.pA());
+                string ip = _rows[_currentRowIndex].Cells[LazyStrings.CachedString186()].Value.ToString();
+                if (ip == LazyStrings.CachedString45()) { return; }
+                argument.Add(LazyStrings.NL(), ip);
+                argument.Add(LazyStrings.ba(), LazyStrings.pA());
                 // _setCommand must be set before ShowProgress, because the worker reads the field
                 // instead of the argument.
-                _setCommand = BuildSetCommand(ops.CachedString178(), ops.pB());
+                _setCommand = BuildSetCommand(LazyStrings.CachedString178(), LazyStrings.pB());
                 ShowProgress(ConnectAndQuery, SaveCompleted, argument);
                 return;
             }
             List<DataGridViewRow> selectedRows = Global.SelectedRow;
 
             SortedList rowArgument = new SortedList();
-            rowArgument.Add(ops.CachedString276(), selectedRows);
-            rowArgument.Add(ops.ba(), ops.pF());
-            _setCommand = BuildSetCommand(ops.CachedString181(), ops.CachedString182());
+            rowArgument.Add(LazyStrings.CachedString276(), selectedRows);
+            rowArgument.Add(LazyStrings.ba(), LazyStrings.pF());
+            _setCommand = BuildSetCommand(LazyStrings.CachedString181(), LazyStrings.CachedString182());
             ShowProgress(PrintWork, SaveCompleted, rowArgument);
         }
 
@@ -306,26 +306,26 @@ namespace App.Devices
             if (kind == 0) { return; }
             if (kind == 1) {
                 SortedList argument = new SortedList();
-                string ip = _rows[_currentRowIndex].Cells[ops.CachedString186()].Value.ToString();
-                if (ip == ops.CachedString45()) { return; }
-                argument.Add(ops.NL(), ip);
-                argument.Add(ops.ba(), ops.pA());
+                string ip = _rows[_currentRowIndex].Cells[LazyStrings.CachedString186()].Value.ToString();
+                if (ip == LazyStrings.CachedString45()) { return; }
+                argument.Add(LazyStrings.NL(), ip);
+                argument.Add(LazyStrings.ba(), LazyStrings.pA());
                 // The query is built before ShowProgress for the same reason: ConnectAndSend reads
                 // _queryCommand from the field.
-                _queryCommand = ops.RV();
-                _queryCommand += ops.Rv();
-                _queryCommand += ops.pB();
+                _queryCommand = LazyStrings.RV();
+                _queryCommand += LazyStrings.Rv();
+                _queryCommand += LazyStrings.pB();
                 ShowProgress(ConnectAndSend, LoadCompleted, argument);
                 return;
             }
             List<DataGridViewRow> selectedRows = Global.SelectedRow;
 
             SortedList rowArgument = new SortedList();
-            rowArgument.Add(ops.CachedString276(), selectedRows);
-            rowArgument.Add(ops.ba(), ops.pF());
-            _queryCommand = ops.RW();
-            _queryCommand += ops.Rv();
-            _queryCommand += ops.pj();
+            rowArgument.Add(LazyStrings.CachedString276(), selectedRows);
+            rowArgument.Add(LazyStrings.ba(), LazyStrings.pF());
+            _queryCommand = LazyStrings.RW();
+            _queryCommand += LazyStrings.Rv();
+            _queryCommand += LazyStrings.pj();
             ShowProgress(SendDataWork, LoadCompleted, rowArgument);
         }
 
@@ -350,8 +350,8 @@ namespace App.Devices
                     Global.cts.Cancel();
                     Global.cts = new CancellationTokenSource();
                     CancellationToken token = Global.cts.Token;
-                    List<DataGridViewRow> rows = ((SortedList)e.Argument)[ops.CachedString276()] as List<DataGridViewRow>;
-                    string payload = ((SortedList)e.Argument)[ops.ba()] as string;
+                    List<DataGridViewRow> rows = ((SortedList)e.Argument)[LazyStrings.CachedString276()] as List<DataGridViewRow>;
+                    string payload = ((SortedList)e.Argument)[LazyStrings.ba()] as string;
                     // At most Global.MaxTask row jobs run at once. Each job releases its slot in
                     // its own finally block, so Wait here blocks until a slot is free.
                     SemaphoreSlim throttle = new SemaphoreSlim(Global.MaxTask);
@@ -365,8 +365,8 @@ namespace App.Devices
                                 // and a row runs only under the interface its CachedString20 tag
                                 // names. A null tag in either cell throws, which ends the whole
                                 // run through the outer catch.
-                                if (!((string)row.Cells[ops.CachedString41()].Tag).Equals(ops.CachedString42())
-                                    && ((string)row.Cells[ops.CachedString20()].Tag).Equals(Global._Interface[j])) {
+                                if (!((string)row.Cells[LazyStrings.CachedString41()].Tag).Equals(LazyStrings.CachedString42())
+                                    && ((string)row.Cells[LazyStrings.CachedString20()].Tag).Equals(Global._Interface[j])) {
                                     throttle.Wait(token);
                                     // The row is copied into a local so that each lambda captures
                                     // its own row.
@@ -418,7 +418,7 @@ namespace App.Devices
                     break;
                 buffer.Append(Encoding.UTF8.GetString(bytes, 0, bytes.Length));
                 string received = buffer.ToString();
-                if (!received.Contains(ops.Qe()) && !received.Contains(ops.QF()) && !received.Contains(ops.Qf()))
+                if (!received.Contains(LazyStrings.Qe()) && !received.Contains(LazyStrings.QF()) && !received.Contains(LazyStrings.Qf()))
                     continue;
                 finished = true;
             }
@@ -432,13 +432,13 @@ namespace App.Devices
         /// </summary>
         private void PrintRow(DataGridViewRow row, string command, SemaphoreSlim throttle) {
             try {
-                string iface = (string)row.Cells[ops.CachedString20()].Tag;
-                string address = (string)row.Cells[ops.CachedString21()].Value;
+                string iface = (string)row.Cells[LazyStrings.CachedString20()].Tag;
+                string address = (string)row.Cells[LazyStrings.CachedString21()].Value;
                 GetDevice(iface, address)._io_interface.OpenPort_Check();
                 GetDevice(iface, address)._io_interface.SendLargeData_Check(Encoding.ASCII.GetBytes(command));
                 string response = ReadDeviceResponse(iface, address);
-                if (response.Contains(ops.CachedString183())) {
-                    if (!string.IsNullOrEmpty(JObject.Parse(response)[ops.CachedString183()][ops.Gk()].ToString())) {
+                if (response.Contains(LazyStrings.CachedString183())) {
+                    if (!string.IsNullOrEmpty(JObject.Parse(response)[LazyStrings.CachedString183()][LazyStrings.Gk()].ToString())) {
                         GetDevice(iface, address)._io_interface.OpenPort_Check();
                         GetDevice(iface, address)._io_interface.SendLargeData_Check(Encoding.ASCII.GetBytes(_setCommand));
                         response = ReadDeviceResponse(iface, address);
@@ -466,13 +466,13 @@ namespace App.Devices
         /// </summary>
         private void SendRowData(DataGridViewRow row, string payload, SemaphoreSlim throttle) {
             try {
-                string iface = (string)row.Cells[ops.CachedString20()].Tag;
-                string address = (string)row.Cells[ops.CachedString21()].Value;
+                string iface = (string)row.Cells[LazyStrings.CachedString20()].Tag;
+                string address = (string)row.Cells[LazyStrings.CachedString21()].Value;
                 GetDevice(iface, address)._io_interface.OpenPort_Check();
                 GetDevice(iface, address)._io_interface.SendLargeData_Check(Encoding.ASCII.GetBytes(payload));
                 string response = ReadDeviceResponse(iface, address);
-                if (response.Contains(ops.CachedString183())) {
-                    if (!string.IsNullOrEmpty(JObject.Parse(response)[ops.CachedString183()][ops.Gk()].ToString())) {
+                if (response.Contains(LazyStrings.CachedString183())) {
+                    if (!string.IsNullOrEmpty(JObject.Parse(response)[LazyStrings.CachedString183()][LazyStrings.Gk()].ToString())) {
                         GetDevice(iface, address)._io_interface.OpenPort_Check();
                         GetDevice(iface, address)._io_interface.SendLargeData_Check(Encoding.ASCII.GetBytes(_queryCommand));
                         response = ReadDeviceResponse(iface, address);
@@ -539,8 +539,8 @@ namespace App.Devices
             try {
                 PrinterSocket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
                 PrinterSocket.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.DontLinger, false);
-                string ip = ((SortedList)e.Argument)[ops.NL()] as string;
-                string query = ((SortedList)e.Argument)[ops.ba()] as string;
+                string ip = ((SortedList)e.Argument)[LazyStrings.NL()] as string;
+                string query = ((SortedList)e.Argument)[LazyStrings.ba()] as string;
                 // If the connect does not finish within the wait, the method gives up without
                 // sending anything.
                 if (!PrinterSocket.BeginConnect(ip, Port, null, null).AsyncWaitHandle.WaitOne(Global.ConnectTimeOut, true) || !PrinterSocket.Connected) {
@@ -551,15 +551,15 @@ namespace App.Devices
                 }
                 PrinterSocket.Send(Encoding.UTF8.GetBytes(query));
                 string responseData = ReceiveAll(PrinterSocket, 2000);
-                if (responseData.Contains(ops.CachedString183())
-                    && !string.IsNullOrEmpty(JObject.Parse(responseData)[ops.CachedString183()][ops.Gk()].ToString())) {
+                if (responseData.Contains(LazyStrings.CachedString183())
+                    && !string.IsNullOrEmpty(JObject.Parse(responseData)[LazyStrings.CachedString183()][LazyStrings.Gk()].ToString())) {
                     string receive;
                     Normal_send(PrinterSocket, _setCommand, out receive);
                 }
                 CloseSocket();
             }
             catch (Exception ex) {
-                Console.WriteLine(ops.CachedString185() + ex.Message);
+                Console.WriteLine(LazyStrings.CachedString185() + ex.Message);
                 CloseSocket();
             }
         }
@@ -578,8 +578,8 @@ namespace App.Devices
             try {
                 PrinterSocket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
                 PrinterSocket.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.DontLinger, false);
-                string ip = ((SortedList)e.Argument)[ops.NL()] as string;
-                string query = ((SortedList)e.Argument)[ops.ba()] as string;
+                string ip = ((SortedList)e.Argument)[LazyStrings.NL()] as string;
+                string query = ((SortedList)e.Argument)[LazyStrings.ba()] as string;
                 if (!PrinterSocket.BeginConnect(ip, Port, null, null).AsyncWaitHandle.WaitOne(Global.ConnectTimeOut, true) || !PrinterSocket.Connected) {
                     if (PrinterSocket.Connected) PrinterSocket.Disconnect(false);
                     PrinterSocket.Close();
@@ -588,8 +588,8 @@ namespace App.Devices
                 }
                 PrinterSocket.Send(Encoding.UTF8.GetBytes(query));
                 string responseData = ReceiveAll(PrinterSocket, 2000);
-                if (responseData.Contains(ops.CachedString183())) {
-                    if (!string.IsNullOrEmpty(JObject.Parse(responseData)[ops.CachedString183()][ops.Gk()].ToString())) {
+                if (responseData.Contains(LazyStrings.CachedString183())) {
+                    if (!string.IsNullOrEmpty(JObject.Parse(responseData)[LazyStrings.CachedString183()][LazyStrings.Gk()].ToString())) {
                         // The socket is closed on this branch before reconnecting. The else branch
                         // closes it when the reply lacks CachedString183.
                         CloseSocket();
@@ -603,7 +603,7 @@ namespace App.Devices
                 }
             }
             catch (Exception ex) {
-                Console.WriteLine(ops.CachedString185() + ex.Message);
+                Console.WriteLine(LazyStrings.CachedString185() + ex.Message);
                 CloseSocket();
             }
         }
@@ -619,7 +619,7 @@ namespace App.Devices
                 if (PrinterSocket.Connected) PrinterSocket.Disconnect(false);
                 PrinterSocket.Close();
                 PrinterSocket = null;
-                return ops.CachedString45();
+                return LazyStrings.CachedString45();
             }
             PrinterSocket.Send(Encoding.UTF8.GetBytes(command));
             string receive = ReceiveAll(PrinterSocket, 2000);
@@ -628,8 +628,8 @@ namespace App.Devices
         }
 
         private static string ReadText(JObject json, string key) {
-            var value = json[ops.CachedString183()]?[key];
-            return value?.ToString() ?? ops.CachedString45();
+            var value = json[LazyStrings.CachedString183()]?[key];
+            return value?.ToString() ?? LazyStrings.CachedString45();
         }
 
         /// <summary>
@@ -637,7 +637,7 @@ namespace App.Devices
         /// index 0.
         /// </summary>
         private static int? ReadNumber(JObject json, string key) {
-            var value = json[ops.CachedString183()]?[key];
+            var value = json[LazyStrings.CachedString183()]?[key];
             return value == null ? (int?)null : Extensions.Value<int?>(value);
         }
 
@@ -645,16 +645,16 @@ namespace App.Devices
         /// Two text forms are accepted for each edge option. Anything else maps to index 0.
         /// </summary>
         private static int EdgeIndex(string text) {
-            if (text == ops.nC() || text == ops.pW()) return 1;
-            if (text == ops.nb() || text == ops.pw()) return 2;
+            if (text == LazyStrings.nC() || text == LazyStrings.pW()) return 1;
+            if (text == LazyStrings.nb() || text == LazyStrings.pw()) return 2;
             return 0;
         }
 
         private static int BackfeedIndex(string text) {
-            if (text == ops.rA()) return 1;
-            if (text == ops.nJ()) return 2;
-            if (text == ops.ra()) return 3;
-            if (text == ops.rB()) return 4;
+            if (text == LazyStrings.rA()) return 1;
+            if (text == LazyStrings.nJ()) return 2;
+            if (text == LazyStrings.ra()) return 3;
+            if (text == LazyStrings.rB()) return 4;
             return 0;
         }
 
@@ -678,11 +678,11 @@ namespace App.Devices
         /// A missing or unknown value selects index 0.
         /// </summary>
         private void Handled_receive(string receive) {
-            if (receive.Contains(ops.CachedString183())) {
+            if (receive.Contains(LazyStrings.CachedString183())) {
                 JObject json = JObject.Parse(receive);
 
                 int modeIndex;
-                switch (ReadNumber(json, ops.Rw())) {
+                switch (ReadNumber(json, LazyStrings.Rw())) {
                     case 0: modeIndex = 1; break;
                     case 1: modeIndex = 2; break;
                     case 2: modeIndex = 3; break;
@@ -693,20 +693,20 @@ namespace App.Devices
                 SetSelectedIndex(ApplicatorPort, modeIndex);
 
                 int startPrintIndex;
-                switch (ReadNumber(json, ops.RX())) {
+                switch (ReadNumber(json, LazyStrings.RX())) {
                     case 0: startPrintIndex = 1; break;
                     case 1: startPrintIndex = 2; break;
                     default: startPrintIndex = 0; break;
                 }
                 SetSelectedIndex(StartPrintSIG, startPrintIndex);
 
-                SetSelectedIndex(ReprintMode, EdgeIndex(ReadText(json, ops.Rx())));
-                SetSelectedIndex(RibbonLowMode, EdgeIndex(ReadText(json, ops.RY())));
-                SetSelectedIndex(ErrorOnPause, EdgeIndex(ReadText(json, ops.Ry())));
-                SetSelectedIndex(RibbonLowOutput, EdgeIndex(ReadText(json, ops.RZ())));
-                SetSelectedIndex(Backfeed, BackfeedIndex(ReadText(json, ops.Rz())));
+                SetSelectedIndex(ReprintMode, EdgeIndex(ReadText(json, LazyStrings.Rx())));
+                SetSelectedIndex(RibbonLowMode, EdgeIndex(ReadText(json, LazyStrings.RY())));
+                SetSelectedIndex(ErrorOnPause, EdgeIndex(ReadText(json, LazyStrings.Ry())));
+                SetSelectedIndex(RibbonLowOutput, EdgeIndex(ReadText(json, LazyStrings.RZ())));
+                SetSelectedIndex(Backfeed, BackfeedIndex(ReadText(json, LazyStrings.Rz())));
 
-                string dataReadyDelayString = ReadText(json, ops.rb());
+                string dataReadyDelayString = ReadText(json, LazyStrings.rb());
                 if (DataReadyDelay.InvokeRequired) {
                     DataReadyDelay.Invoke(new MethodInvoker(() => {
                         DataReadyDelay.Text = dataReadyDelayString;
@@ -727,12 +727,12 @@ namespace App.Devices
         /// </summary>
         private void SaveCompleted(object sender, RunWorkerCompletedEventArgs e) {
             _progressDialog.Close();
-            Global.messageBox(Global.language_data[ops.qi()].ToString(), ops.CachedString45(), null, MessageBoxExIcon.None, ops.CachedString45(), ops.CachedString45()).Show(this);
+            Global.messageBox(Global.language_data[LazyStrings.qi()].ToString(), LazyStrings.CachedString45(), null, MessageBoxExIcon.None, LazyStrings.CachedString45(), LazyStrings.CachedString45()).Show(this);
         }
 
         private void importToolStripMenuItem_Click(object sender, EventArgs e) {
             OpenFileDialog openFileDialog = new OpenFileDialog();
-            openFileDialog.Filter = ops.qJ();
+            openFileDialog.Filter = LazyStrings.qJ();
             openFileDialog.FileName = string.Empty;
             if (openFileDialog.ShowDialog() != DialogResult.OK) return;
             GpioSettings settings = new GpioSettings();
@@ -740,7 +740,7 @@ namespace App.Devices
                 settings = XmlSerializeFunction.XmlDeserialize<GpioSettings>(File.ReadAllText(openFileDialog.FileName));
             }
             catch (Exception ex) {
-                Global.messageBox(ex.ToString(), ops.CachedString45(), null, MessageBoxExIcon.None, ops.CachedString45(), ops.CachedString45()).Show(this);
+                Global.messageBox(ex.ToString(), LazyStrings.CachedString45(), null, MessageBoxExIcon.None, LazyStrings.CachedString45(), LazyStrings.CachedString45()).Show(this);
                 return;
             }
             // The file stores zero-based device values, and the dropdowns are offset by one. A
@@ -758,19 +758,19 @@ namespace App.Devices
                 DataReadyDelay.Text = settings.DataReadyDelay.ToString();
             }
             else {
-                DataReadyDelay.Text = ops.CachedString45();
+                DataReadyDelay.Text = LazyStrings.CachedString45();
             }
 
             // This is called again so that the save button stays disabled without permission after
             // an import.
             initial_InputMode_displayed();
-            Global.messageBox(Global.language_data[ops.qj()].ToString(), ops.CachedString45(), null, MessageBoxExIcon.None, ops.CachedString45(), ops.CachedString45()).Show(this);
+            Global.messageBox(Global.language_data[LazyStrings.qj()].ToString(), LazyStrings.CachedString45(), null, MessageBoxExIcon.None, LazyStrings.CachedString45(), LazyStrings.CachedString45()).Show(this);
         }
 
         private void exportToolStripMenuItem_Click(object sender, EventArgs e) {
             SaveFileDialog saveFileDialog = new SaveFileDialog();
-            saveFileDialog.Filter = ops.qJ();
-            saveFileDialog.FileName = ops.rC();
+            saveFileDialog.Filter = LazyStrings.qJ();
+            saveFileDialog.FileName = LazyStrings.rC();
             if (saveFileDialog.ShowDialog() != DialogResult.OK) return;
             if (saveFileDialog.FileName.Length == 0) return;
             GpioSettings settings = new GpioSettings();
@@ -793,10 +793,10 @@ namespace App.Devices
                 File.WriteAllText(saveFileDialog.FileName, XmlSerializeFunction.XmlSerialize(settings));
             }
             catch (Exception ex) {
-                Global.messageBox(ex.ToString(), ops.CachedString45(), null, MessageBoxExIcon.None, ops.CachedString45(), ops.CachedString45()).Show(this);
+                Global.messageBox(ex.ToString(), LazyStrings.CachedString45(), null, MessageBoxExIcon.None, LazyStrings.CachedString45(), LazyStrings.CachedString45()).Show(this);
                 return;
             }
-            Global.messageBox(Global.language_data[ops.CachedString329()].ToString(), ops.CachedString45(), null, MessageBoxExIcon.None, ops.CachedString45(), ops.CachedString45()).Show(this);
+            Global.messageBox(Global.language_data[LazyStrings.CachedString329()].ToString(), LazyStrings.CachedString45(), null, MessageBoxExIcon.None, LazyStrings.CachedString45(), LazyStrings.CachedString45()).Show(this);
         }
 
         private void DataReadyDelay_KeyPress(object sender, KeyPressEventArgs e) {
@@ -811,9 +811,9 @@ namespace App.Devices
                 return;
             }
             // KeyPress does not catch pasted text, so this check also covers it. Non-numbers and
-            // values above 9999 are replaced by ops.rc(), and the caret moves to the end.
+            // values above 9999 are replaced by LazyStrings.rc(), and the caret moves to the end.
             if (!int.TryParse(DataReadyDelay.Text, out int result) || result > 9999) {
-                DataReadyDelay.Text = ops.rc();
+                DataReadyDelay.Text = LazyStrings.rc();
                 DataReadyDelay.SelectionStart = DataReadyDelay.Text.Length;
             }
         }
@@ -875,24 +875,24 @@ namespace App.Devices
             // button_save
             // 
             button_save.AutoEllipsis = true;
-            button_save.Font = new Font(ops.CachedString14(), 9F, FontStyle.Regular, GraphicsUnit.Point, 0);
+            button_save.Font = new Font(LazyStrings.CachedString14(), 9F, FontStyle.Regular, GraphicsUnit.Point, 0);
             button_save.Location = new Point(111, 331);
-            button_save.Name = ops.qk();
+            button_save.Name = LazyStrings.qk();
             button_save.Size = new Size(80, 30);
             button_save.TabIndex = 123;
-            button_save.Text = ops.CachedString143();
+            button_save.Text = LazyStrings.CachedString143();
             button_save.UseVisualStyleBackColor = true;
             button_save.Click += new EventHandler(this.button_save_Click);
             // 
             // button_read
             // 
             button_read.AutoEllipsis = true;
-            button_read.Font = new Font(ops.CachedString14(), 9F, FontStyle.Regular, GraphicsUnit.Point, 0);
+            button_read.Font = new Font(LazyStrings.CachedString14(), 9F, FontStyle.Regular, GraphicsUnit.Point, 0);
             button_read.Location = new Point(197, 331);
-            button_read.Name = ops.qL();
+            button_read.Name = LazyStrings.qL();
             button_read.Size = new Size(80, 30);
             button_read.TabIndex = 122;
-            button_read.Text = ops.CachedString136();
+            button_read.Text = LazyStrings.CachedString136();
             button_read.UseVisualStyleBackColor = true;
             button_read.Click += new EventHandler(this.button_read_Click);
             // 
@@ -900,45 +900,45 @@ namespace App.Devices
             // 
             label_mode.AutoSize = true;
             label_mode.Location = new Point(40, 40);
-            label_mode.Name = ops.rD();
+            label_mode.Name = LazyStrings.rD();
             label_mode.Size = new Size(89, 15);
             label_mode.TabIndex = 124;
-            label_mode.Text = ops.rd();
+            label_mode.Text = LazyStrings.rd();
             // 
             // label_StartPrintSIG
             // 
             label_StartPrintSIG.AutoSize = true;
             label_StartPrintSIG.Location = new Point(40, 76);
-            label_StartPrintSIG.Name = ops.rE();
+            label_StartPrintSIG.Name = LazyStrings.rE();
             label_StartPrintSIG.Size = new Size(86, 15);
             label_StartPrintSIG.TabIndex = 124;
-            label_StartPrintSIG.Text = ops.re();
+            label_StartPrintSIG.Text = LazyStrings.re();
             // 
             // label_Reprint
             // 
             label_Reprint.AutoSize = true;
             label_Reprint.Location = new Point(40, 112);
-            label_Reprint.Name = ops.rF();
+            label_Reprint.Name = LazyStrings.rF();
             label_Reprint.Size = new Size(83, 15);
             label_Reprint.TabIndex = 124;
-            label_Reprint.Text = ops.rf();
+            label_Reprint.Text = LazyStrings.rf();
             // 
             // label_RibbonLow
             // 
             label_RibbonLow.AutoSize = true;
             label_RibbonLow.Location = new Point(40, 148);
-            label_RibbonLow.Name = ops.rG();
+            label_RibbonLow.Name = LazyStrings.rG();
             label_RibbonLow.Size = new Size(109, 15);
             label_RibbonLow.TabIndex = 124;
-            label_RibbonLow.Text = ops.rg();
+            label_RibbonLow.Text = LazyStrings.rg();
             // 
             // ApplicatorPort
             // 
             ApplicatorPort.DropDownStyle = ComboBoxStyle.DropDownList;
             ApplicatorPort.FormattingEnabled = true;
-            ApplicatorPort.Items.AddRange(new object[] { ops.CachedString45() });
+            ApplicatorPort.Items.AddRange(new object[] { LazyStrings.CachedString45() });
             ApplicatorPort.Location = new Point(186, 37);
-            ApplicatorPort.Name = ops.rH();
+            ApplicatorPort.Name = LazyStrings.rH();
             ApplicatorPort.Size = new Size(150, 23);
             ApplicatorPort.TabIndex = 125;
             // 
@@ -946,9 +946,9 @@ namespace App.Devices
             // 
             StartPrintSIG.DropDownStyle = ComboBoxStyle.DropDownList;
             StartPrintSIG.FormattingEnabled = true;
-            StartPrintSIG.Items.AddRange(new object[] { ops.CachedString45() });
+            StartPrintSIG.Items.AddRange(new object[] { LazyStrings.CachedString45() });
             StartPrintSIG.Location = new Point(186, 73);
-            StartPrintSIG.Name = ops.rh();
+            StartPrintSIG.Name = LazyStrings.rh();
             StartPrintSIG.Size = new Size(150, 23);
             StartPrintSIG.TabIndex = 125;
             // 
@@ -956,9 +956,9 @@ namespace App.Devices
             // 
             ReprintMode.DropDownStyle = ComboBoxStyle.DropDownList;
             ReprintMode.FormattingEnabled = true;
-            ReprintMode.Items.AddRange(new object[] { ops.CachedString45() });
+            ReprintMode.Items.AddRange(new object[] { LazyStrings.CachedString45() });
             ReprintMode.Location = new Point(186, 109);
-            ReprintMode.Name = ops.rI();
+            ReprintMode.Name = LazyStrings.rI();
             ReprintMode.Size = new Size(150, 23);
             ReprintMode.TabIndex = 125;
             // 
@@ -966,9 +966,9 @@ namespace App.Devices
             // 
             RibbonLowMode.DropDownStyle = ComboBoxStyle.DropDownList;
             RibbonLowMode.FormattingEnabled = true;
-            RibbonLowMode.Items.AddRange(new object[] { ops.CachedString45() });
+            RibbonLowMode.Items.AddRange(new object[] { LazyStrings.CachedString45() });
             RibbonLowMode.Location = new Point(186, 145);
-            RibbonLowMode.Name = ops.ri();
+            RibbonLowMode.Name = LazyStrings.ri();
             RibbonLowMode.Size = new Size(150, 23);
             RibbonLowMode.TabIndex = 125;
             // 
@@ -976,39 +976,39 @@ namespace App.Devices
             // 
             menuStrip_exit.Items.AddRange(new ToolStripItem[] { fileToolStripMenuItem });
             menuStrip_exit.Location = new Point(0, 0);
-            menuStrip_exit.Name = ops.Or();
+            menuStrip_exit.Name = LazyStrings.Or();
             menuStrip_exit.Size = new Size(384, 24);
             menuStrip_exit.TabIndex = 126;
-            menuStrip_exit.Text = ops.Or();
+            menuStrip_exit.Text = LazyStrings.Or();
             // 
             // fileToolStripMenuItem
             // 
             fileToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[] { importToolStripMenuItem, exportToolStripMenuItem });
-            fileToolStripMenuItem.Name = ops.ql();
+            fileToolStripMenuItem.Name = LazyStrings.ql();
             fileToolStripMenuItem.Size = new Size(38, 20);
-            fileToolStripMenuItem.Text = ops.qA();
+            fileToolStripMenuItem.Text = LazyStrings.qA();
             // 
             // importToolStripMenuItem
             // 
-            importToolStripMenuItem.Name = ops.qM();
+            importToolStripMenuItem.Name = LazyStrings.qM();
             importToolStripMenuItem.Size = new Size(103, 22);
-            importToolStripMenuItem.Text = ops.CachedString309();
+            importToolStripMenuItem.Text = LazyStrings.CachedString309();
             importToolStripMenuItem.Click += new EventHandler(this.importToolStripMenuItem_Click);
             // 
             // exportToolStripMenuItem
             // 
-            exportToolStripMenuItem.Name = ops.qm();
+            exportToolStripMenuItem.Name = LazyStrings.qm();
             exportToolStripMenuItem.Size = new Size(103, 22);
-            exportToolStripMenuItem.Text = ops.CachedString76();
+            exportToolStripMenuItem.Text = LazyStrings.CachedString76();
             exportToolStripMenuItem.Click += new EventHandler(this.exportToolStripMenuItem_Click);
             // 
             // Backfeed
             // 
             Backfeed.DropDownStyle = ComboBoxStyle.DropDownList;
             Backfeed.FormattingEnabled = true;
-            Backfeed.Items.AddRange(new object[] { ops.CachedString45() });
+            Backfeed.Items.AddRange(new object[] { LazyStrings.CachedString45() });
             Backfeed.Location = new Point(186, 254);
-            Backfeed.Name = ops.rJ();
+            Backfeed.Name = LazyStrings.rJ();
             Backfeed.Size = new Size(150, 23);
             Backfeed.TabIndex = 130;
             // 
@@ -1016,9 +1016,9 @@ namespace App.Devices
             // 
             RibbonLowOutput.DropDownStyle = ComboBoxStyle.DropDownList;
             RibbonLowOutput.FormattingEnabled = true;
-            RibbonLowOutput.Items.AddRange(new object[] { ops.CachedString45() });
+            RibbonLowOutput.Items.AddRange(new object[] { LazyStrings.CachedString45() });
             RibbonLowOutput.Location = new Point(186, 218);
-            RibbonLowOutput.Name = ops.rj();
+            RibbonLowOutput.Name = LazyStrings.rj();
             RibbonLowOutput.Size = new Size(150, 23);
             RibbonLowOutput.TabIndex = 131;
             // 
@@ -1026,9 +1026,9 @@ namespace App.Devices
             // 
             ErrorOnPause.DropDownStyle = ComboBoxStyle.DropDownList;
             ErrorOnPause.FormattingEnabled = true;
-            ErrorOnPause.Items.AddRange(new object[] { ops.CachedString45() });
+            ErrorOnPause.Items.AddRange(new object[] { LazyStrings.CachedString45() });
             ErrorOnPause.Location = new Point(186, 182);
-            ErrorOnPause.Name = ops.rK();
+            ErrorOnPause.Name = LazyStrings.rK();
             ErrorOnPause.Size = new Size(150, 23);
             ErrorOnPause.TabIndex = 132;
             // 
@@ -1036,42 +1036,42 @@ namespace App.Devices
             // 
             label_Backfeed.AutoSize = true;
             label_Backfeed.Location = new Point(40, 257);
-            label_Backfeed.Name = ops.CachedString271();
+            label_Backfeed.Name = LazyStrings.CachedString271();
             label_Backfeed.Size = new Size(61, 15);
             label_Backfeed.TabIndex = 127;
-            label_Backfeed.Text = ops.rk();
+            label_Backfeed.Text = LazyStrings.rk();
             // 
             // label_RibbonLowOutput
             // 
             label_RibbonLowOutput.AutoSize = true;
             label_RibbonLowOutput.Location = new Point(40, 221);
-            label_RibbonLowOutput.Name = ops.CachedString273();
+            label_RibbonLowOutput.Name = LazyStrings.CachedString273();
             label_RibbonLowOutput.Size = new Size(115, 15);
             label_RibbonLowOutput.TabIndex = 128;
-            label_RibbonLowOutput.Text = ops.rL();
+            label_RibbonLowOutput.Text = LazyStrings.rL();
             // 
             // label_ErrorOnPause
             // 
             label_ErrorOnPause.AutoSize = true;
             label_ErrorOnPause.Location = new Point(40, 185);
-            label_ErrorOnPause.Name = ops.QN();
+            label_ErrorOnPause.Name = LazyStrings.QN();
             label_ErrorOnPause.Size = new Size(95, 15);
             label_ErrorOnPause.TabIndex = 129;
-            label_ErrorOnPause.Text = ops.rl();
+            label_ErrorOnPause.Text = LazyStrings.rl();
             // 
             // label_DataReadyDelay
             // 
             label_DataReadyDelay.AutoSize = true;
             label_DataReadyDelay.Location = new Point(39, 292);
-            label_DataReadyDelay.Name = ops.Qo();
+            label_DataReadyDelay.Name = LazyStrings.Qo();
             label_DataReadyDelay.Size = new Size(108, 15);
             label_DataReadyDelay.TabIndex = 133;
-            label_DataReadyDelay.Text = ops.rM();
+            label_DataReadyDelay.Text = LazyStrings.rM();
             // 
             // DataReadyDelay
             // 
             DataReadyDelay.Location = new Point(186, 289);
-            DataReadyDelay.Name = ops.rm();
+            DataReadyDelay.Name = LazyStrings.rm();
             DataReadyDelay.Size = new Size(115, 21);
             DataReadyDelay.TabIndex = 134;
             DataReadyDelay.TextChanged += new EventHandler(this.DataReadyDelay_TextChanged);
@@ -1081,10 +1081,10 @@ namespace App.Devices
             // 
             label6.AutoSize = true;
             label6.Location = new Point(311, 292);
-            label6.Name = ops.rN();
+            label6.Name = LazyStrings.rN();
             label6.Size = new Size(64, 15);
             label6.TabIndex = 135;
-            label6.Text = ops.rn();
+            label6.Text = LazyStrings.rn();
             // 
             // PrinterSettingsForm
             // 
@@ -1111,15 +1111,15 @@ namespace App.Devices
             this.Controls.Add(button_save);
             this.Controls.Add(button_read);
             this.Controls.Add(menuStrip_exit);
-            this.Font = new Font(ops.CachedString14(), 9F);
+            this.Font = new Font(LazyStrings.CachedString14(), 9F);
             FormBorderStyle = FormBorderStyle.FixedSingle;
             MainMenuStrip = menuStrip_exit;
             Margin = new Padding(3, 4, 3, 4);
             MaximizeBox = false;
             MinimizeBox = false;
-            this.Name = ops.rO();
+            this.Name = LazyStrings.rO();
             ShowIcon = false;
-            this.Text = ops.qZ();
+            this.Text = LazyStrings.qZ();
             FormClosing += new FormClosingEventHandler(this.SelectSetting_FormClosing);
             menuStrip_exit.ResumeLayout(false);
             menuStrip_exit.PerformLayout();

@@ -94,9 +94,9 @@ namespace App.Devices
                     // The decoded content is written to a fixed name in the shared folder and read
                     // back from there. Two windows opened at once would overwrite each other's
                     // temporary file.
-                    string nn1 = Path.Combine(Global.DirPath, "tmp.xml");
-                    File.WriteAllBytes(nn1, encryptedbytes);
-                    using (StreamReader stream1 = File.OpenText(nn1))
+                    string tempFilePath = Path.Combine(Global.DirPath, "tmp.xml");
+                    File.WriteAllBytes(tempFilePath, encryptedbytes);
+                    using (StreamReader stream1 = File.OpenText(tempFilePath))
                     {               
                         using (JsonTextReader reader = new JsonTextReader(stream1))
                         {
@@ -117,8 +117,8 @@ namespace App.Devices
                               
                                 if (reader.TokenType == JsonToken.StartObject)
                                 {                                   
-                                    JObject itx = deserializer.Deserialize<JObject>(reader);                                    
-                                    AddEntryRow(itx, ref number, ref number2);
+                                    JObject entry = deserializer.Deserialize<JObject>(reader);                                    
+                                    AddEntryRow(entry, ref number, ref number2);
                                 }                          
                                 
                             }
@@ -128,7 +128,7 @@ namespace App.Devices
                     }
                     // The temporary file is only deleted when reading succeeds. An exception
                     // thrown while parsing leaves the decoded file on disk.
-                    File.Delete(nn1);
+                    File.Delete(tempFilePath);
                 }
             }
         }
@@ -148,7 +148,7 @@ namespace App.Devices
                 // Access the selected item here - For example, you can use ListView.SelectedItems property
                 ListViewItem selectedItem = XML_WIP_REPORT.SelectedItems[0];
                 
-                string iss = selectedItem.SubItems[0].Text;
+                string step = selectedItem.SubItems[0].Text;
 
                 // The row index is used directly as an index into the entry list, so the two must
                 // stay in the same order and be the same length.
@@ -158,7 +158,7 @@ namespace App.Devices
                     return;
                 }
 
-                FilePropertiesForm f = new FilePropertiesForm(orderSN, item, iss, testName, testCode, selectedItem.Index)
+                FilePropertiesForm f = new FilePropertiesForm(orderSN, item, step, testName, testCode, selectedItem.Index)
                 {
                     StartPosition = FormStartPosition.CenterParent
                 };
