@@ -2119,10 +2119,10 @@ namespace VELSANIX
                             }
                         }
                     }
-                    Global.jobflag = 0;
+                    Global.jobflag = (int)JOB_FLAG.JOB_FLAG_FREE;
                 }
             }
-            catch (Exception) { Global.jobflag = 0; }
+            catch (Exception) { Global.jobflag = (int)JOB_FLAG.JOB_FLAG_FREE; }
         }
 
         private void auto_refresh_all_status()
@@ -2204,10 +2204,10 @@ namespace VELSANIX
                             }
                             auto_refresh_counter = 0;
                         }
-                        Global.jobflag = 0;
+                        Global.jobflag = (int)JOB_FLAG.JOB_FLAG_FREE;
                     }
                 }
-                catch (Exception e) { Console.WriteLine(e.StackTrace);  Global.jobflag = 0; }
+                catch (Exception e) { Console.WriteLine(e.StackTrace);  Global.jobflag = (int)JOB_FLAG.JOB_FLAG_FREE; }
             }
         }
 
@@ -2272,10 +2272,10 @@ namespace VELSANIX
                             }
                         }
                     }
-                    Global.jobflag = 0;
+                    Global.jobflag = (int)JOB_FLAG.JOB_FLAG_FREE;
                 }
             }
-            catch (Exception) { Global.jobflag = 0; }
+            catch (Exception) { Global.jobflag = (int)JOB_FLAG.JOB_FLAG_FREE; }
         }
 
         public void refresh_row_status(DataGridViewRow r)

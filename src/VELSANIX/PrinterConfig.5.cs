@@ -226,9 +226,9 @@ namespace VELSANIX
                 List<DataGridViewRow> SelectedRow = o as List<DataGridViewRow>;
                 // A status read starts only while jobflag is 3 or lower. It claims flag 3 for
                 // itself and sets it back to 0 on every path that reaches the end.
-                if (Global.jobflag <= 3)
+                if (Global.jobflag <= (int)JOB_FLAG.JOB_FLAG_CLOSED)
                 {
-                    Global.jobflag = 3;
+                    Global.jobflag = (int)JOB_FLAG.JOB_FLAG_CLOSED;
                     SetStatusButtonEnable(false);
                     // Cancelling and then replacing the shared source stops the other background
                     // work and gives this read a fresh token. Code that still holds the old token
@@ -262,12 +262,12 @@ namespace VELSANIX
                     }
                     catch (AggregateException) { SetStatusText("Unknown"); }
                     SetStatusButtonEnable(true);
-                    Global.jobflag = 0;    
+                    Global.jobflag = (int)JOB_FLAG.JOB_FLAG_FREE;    
                 }
             }
             catch (Exception)
             {
-                Global.jobflag = 0;
+                Global.jobflag = (int)JOB_FLAG.JOB_FLAG_FREE;
             }
             return;
 

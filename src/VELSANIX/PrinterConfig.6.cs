@@ -30,9 +30,9 @@ namespace VELSANIX
                 List<DataGridViewRow> _SelectedRow = o as List<DataGridViewRow>;
                 // This code runs only when no job above level 3 is active. It claims level 3 for
                 // itself, and every exit path puts jobflag back to 0 so the next job can start.
-                if (Global.jobflag <= 3)
+                if (Global.jobflag <= (int)JOB_FLAG.JOB_FLAG_CLOSED)
                 {
-                    Global.jobflag = 3;
+                    Global.jobflag = (int)JOB_FLAG.JOB_FLAG_CLOSED;
                     SetStatusButtonEnable(false);
                     // Cancelling the shared token stops work that was started under the previous
                     // source. A new source is created only after validation passes. If validation
@@ -82,7 +82,7 @@ namespace VELSANIX
                     int CheckResult = Check_Config2Set(Part, true);// 0:檢查錯誤 1:無Set開頭的所有指令 2:有Set開頭的指令 4:同時有set開頭的指令和adv rtc:checkResult2
                     if (CheckResult == 0)
                     {
-                        Global.jobflag = 0;
+                        Global.jobflag = (int)JOB_FLAG.JOB_FLAG_FREE;
 
                         SetStatusButtonEnable(true);
                         return;
@@ -294,12 +294,12 @@ namespace VELSANIX
                             rtc_warning();
                         }
                     }
-                    Global.jobflag = 0;
+                    Global.jobflag = (int)JOB_FLAG.JOB_FLAG_FREE;
                 }
             }
             catch (Exception)
             {
-                Global.jobflag = 0;
+                Global.jobflag = (int)JOB_FLAG.JOB_FLAG_FREE;
                 SetStatusButtonEnable(true);
             }
         }
@@ -311,9 +311,9 @@ namespace VELSANIX
                 List<DataGridViewRow> SelectedRow = o as List<DataGridViewRow>;
                 // Reading settings uses the same job gate as writing. The token is renewed right
                 // away, so the read can start straight after the cancel.
-                if (Global.jobflag <= 3)
+                if (Global.jobflag <= (int)JOB_FLAG.JOB_FLAG_CLOSED)
                 {
-                    Global.jobflag = 3; // running task
+                    Global.jobflag = (int)JOB_FLAG.JOB_FLAG_CLOSED; // running task
                     SetStatusButtonEnable(false);
                     Global.cts.Cancel();
                     Global.cts = new CancellationTokenSource();
@@ -350,16 +350,16 @@ namespace VELSANIX
                     }
                     catch (AggregateException)
                     {
-                        Global.jobflag = 0;
+                        Global.jobflag = (int)JOB_FLAG.JOB_FLAG_FREE;
                         SetStatusButtonEnable(true);
                     }
 
-                    Global.jobflag = 0;
+                    Global.jobflag = (int)JOB_FLAG.JOB_FLAG_FREE;
                 }
             }
             catch (Exception)
             {
-                Global.jobflag = 0;
+                Global.jobflag = (int)JOB_FLAG.JOB_FLAG_FREE;
                 SetStatusButtonEnable(true);
             }
         }
@@ -368,9 +368,9 @@ namespace VELSANIX
         {
             try
             {
-                if (Global.jobflag <= 3)
+                if (Global.jobflag <= (int)JOB_FLAG.JOB_FLAG_CLOSED)
                 {
-                    Global.jobflag = 3;
+                    Global.jobflag = (int)JOB_FLAG.JOB_FLAG_CLOSED;
                     Global.cts.Cancel();
                     Global.cts = new CancellationTokenSource();
                     var ct = Global.cts.Token;
@@ -438,12 +438,12 @@ namespace VELSANIX
                         }
                     }
 
-                     Global.jobflag = 0;
+                     Global.jobflag = (int)JOB_FLAG.JOB_FLAG_FREE;
                 }
             }
             catch (Exception)
             {
-                Global.jobflag = 0;
+                Global.jobflag = (int)JOB_FLAG.JOB_FLAG_FREE;
             }
         }
 

@@ -724,9 +724,9 @@ namespace VELSANIX
             {
                 List<DataGridViewRow> SelectedRow;
                 SelectedRow = o as List<DataGridViewRow>;
-                if (Global.jobflag <= 3)
+                if (Global.jobflag <= (int)JOB_FLAG.JOB_FLAG_CLOSED)
                 {
-                    Global.jobflag = 3;
+                    Global.jobflag = (int)JOB_FLAG.JOB_FLAG_CLOSED;
                     SetStatusButtonEnable(false);
                     // The previous token is cancelled and replaced before starting, so any earlier
                     // job still waiting on the old token stops and this fetch gets a fresh one.
@@ -774,15 +774,15 @@ namespace VELSANIX
                     }
                     catch (AggregateException)
                     {
-                        Global.jobflag = 0;
+                        Global.jobflag = (int)JOB_FLAG.JOB_FLAG_FREE;
                         SetStatusButtonEnable(true);
                     }
-                    Global.jobflag = 0;
+                    Global.jobflag = (int)JOB_FLAG.JOB_FLAG_FREE;
                 }
             }
             catch (Exception)
             {
-                Global.jobflag = 0;
+                Global.jobflag = (int)JOB_FLAG.JOB_FLAG_FREE;
                 SetStatusButtonEnable(true);
             }
         }

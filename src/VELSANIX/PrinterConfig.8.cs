@@ -51,12 +51,12 @@ namespace VELSANIX
                 List<DataGridViewRow> SelectedRow = o as List<DataGridViewRow>;
                 // Jobs take turns through Global.jobflag. This one runs only while the flag is 3
                 // or less, holds it at 3, and resets it to 0 on every exit path.
-                if (Global.jobflag > 3)
+                if (Global.jobflag > (int)JOB_FLAG.JOB_FLAG_CLOSED)
                 {
                     return;
                 }
 
-                Global.jobflag = 3;
+                Global.jobflag = (int)JOB_FLAG.JOB_FLAG_CLOSED;
 
                 SetStatusButtonEnable(false);
 
@@ -94,16 +94,16 @@ namespace VELSANIX
                 }
                 catch (AggregateException e)
                 {
-                    Global.jobflag = 0;
+                    Global.jobflag = (int)JOB_FLAG.JOB_FLAG_FREE;
                 }
 
                 SetStatusButtonEnable(true);
-                Global.jobflag = 0;
+                Global.jobflag = (int)JOB_FLAG.JOB_FLAG_FREE;
             }
 
             catch (Exception ex)
             {
-                Global.jobflag = 0;
+                Global.jobflag = (int)JOB_FLAG.JOB_FLAG_FREE;
                 SetStatusButtonEnable(true);
             }
         }
@@ -117,9 +117,9 @@ namespace VELSANIX
 
                 // Same jobflag rule as the self-test job: enter only at 3 or below, hold 3 while
                 // running, and reset to 0 on every exit.
-                if (Global.jobflag <= 3)
+                if (Global.jobflag <= (int)JOB_FLAG.JOB_FLAG_CLOSED)
                 {
-                    Global.jobflag = 3;
+                    Global.jobflag = (int)JOB_FLAG.JOB_FLAG_CLOSED;
 
                     // Cancel the running job's token before replacing the source. Tasks and waits
                     // bound to the old token stop, and the new tasks start uncancelled.
@@ -209,13 +209,13 @@ namespace VELSANIX
                         }
                     }
 
-                    Global.jobflag = 0;
+                    Global.jobflag = (int)JOB_FLAG.JOB_FLAG_FREE;
                 }
             }
 
             catch (Exception ex)
             {
-                Global.jobflag = 0;
+                Global.jobflag = (int)JOB_FLAG.JOB_FLAG_FREE;
             }
 
             // This runs on every exit path, so the worker always ends at least one second after

@@ -34,11 +34,11 @@ namespace VELSANIX
                 List<DataGridViewRow> _selectedRow = o as List<DataGridViewRow>;
                 // A job runs only while jobflag is 3 or lower. A higher value means another job
                 // holds the workers, and this call then does nothing but resume auto refresh.
-                if (Global.jobflag <= 3)
+                if (Global.jobflag <= (int)JOB_FLAG.JOB_FLAG_CLOSED)
                 {
                     // Setting jobflag to 3 claims the workers. Later callers at level 3 or lower
                     // may still preempt this job through the cancel below.
-                    Global.jobflag = 3;
+                    Global.jobflag = (int)JOB_FLAG.JOB_FLAG_CLOSED;
                     // Cancelling the old source stops tasks and waits that belong to an earlier
                     // job before a fresh token is issued. Cancelling must come before the
                     // replacement, or the earlier job would keep a token that is never cancelled.
@@ -104,12 +104,12 @@ namespace VELSANIX
                         // jobflag returns to 0 only after every interface pass has been waited on.
                         // A cancellation or any other error reaches the outer catch instead, which
                         // also clears it.
-                        Global.jobflag = 0;
+                        Global.jobflag = (int)JOB_FLAG.JOB_FLAG_FREE;
                     }
                 }
 
             }
-            catch (Exception) { Global.jobflag = 0; }
+            catch (Exception) { Global.jobflag = (int)JOB_FLAG.JOB_FLAG_FREE; }
 
             //更新狀態燈號 ( Thread_2 )
             if (!Global.ConfigurationPageIsShow)
@@ -125,9 +125,9 @@ namespace VELSANIX
             try
             {
                 List<DataGridViewRow> _selectedRow = o as List<DataGridViewRow>;
-                if (Global.jobflag <= 3)
+                if (Global.jobflag <= (int)JOB_FLAG.JOB_FLAG_CLOSED)
                 {
-                    Global.jobflag = 3;
+                    Global.jobflag = (int)JOB_FLAG.JOB_FLAG_CLOSED;
                     Global.cts.Cancel();
                     Global.cts = new CancellationTokenSource();
                     CancellationToken _token = Global.cts.Token;
@@ -165,11 +165,11 @@ namespace VELSANIX
                             try { if (tasks.Count > 0) { Task.WaitAll(tasks.ToArray(), _token); } }
                             catch (AggregateException) { }
                         }
-                        Global.jobflag = 0;
+                        Global.jobflag = (int)JOB_FLAG.JOB_FLAG_FREE;
                     }
                 }
             }
-            catch (Exception) { Global.jobflag = 0; }
+            catch (Exception) { Global.jobflag = (int)JOB_FLAG.JOB_FLAG_FREE; }
 
             //更新狀態燈號 ( Thread_2 )
             if (!Global.ConfigurationPageIsShow)
@@ -183,9 +183,9 @@ namespace VELSANIX
             try
             {
                 List<DataGridViewRow> _selectedRow = o as List<DataGridViewRow>;
-                if (Global.jobflag <= 3)
+                if (Global.jobflag <= (int)JOB_FLAG.JOB_FLAG_CLOSED)
                 {
-                    Global.jobflag = 3;
+                    Global.jobflag = (int)JOB_FLAG.JOB_FLAG_CLOSED;
                     Global.cts.Cancel();
                     Global.cts = new CancellationTokenSource();
                     CancellationToken _token = Global.cts.Token;
@@ -223,11 +223,11 @@ namespace VELSANIX
                             try { if (tasks.Count > 0) { Task.WaitAll(tasks.ToArray(), _token); } }
                             catch (AggregateException) { }
                         }
-                        Global.jobflag = 0;
+                        Global.jobflag = (int)JOB_FLAG.JOB_FLAG_FREE;
                     }
                 }
             }
-            catch (Exception) { Global.jobflag = 0; }
+            catch (Exception) { Global.jobflag = (int)JOB_FLAG.JOB_FLAG_FREE; }
 
             //更新狀態燈號 ( Thread_2 )
             if (!Global.ConfigurationPageIsShow)
@@ -241,9 +241,9 @@ namespace VELSANIX
             try
             {
                 List<DataGridViewRow> _selectedRow = o as List<DataGridViewRow>;
-                if (Global.jobflag <= 3)
+                if (Global.jobflag <= (int)JOB_FLAG.JOB_FLAG_CLOSED)
                 {
-                    Global.jobflag = 3;
+                    Global.jobflag = (int)JOB_FLAG.JOB_FLAG_CLOSED;
                     Global.cts.Cancel();
                     Global.cts = new CancellationTokenSource();
                     CancellationToken _token = Global.cts.Token;
@@ -281,11 +281,11 @@ namespace VELSANIX
                             try { if (tasks.Count > 0) { Task.WaitAll(tasks.ToArray(), _token); } }
                             catch (AggregateException) { }
                         }
-                        Global.jobflag = 0;
+                        Global.jobflag = (int)JOB_FLAG.JOB_FLAG_FREE;
                     }
                 }
             }
-            catch (Exception) { Global.jobflag = 0; }
+            catch (Exception) { Global.jobflag = (int)JOB_FLAG.JOB_FLAG_FREE; }
 
             //更新狀態燈號 ( Thread_2 )
             if (!Global.ConfigurationPageIsShow)
@@ -299,9 +299,9 @@ namespace VELSANIX
             try
             {
                 List<DataGridViewRow> _selectedRow = o as List<DataGridViewRow>;
-                if (Global.jobflag <= 3)
+                if (Global.jobflag <= (int)JOB_FLAG.JOB_FLAG_CLOSED)
                 {
-                    Global.jobflag = 3;
+                    Global.jobflag = (int)JOB_FLAG.JOB_FLAG_CLOSED;
                     Global.cts.Cancel();
                     Global.cts = new CancellationTokenSource();
                     CancellationToken _token = Global.cts.Token;
@@ -339,11 +339,11 @@ namespace VELSANIX
                             try { if (tasks.Count > 0) { Task.WaitAll(tasks.ToArray(), _token); } }
                             catch (AggregateException) { }
                         }
-                        Global.jobflag = 0;
+                        Global.jobflag = (int)JOB_FLAG.JOB_FLAG_FREE;
                     }
                 }
             }
-            catch (Exception) { Global.jobflag = 0; }
+            catch (Exception) { Global.jobflag = (int)JOB_FLAG.JOB_FLAG_FREE; }
 
             //更新狀態燈號 ( Thread_2 )
             if (!Global.ConfigurationPageIsShow)
@@ -357,9 +357,9 @@ namespace VELSANIX
             try
             {
                 List<DataGridViewRow> _selectedRow = o as List<DataGridViewRow>;
-                if (Global.jobflag <= 3)
+                if (Global.jobflag <= (int)JOB_FLAG.JOB_FLAG_CLOSED)
                 {
-                    Global.jobflag = 3;
+                    Global.jobflag = (int)JOB_FLAG.JOB_FLAG_CLOSED;
                     Global.cts.Cancel();
                     Global.cts = new CancellationTokenSource();
                     CancellationToken _token = Global.cts.Token;
@@ -397,11 +397,11 @@ namespace VELSANIX
                             try { if (tasks.Count > 0) { Task.WaitAll(tasks.ToArray(), _token); } }
                             catch (AggregateException) { }
                         }
-                        Global.jobflag = 0;
+                        Global.jobflag = (int)JOB_FLAG.JOB_FLAG_FREE;
                     }
                 }
             }
-            catch (Exception) { Global.jobflag = 0; }
+            catch (Exception) { Global.jobflag = (int)JOB_FLAG.JOB_FLAG_FREE; }
 
             //更新狀態燈號 ( Thread_2 )
             if (!Global.ConfigurationPageIsShow)
@@ -415,9 +415,9 @@ namespace VELSANIX
             try
             {
                 List<DataGridViewRow> _selectedRow = o as List<DataGridViewRow>;
-                if (Global.jobflag <= 3)
+                if (Global.jobflag <= (int)JOB_FLAG.JOB_FLAG_CLOSED)
                 {
-                    Global.jobflag = 3;
+                    Global.jobflag = (int)JOB_FLAG.JOB_FLAG_CLOSED;
                     Global.cts.Cancel();
                     Global.cts = new CancellationTokenSource();
                     CancellationToken _token = Global.cts.Token;
@@ -455,11 +455,11 @@ namespace VELSANIX
                             try { if (tasks.Count > 0) { Task.WaitAll(tasks.ToArray(), _token); } }
                             catch (AggregateException) { }
                         }
-                        Global.jobflag = 0;
+                        Global.jobflag = (int)JOB_FLAG.JOB_FLAG_FREE;
                     }
                 }
             }
-            catch (Exception) { Global.jobflag = 0; }
+            catch (Exception) { Global.jobflag = (int)JOB_FLAG.JOB_FLAG_FREE; }
 
             //更新狀態燈號 ( Thread_2 )
             if (!Global.ConfigurationPageIsShow)
@@ -476,9 +476,9 @@ namespace VELSANIX
                 // Here o must be a SortedList with "SelectedRow" (List<DataGridViewRow>) and "Pos"
                 // (Point). An optional "Text" entry sets the wait dialog's message.
                 List<DataGridViewRow> _selectedRow = ((SortedList)o)["SelectedRow"] as List<DataGridViewRow>;
-                if (Global.jobflag <= 3)
+                if (Global.jobflag <= (int)JOB_FLAG.JOB_FLAG_CLOSED)
                 {
-                    Global.jobflag = 3;
+                    Global.jobflag = (int)JOB_FLAG.JOB_FLAG_CLOSED;
                     Global.cts.Cancel();
                     Global.cts = new CancellationTokenSource();
                     CancellationToken _token = Global.cts.Token;
@@ -610,14 +610,14 @@ namespace VELSANIX
                         }
                         // jobflag is cleared only after the reset pass, so the whole sequence of
                         // default, wait and reset counts as one job.
-                        Global.jobflag = 0;
+                        Global.jobflag = (int)JOB_FLAG.JOB_FLAG_FREE;
                     }
 
 
                 }
 
             }
-            catch (Exception) { Global.jobflag = 0; }
+            catch (Exception) { Global.jobflag = (int)JOB_FLAG.JOB_FLAG_FREE; }
 
             //更新狀態燈號 ( Thread_2 )
             if (!Global.ConfigurationPageIsShow)
@@ -634,9 +634,9 @@ namespace VELSANIX
             {
                 // o must be a SortedList with "SelectedRow" and "Pos". "Text" is not read here.
                 List<DataGridViewRow> _selectedRow = ((SortedList)o)["SelectedRow"] as List<DataGridViewRow>;
-                if (Global.jobflag <= 3)
+                if (Global.jobflag <= (int)JOB_FLAG.JOB_FLAG_CLOSED)
                 {
-                    Global.jobflag = 3;
+                    Global.jobflag = (int)JOB_FLAG.JOB_FLAG_CLOSED;
                     Global.cts.Cancel();
                     Global.cts = new CancellationTokenSource();
                     CancellationToken _token = Global.cts.Token;
@@ -726,11 +726,11 @@ namespace VELSANIX
                             catch (AggregateException) { }
 
                         }
-                        Global.jobflag = 0;
+                        Global.jobflag = (int)JOB_FLAG.JOB_FLAG_FREE;
                     }
                 }
             }
-            catch (Exception) { Global.jobflag = 0; }
+            catch (Exception) { Global.jobflag = (int)JOB_FLAG.JOB_FLAG_FREE; }
 
             //更新狀態燈號 ( Thread_2 )
             if (!Global.ConfigurationPageIsShow)
@@ -745,9 +745,9 @@ namespace VELSANIX
             try
             {
                 List<DataGridViewRow> _selectedRow = ((SortedList)o)["SelectedRow"] as List<DataGridViewRow>;
-                if (Global.jobflag <= 3)
+                if (Global.jobflag <= (int)JOB_FLAG.JOB_FLAG_CLOSED)
                 {
-                    Global.jobflag = 3;
+                    Global.jobflag = (int)JOB_FLAG.JOB_FLAG_CLOSED;
                     Global.cts.Cancel();
                     Global.cts = new CancellationTokenSource();
                     CancellationToken _token = Global.cts.Token;
@@ -838,11 +838,11 @@ namespace VELSANIX
                             catch (AggregateException) { }
 
                         }
-                        Global.jobflag = 0;
+                        Global.jobflag = (int)JOB_FLAG.JOB_FLAG_FREE;
                     }
                 }
             }
-            catch (Exception) { Global.jobflag = 0; }
+            catch (Exception) { Global.jobflag = (int)JOB_FLAG.JOB_FLAG_FREE; }
 
             //更新狀態燈號 ( Thread_2 )
             if (!Global.ConfigurationPageIsShow)

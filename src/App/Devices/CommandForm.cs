@@ -554,10 +554,10 @@ namespace App.Devices
             {
                 // Only runs when no higher job state is active. Setting 3 and cancelling
                 // Global.cts stops other running jobs before this one takes the devices.
-                if (Global.jobflag <= 3)
+                if (Global.jobflag <= (int)JOB_FLAG.JOB_FLAG_CLOSED)
                 {
                     // Setting 3 to stop all jobs first.
-                    Global.jobflag = 3;
+                    Global.jobflag = (int)JOB_FLAG.JOB_FLAG_CLOSED;
                     Global.cts.Cancel();
                     // A fresh source is created so this run's token is not already cancelled by
                     // the Cancel call just above.
@@ -915,13 +915,13 @@ namespace App.Devices
                     }
 
                     // Setting 0 to monitoring...
-                    Global.jobflag = 0;
+                    Global.jobflag = (int)JOB_FLAG.JOB_FLAG_FREE;
                 }
             }
             catch (Exception)
             {
                 // Setting 0 to monitoring...
-                Global.jobflag = 0;
+                Global.jobflag = (int)JOB_FLAG.JOB_FLAG_FREE;
             }
         }
 
@@ -936,10 +936,10 @@ namespace App.Devices
             {
                 // Same job-state gate as RunTaskSet: other jobs are stopped and jobflag is held at
                 // 3 while this runs.
-                if (Global.jobflag <= 3)
+                if (Global.jobflag <= (int)JOB_FLAG.JOB_FLAG_CLOSED)
                 {
                     // Setting 3 to stop all jobs first.
-                    Global.jobflag = 3;
+                    Global.jobflag = (int)JOB_FLAG.JOB_FLAG_CLOSED;
                     Global.cts.Cancel();
                     Global.cts = new CancellationTokenSource();
                     CancellationToken cancellationToken = Global.cts.Token;
@@ -1093,13 +1093,13 @@ namespace App.Devices
                         }
                     }
                     // Setting 0 to monitoring...
-                    Global.jobflag = 0;
+                    Global.jobflag = (int)JOB_FLAG.JOB_FLAG_FREE;
                 }
             }
             catch (Exception)
             {
                 // Setting 0 to monitoring...
-                Global.jobflag = 0;
+                Global.jobflag = (int)JOB_FLAG.JOB_FLAG_FREE;
             }
         }
 

@@ -131,9 +131,9 @@ namespace App.Devices
             {
                 // A job runs only while jobflag is 3 or lower. It sets the flag to 3 and cancels
                 // the token of any earlier job. It resets the flag to 0 when it finishes or fails.
-                if (Global.jobflag <= 3)
+                if (Global.jobflag <= (int)JOB_FLAG.JOB_FLAG_CLOSED)
                 {
-                    Global.jobflag = 3;
+                    Global.jobflag = (int)JOB_FLAG.JOB_FLAG_CLOSED;
                     Global.cts.Cancel();
                     Global.cts = new CancellationTokenSource();
                     CancellationToken token = Global.cts.Token;
@@ -199,12 +199,12 @@ namespace App.Devices
                             }
                         }
                     }
-                    Global.jobflag = 0;
+                    Global.jobflag = (int)JOB_FLAG.JOB_FLAG_FREE;
                 }
             }
             catch (Exception)
             {
-                Global.jobflag = 0;
+                Global.jobflag = (int)JOB_FLAG.JOB_FLAG_FREE;
             }
             // DoWork runs off the UI thread, so closing must be marshalled with Invoke.
             Invoke(new MethodInvoker(CloseWithOwner));
@@ -220,9 +220,9 @@ namespace App.Devices
             string loadedText = LazyStrings.CachedString45();
             try
             {
-                if (Global.jobflag <= 3)
+                if (Global.jobflag <= (int)JOB_FLAG.JOB_FLAG_CLOSED)
                 {
-                    Global.jobflag = 3;
+                    Global.jobflag = (int)JOB_FLAG.JOB_FLAG_CLOSED;
                     Global.cts.Cancel();
                     Global.cts = new CancellationTokenSource();
                     CancellationToken token = Global.cts.Token;
@@ -280,12 +280,12 @@ namespace App.Devices
                             }
                         }
                     }
-                    Global.jobflag = 0;
+                    Global.jobflag = (int)JOB_FLAG.JOB_FLAG_FREE;
                 }
             }
             catch (Exception)
             {
-                Global.jobflag = 0;
+                Global.jobflag = (int)JOB_FLAG.JOB_FLAG_FREE;
             }
             finally
             {
@@ -323,9 +323,9 @@ namespace App.Devices
             string resultText = LazyStrings.CachedString45();
             try
             {
-                if (Global.jobflag <= 3)
+                if (Global.jobflag <= (int)JOB_FLAG.JOB_FLAG_CLOSED)
                 {
-                    Global.jobflag = 3;
+                    Global.jobflag = (int)JOB_FLAG.JOB_FLAG_CLOSED;
                     Global.cts.Cancel();
                     Global.cts = new CancellationTokenSource();
                     CancellationToken token = Global.cts.Token;
@@ -379,12 +379,12 @@ namespace App.Devices
                             }
                         }
                     }
-                    Global.jobflag = 0;
+                    Global.jobflag = (int)JOB_FLAG.JOB_FLAG_FREE;
                 }
             }
             catch (Exception)
             {
-                Global.jobflag = 0;
+                Global.jobflag = (int)JOB_FLAG.JOB_FLAG_FREE;
             }
             Invoke(new MethodInvoker(() =>
             {
@@ -448,9 +448,9 @@ namespace App.Devices
         {
             try
             {
-                if (Global.jobflag <= 3)
+                if (Global.jobflag <= (int)JOB_FLAG.JOB_FLAG_CLOSED)
                 {
-                    Global.jobflag = 3;
+                    Global.jobflag = (int)JOB_FLAG.JOB_FLAG_CLOSED;
                     Global.cts.Cancel();
                     Global.cts = new CancellationTokenSource();
                     CancellationToken token = Global.cts.Token;
@@ -502,12 +502,12 @@ namespace App.Devices
                             }
                         }
                     }
-                    Global.jobflag = 0;
+                    Global.jobflag = (int)JOB_FLAG.JOB_FLAG_FREE;
                 }
             }
             catch (Exception)
             {
-                Global.jobflag = 0;
+                Global.jobflag = (int)JOB_FLAG.JOB_FLAG_FREE;
             }
         }
 

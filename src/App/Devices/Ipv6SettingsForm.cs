@@ -213,9 +213,9 @@ namespace App.Devices
             {
                 // Work starts only while jobflag is at most 3. It is then set to 3, and any
                 // earlier job's token is cancelled before a fresh source is made for this one.
-                if (jobflag <= 3)
+                if (jobflag <= (int)JOB_FLAG.JOB_FLAG_CLOSED)
                 {
-                    jobflag = 3;
+                    jobflag = (int)JOB_FLAG.JOB_FLAG_CLOSED;
                     cts.Cancel();
                     cts = new CancellationTokenSource();
                     var token = cts.Token;
@@ -295,12 +295,12 @@ namespace App.Devices
                         throttle?.Dispose();
                     }
                     // jobflag is reset to 0 on both the normal path and the exception path.
-                    jobflag = 0;
+                    jobflag = (int)JOB_FLAG.JOB_FLAG_FREE;
                 }
             }
             catch (Exception)
             {
-                jobflag = 0;
+                jobflag = (int)JOB_FLAG.JOB_FLAG_FREE;
             }
         }
 
@@ -355,9 +355,9 @@ namespace App.Devices
         {
             try
             {
-                if (jobflag <= 3)
+                if (jobflag <= (int)JOB_FLAG.JOB_FLAG_CLOSED)
                 {
-                    jobflag = 3;
+                    jobflag = (int)JOB_FLAG.JOB_FLAG_CLOSED;
                     cts.Cancel();
                     cts = new CancellationTokenSource();
                     var token = cts.Token;
@@ -385,16 +385,16 @@ namespace App.Devices
                     catch (AggregateException)
                     {
 
-                        jobflag = 0;
+                        jobflag = (int)JOB_FLAG.JOB_FLAG_FREE;
                     }
 
 
-                    jobflag = 0;
+                    jobflag = (int)JOB_FLAG.JOB_FLAG_FREE;
                 }
             }
             catch (Exception)
             {
-                jobflag = 0;
+                jobflag = (int)JOB_FLAG.JOB_FLAG_FREE;
             }
         }
 

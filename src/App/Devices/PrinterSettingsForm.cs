@@ -344,8 +344,8 @@ namespace App.Devices
         /// </summary>
         private void RunRowJobs(DoWorkEventArgs e, Action<DataGridViewRow, string, SemaphoreSlim> rowJob) {
             try {
-                if (Global.jobflag <= 3) {
-                    Global.jobflag = 3;
+                if (Global.jobflag <= (int)JOB_FLAG.JOB_FLAG_CLOSED) {
+                    Global.jobflag = (int)JOB_FLAG.JOB_FLAG_CLOSED;
                     //防止之前背景執行緒很久沒關，先把他關閉再開啟新的緩衝區
                     Global.cts.Cancel();
                     Global.cts = new CancellationTokenSource();
@@ -391,11 +391,11 @@ namespace App.Devices
                         // catch ObjectDisposedException.
                         throttle.Dispose();
                     }
-                    Global.jobflag = 0;
+                    Global.jobflag = (int)JOB_FLAG.JOB_FLAG_FREE;
                 }
             }
             catch (Exception) {
-                Global.jobflag = 0;
+                Global.jobflag = (int)JOB_FLAG.JOB_FLAG_FREE;
             }
         }
 

@@ -223,9 +223,9 @@ namespace App.Devices
 				// Runs only when no job with a flag above 3 is active; claiming flag 3 here and
 				// resetting it to 0 at the end or on any exception keeps the flag from staying set
 				// after a send.
-				if (VELSANIX.GlobalData.Global.jobflag <= 3)
+				if (VELSANIX.GlobalData.Global.jobflag <= (int)JOB_FLAG.JOB_FLAG_CLOSED)
 				{
-					VELSANIX.GlobalData.Global.jobflag = 3;
+					VELSANIX.GlobalData.Global.jobflag = (int)JOB_FLAG.JOB_FLAG_CLOSED;
 					// Cancels whatever job still holds the shared token before a new source is
 					// made, so an earlier send stops once this one starts.
 					VELSANIX.GlobalData.Global.cts.Cancel();
@@ -299,12 +299,12 @@ namespace App.Devices
 							_semaphoreSlim.Dispose();
 					}
 
-					VELSANIX.GlobalData.Global.jobflag = 0;
+					VELSANIX.GlobalData.Global.jobflag = (int)JOB_FLAG.JOB_FLAG_FREE;
 				}
 			}
 			catch (Exception ex)
 			{
-				VELSANIX.GlobalData.Global.jobflag = 0;
+				VELSANIX.GlobalData.Global.jobflag = (int)JOB_FLAG.JOB_FLAG_FREE;
 			}
 		}
 

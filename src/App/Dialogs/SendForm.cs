@@ -422,9 +422,9 @@ namespace App.Dialogs
                 // Runs only when no higher-numbered job is active. Setting the flag to 3 claims
                 // the job, and cancelling the shared token stops any earlier work that is waiting
                 // on it.
-                if (Global.jobflag <= 3)
+                if (Global.jobflag <= (int)JOB_FLAG.JOB_FLAG_CLOSED)
                 {
-                    Global.jobflag = 3;
+                    Global.jobflag = (int)JOB_FLAG.JOB_FLAG_CLOSED;
                     Global.cts.Cancel();
                     Global.cts = new CancellationTokenSource();
                     CancellationToken ct = Global.cts.Token;
@@ -637,12 +637,12 @@ namespace App.Dialogs
 
                     // Resets jobflag so the next batch can start. Any exception gets the same
                     // reset in the catch below.
-                    Global.jobflag = 0;
+                    Global.jobflag = (int)JOB_FLAG.JOB_FLAG_FREE;
                 }
             }
             catch (Exception)
             {
-                Global.jobflag = 0;
+                Global.jobflag = (int)JOB_FLAG.JOB_FLAG_FREE;
             }
         }
 

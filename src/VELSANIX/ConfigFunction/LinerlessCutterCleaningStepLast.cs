@@ -156,9 +156,9 @@ namespace VELSANIX.ConfigFunction
         {
             try
             {
-                if (Global.jobflag <= 3)
+                if (Global.jobflag <= (int)JOB_FLAG.JOB_FLAG_CLOSED)
                 {
-                    Global.jobflag = 3;
+                    Global.jobflag = (int)JOB_FLAG.JOB_FLAG_CLOSED;
                     // Cancels the previous job's token and gives this job a fresh source.
                     Global.cts.Cancel();
                     Global.cts = new CancellationTokenSource();
@@ -216,12 +216,12 @@ namespace VELSANIX.ConfigFunction
 
                     }
                     // The job flag goes back to 0 on both the success path and the failure path.
-                    Global.jobflag = 0;
+                    Global.jobflag = (int)JOB_FLAG.JOB_FLAG_FREE;
                 }
             }
             catch (Exception)
             {
-                Global.jobflag = 0;
+                Global.jobflag = (int)JOB_FLAG.JOB_FLAG_FREE;
             }
             // Form calls must run on the UI thread, so they go through Invoke.
             this.Invoke(new MethodInvoker(delegate ()
@@ -244,9 +244,9 @@ namespace VELSANIX.ConfigFunction
             string receivedString = "";
             try
             {
-                if (Global.jobflag <= 3)
+                if (Global.jobflag <= (int)JOB_FLAG.JOB_FLAG_CLOSED)
                 {
-                    Global.jobflag = 3;
+                    Global.jobflag = (int)JOB_FLAG.JOB_FLAG_CLOSED;
                     Global.cts.Cancel();
                     Global.cts = new CancellationTokenSource();
                     CancellationToken token = Global.cts.Token;
@@ -290,12 +290,12 @@ namespace VELSANIX.ConfigFunction
                         }
 
                     }
-                    Global.jobflag = 0;
+                    Global.jobflag = (int)JOB_FLAG.JOB_FLAG_FREE;
                 }
             }
             catch (Exception)
             {
-                Global.jobflag = 0;
+                Global.jobflag = (int)JOB_FLAG.JOB_FLAG_FREE;
             }
             finally
             {
@@ -339,9 +339,9 @@ namespace VELSANIX.ConfigFunction
             string receivedString = "";
             try
             {
-                if (Global.jobflag <= 3)
+                if (Global.jobflag <= (int)JOB_FLAG.JOB_FLAG_CLOSED)
                 {
-                    Global.jobflag = 3;
+                    Global.jobflag = (int)JOB_FLAG.JOB_FLAG_CLOSED;
                     Global.cts.Cancel();
                     Global.cts = new CancellationTokenSource();
                     CancellationToken token = Global.cts.Token;
@@ -385,12 +385,12 @@ namespace VELSANIX.ConfigFunction
                         }
 
                     }
-                    Global.jobflag = 0;
+                    Global.jobflag = (int)JOB_FLAG.JOB_FLAG_FREE;
                 }
             }
             catch (Exception)
             {
-                Global.jobflag = 0;
+                Global.jobflag = (int)JOB_FLAG.JOB_FLAG_FREE;
             }
 
             this.Invoke(new MethodInvoker(delegate ()
@@ -463,9 +463,9 @@ namespace VELSANIX.ConfigFunction
         {
             try
             {
-                if (Global.jobflag <= 3)
+                if (Global.jobflag <= (int)JOB_FLAG.JOB_FLAG_CLOSED)
                 {
-                    Global.jobflag = 3;
+                    Global.jobflag = (int)JOB_FLAG.JOB_FLAG_CLOSED;
                     Global.cts.Cancel();
                     Global.cts = new CancellationTokenSource();
                     CancellationToken token = Global.cts.Token;
@@ -507,12 +507,12 @@ namespace VELSANIX.ConfigFunction
                         }
 
                     }
-                    Global.jobflag = 0;
+                    Global.jobflag = (int)JOB_FLAG.JOB_FLAG_FREE;
                 }
             }
             catch (Exception)
             {
-                Global.jobflag = 0;
+                Global.jobflag = (int)JOB_FLAG.JOB_FLAG_FREE;
             }
         }
 

@@ -79,9 +79,9 @@ namespace VELSANIX.ConfigFunction
                 #region SendCommand
                 // Runs only when jobflag is 3 or less. It holds 3 while sending and returns to 0
                 // on finish or on any exception. Cancelling the old token stops work tied to it.
-                if (Global.jobflag <= 3)
+                if (Global.jobflag <= (int)JOB_FLAG.JOB_FLAG_CLOSED)
                 {
-                    Global.jobflag = 3;
+                    Global.jobflag = (int)JOB_FLAG.JOB_FLAG_CLOSED;
                     Global.cts.Cancel();
                     Global.cts = new CancellationTokenSource();
                     CancellationToken ct = Global.cts.Token;
@@ -145,13 +145,13 @@ namespace VELSANIX.ConfigFunction
                             }
                         }
                     }
-                    Global.jobflag = 0;
+                    Global.jobflag = (int)JOB_FLAG.JOB_FLAG_FREE;
                 }
                 #endregion SendCommand
             }
             catch (System.Exception)
             {
-                Global.jobflag = 0;
+                Global.jobflag = (int)JOB_FLAG.JOB_FLAG_FREE;
             }
 
         }

@@ -132,11 +132,11 @@ namespace VELSANIX.ConfigFunction
         {
             try
             {
-                // Runs only when Global.jobflag is at or below TestJob.Offline. It holds Offline
-                // for the whole job and sets None at the end or on any exception.
-                if (Global.jobflag <= TestJob.Offline)
+                // Runs only when Global.jobflag is at or below JOB_FLAG_CLOSED. It holds that level
+                // for the whole job and sets JOB_FLAG_FREE at the end or on any exception.
+                if (Global.jobflag <= (int)JOB_FLAG.JOB_FLAG_CLOSED)
                 {
-                    Global.jobflag = TestJob.Offline;
+                    Global.jobflag = (int)JOB_FLAG.JOB_FLAG_CLOSED;
                     // Cancelling the previous source keeps tasks queued under the old token from
                     // starting. This job's tasks use the new token.
                     Global.cts.Cancel();
@@ -335,13 +335,13 @@ namespace VELSANIX.ConfigFunction
                         }
                     }
 
-                    Global.jobflag = TestJob.None;
+                    Global.jobflag = (int)JOB_FLAG.JOB_FLAG_FREE;
 
                 }
             }
             catch (Exception)
             {
-                Global.jobflag = TestJob.None;
+                Global.jobflag = (int)JOB_FLAG.JOB_FLAG_FREE;
             }
         }
 
@@ -354,9 +354,9 @@ namespace VELSANIX.ConfigFunction
         {
             try
             {
-                if (Global.jobflag <= TestJob.Offline)
+                if (Global.jobflag <= (int)JOB_FLAG.JOB_FLAG_CLOSED)
                 {
-                    Global.jobflag = TestJob.Offline;
+                    Global.jobflag = (int)JOB_FLAG.JOB_FLAG_CLOSED;
                     Global.cts.Cancel();
                     Global.cts = new CancellationTokenSource();
                     CancellationToken token = Global.cts.Token;
@@ -607,13 +607,13 @@ namespace VELSANIX.ConfigFunction
                         }
                     }
 
-                    Global.jobflag = TestJob.None;
+                    Global.jobflag = (int)JOB_FLAG.JOB_FLAG_FREE;
 
                 }
             }
             catch (Exception)
             {
-                Global.jobflag = TestJob.None;
+                Global.jobflag = (int)JOB_FLAG.JOB_FLAG_FREE;
             }
         }
 

@@ -21,12 +21,6 @@ namespace VELSANIX.ConfigFunction
         /// <summary>Combo box rows: the designer's blank entry, then the first and second items.</summary>
         private enum DataRow { blank = 0, error = 1, replay = 2 }
 
-        /// <summary>The Global.jobflag levels these jobs take; jobflag is an int.</summary>
-        private static class TestJob
-        {
-            public const int None = (int)JOB_FLAG.JOB_FLAG_FREE, Offline = (int)JOB_FLAG.JOB_FLAG_CLOSED;
-        }
-
         /// <summary>Opens the window for the given printer rows (PrinterConfig's selection).</summary>
         public RFID_Configuration(List<DataGridViewRow> rows) : this()
         {

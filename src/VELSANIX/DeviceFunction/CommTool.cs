@@ -120,9 +120,9 @@ namespace VELSANIX
             List<IO_INTERFACE> ports = new List<IO_INTERFACE>();
             try
             {
-                if (Global.jobflag <= 3)
+                if (Global.jobflag <= (int)JOB_FLAG.JOB_FLAG_CLOSED)
                 {
-                    Global.jobflag = 3;
+                    Global.jobflag = (int)JOB_FLAG.JOB_FLAG_CLOSED;
                     Global.cts.Cancel();
                     Global.cts = new CancellationTokenSource();
                     CancellationToken _token = Global.cts.Token;
@@ -152,10 +152,10 @@ namespace VELSANIX
                         if (data == null)
                             Thread.Sleep(100);
                     }
-                    Global.jobflag = 0;
+                    Global.jobflag = (int)JOB_FLAG.JOB_FLAG_FREE;
                 }
             }
-            catch (Exception) { Global.jobflag = 0; }
+            catch (Exception) { Global.jobflag = (int)JOB_FLAG.JOB_FLAG_FREE; }
             foreach (IO_INTERFACE io in ports)
                 io.ClosePort_Check();
             lock (this.pending)

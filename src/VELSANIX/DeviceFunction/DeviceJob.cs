@@ -64,9 +64,9 @@ namespace VELSANIX
 
         public static void Run(List<DataGridViewRow> rows, Action<Structure.DeviceInfo> work)
         {
-            if (Global.jobflag > 3)
+            if (Global.jobflag > (int)JOB_FLAG.JOB_FLAG_CLOSED)
                 return;
-            Global.jobflag = 3;
+            Global.jobflag = (int)JOB_FLAG.JOB_FLAG_CLOSED;
             try
             {
                 Global.cts.Cancel();
@@ -106,7 +106,7 @@ namespace VELSANIX
                 }
             }
             catch (Exception) { }
-            Global.jobflag = 0;
+            Global.jobflag = (int)JOB_FLAG.JOB_FLAG_FREE;
         }
     }
 }

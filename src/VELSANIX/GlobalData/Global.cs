@@ -67,7 +67,7 @@ namespace VELSANIX.GlobalData
         public static volatile bool IsRestart = false;
         public static volatile bool ProgressFinished = false;
         public static volatile bool ConfigurationPageIsShow = false;
-        public static volatile int jobflag = 0;
+        public static volatile int jobflag = (int)JOB_FLAG.JOB_FLAG_FREE;
         public static volatile int progress_MakeFont = 0;
         public static volatile int CompleteAddNetThread = 0;
         public static CancellationTokenSource cts = new CancellationTokenSource();

@@ -183,9 +183,9 @@ namespace VELSANIX.Utilities
                 System.Collections.Generic.List<DataGridViewRow> SelectedRow = ((SortedList)e.Argument)["SelectedRow"] as System.Collections.Generic.List<DataGridViewRow>;
                 // The job only runs while jobflag is 3 or less. A higher value skips all device
                 // work, although AutoRefreshStop is still cleared at the end.
-                if (Global.jobflag <= 3)
+                if (Global.jobflag <= (int)JOB_FLAG.JOB_FLAG_CLOSED)
                 {
-                    Global.jobflag = 3;
+                    Global.jobflag = (int)JOB_FLAG.JOB_FLAG_CLOSED;
 
                     // Cancel the old source before replacing it, so any work still holding the
                     // previous token is told to stop. The new token starts uncancelled for this
@@ -268,7 +268,7 @@ namespace VELSANIX.Utilities
                             }
                         }
                         // Only reached after every interface has been waited on.
-                        Global.jobflag = 0;
+                        Global.jobflag = (int)JOB_FLAG.JOB_FLAG_FREE;
                     }
                 }
             }
@@ -276,7 +276,7 @@ namespace VELSANIX.Utilities
             {
                 // Any failure outside the tasks still releases the job flag, so later jobs are not
                 // locked out.
-                Global.jobflag = 0;
+                Global.jobflag = (int)JOB_FLAG.JOB_FLAG_FREE;
             }
 
             // Runs on every path, including a skipped job, so auto refresh resumes unless the
@@ -298,9 +298,9 @@ namespace VELSANIX.Utilities
             try
             {
                 System.Collections.Generic.List<DataGridViewRow> SelectedRow = ((SortedList)e.Argument)["SelectedRow"] as System.Collections.Generic.List<DataGridViewRow>;
-                if (Global.jobflag <= 3)
+                if (Global.jobflag <= (int)JOB_FLAG.JOB_FLAG_CLOSED)
                 {
-                    Global.jobflag = 3;
+                    Global.jobflag = (int)JOB_FLAG.JOB_FLAG_CLOSED;
 
                     Global.cts.Cancel();
                     Global.cts = new CancellationTokenSource();
@@ -352,13 +352,13 @@ namespace VELSANIX.Utilities
                             {
                             }
                         }
-                        Global.jobflag = 0;
+                        Global.jobflag = (int)JOB_FLAG.JOB_FLAG_FREE;
                     }
                 }
             }
             catch (Exception ex)
             {
-                Global.jobflag = 0;
+                Global.jobflag = (int)JOB_FLAG.JOB_FLAG_FREE;
             }
 
             if (!Global.ConfigurationPageIsShow)
@@ -379,10 +379,10 @@ namespace VELSANIX.Utilities
             {
                 System.Collections.Generic.List<DataGridViewRow> SelectedRow = ((SortedList)e.Argument)["SelectedRow"] as System.Collections.Generic.List<DataGridViewRow>;
                 
-                if (Global.jobflag <= 3)
+                if (Global.jobflag <= (int)JOB_FLAG.JOB_FLAG_CLOSED)
                 {
 
-                    Global.jobflag = 3;
+                    Global.jobflag = (int)JOB_FLAG.JOB_FLAG_CLOSED;
 
                     Global.cts.Cancel();
                     Global.cts = new CancellationTokenSource();
@@ -434,13 +434,13 @@ namespace VELSANIX.Utilities
                             {
                             }
                         }
-                        Global.jobflag = 0;
+                        Global.jobflag = (int)JOB_FLAG.JOB_FLAG_FREE;
                     }
                 }
             }
             catch (Exception ex)
             {
-                Global.jobflag = 0;
+                Global.jobflag = (int)JOB_FLAG.JOB_FLAG_FREE;
             }
 
             if (!Global.ConfigurationPageIsShow)
@@ -462,9 +462,9 @@ namespace VELSANIX.Utilities
             {
                 System.Collections.Generic.List<DataGridViewRow> SelectedRow = ((SortedList)e.Argument)["SelectedRow"] as System.Collections.Generic.List<DataGridViewRow>;
                 
-                if (Global.jobflag <= 3)
+                if (Global.jobflag <= (int)JOB_FLAG.JOB_FLAG_CLOSED)
                 {
-                    Global.jobflag = 3;
+                    Global.jobflag = (int)JOB_FLAG.JOB_FLAG_CLOSED;
 
                     Global.cts.Cancel();
                     Global.cts = new CancellationTokenSource();
@@ -516,13 +516,13 @@ namespace VELSANIX.Utilities
                             {
                             }
                         }
-                        Global.jobflag = 0;
+                        Global.jobflag = (int)JOB_FLAG.JOB_FLAG_FREE;
                     }
                 }
             }
             catch (Exception ex)
             {
-                Global.jobflag = 0;
+                Global.jobflag = (int)JOB_FLAG.JOB_FLAG_FREE;
             }
 
             if (!Global.ConfigurationPageIsShow)
@@ -543,8 +543,8 @@ namespace VELSANIX.Utilities
             try
             {
                 System.Collections.Generic.List<DataGridViewRow> SelectedRow = ((SortedList)e.Argument)["SelectedRow"] as System.Collections.Generic.List<DataGridViewRow>;
-                if (Global.jobflag <= 3) {
-                    Global.jobflag = 3;
+                if (Global.jobflag <= (int)JOB_FLAG.JOB_FLAG_CLOSED) {
+                    Global.jobflag = (int)JOB_FLAG.JOB_FLAG_CLOSED;
 
                     Global.cts.Cancel();
                     Global.cts = new CancellationTokenSource();
@@ -596,13 +596,13 @@ namespace VELSANIX.Utilities
                             {
                             }
                         }
-                        Global.jobflag = 0;
+                        Global.jobflag = (int)JOB_FLAG.JOB_FLAG_FREE;
                     }
                 }
             }
             catch (Exception ex)
             {
-                Global.jobflag = 0;
+                Global.jobflag = (int)JOB_FLAG.JOB_FLAG_FREE;
             }
 
             if (!Global.ConfigurationPageIsShow)
@@ -621,9 +621,9 @@ namespace VELSANIX.Utilities
             try
             {
                 System.Collections.Generic.List<DataGridViewRow> SelectedRow = ((SortedList)e.Argument)["SelectedRow"] as System.Collections.Generic.List<DataGridViewRow>;
-                if (Global.jobflag <= 3)
+                if (Global.jobflag <= (int)JOB_FLAG.JOB_FLAG_CLOSED)
                 {
-                    Global.jobflag = 3;
+                    Global.jobflag = (int)JOB_FLAG.JOB_FLAG_CLOSED;
 
                     Global.cts.Cancel();
                     Global.cts = new CancellationTokenSource();
@@ -675,13 +675,13 @@ namespace VELSANIX.Utilities
                             {
                             }
                         }
-                        Global.jobflag = 0;
+                        Global.jobflag = (int)JOB_FLAG.JOB_FLAG_FREE;
                     }
                 }
             }
             catch (Exception ex)
             {
-                Global.jobflag = 0;
+                Global.jobflag = (int)JOB_FLAG.JOB_FLAG_FREE;
             }
 
             if (!Global.ConfigurationPageIsShow)
@@ -698,9 +698,9 @@ namespace VELSANIX.Utilities
             try
             {
                 System.Collections.Generic.List<DataGridViewRow> SelectedRow = ((SortedList)e.Argument)["SelectedRow"] as System.Collections.Generic.List<DataGridViewRow>;
-                if (Global.jobflag <= 3)
+                if (Global.jobflag <= (int)JOB_FLAG.JOB_FLAG_CLOSED)
                 {
-                    Global.jobflag = 3;
+                    Global.jobflag = (int)JOB_FLAG.JOB_FLAG_CLOSED;
 
                     Global.cts.Cancel();
                     Global.cts = new CancellationTokenSource();
@@ -752,13 +752,13 @@ namespace VELSANIX.Utilities
                             {
                             }
                         }
-                        Global.jobflag = 0;
+                        Global.jobflag = (int)JOB_FLAG.JOB_FLAG_FREE;
                     }
                 }
             }
             catch (Exception ex)
             {
-                Global.jobflag = 0;
+                Global.jobflag = (int)JOB_FLAG.JOB_FLAG_FREE;
             }
 
             if (!Global.ConfigurationPageIsShow)
@@ -778,9 +778,9 @@ namespace VELSANIX.Utilities
             try
             {
                 System.Collections.Generic.List<DataGridViewRow> SelectedRow = ((SortedList)e.Argument)["SelectedRow"] as System.Collections.Generic.List<DataGridViewRow>;
-                if (Global.jobflag <= 3)
+                if (Global.jobflag <= (int)JOB_FLAG.JOB_FLAG_CLOSED)
                 {
-                    Global.jobflag = 3;
+                    Global.jobflag = (int)JOB_FLAG.JOB_FLAG_CLOSED;
 
                     Global.cts.Cancel();
                     Global.cts = new CancellationTokenSource();
@@ -963,13 +963,13 @@ namespace VELSANIX.Utilities
                         }
                         // jobflag is released only after the reset pass, so the flag stays held
                         // through the whole wait.
-                        Global.jobflag = 0;
+                        Global.jobflag = (int)JOB_FLAG.JOB_FLAG_FREE;
                     }
                 }
             }
             catch (Exception ex)
             {
-                Global.jobflag = 0;
+                Global.jobflag = (int)JOB_FLAG.JOB_FLAG_FREE;
             }
 
             if (!Global.ConfigurationPageIsShow)
@@ -993,9 +993,9 @@ namespace VELSANIX.Utilities
             try
             {
                 System.Collections.Generic.List<DataGridViewRow> SelectedRow = ((SortedList)e.Argument)["SelectedRow"] as System.Collections.Generic.List<DataGridViewRow>;
-                if (Global.jobflag <= 3)
+                if (Global.jobflag <= (int)JOB_FLAG.JOB_FLAG_CLOSED)
                 {
-                    Global.jobflag = 3;
+                    Global.jobflag = (int)JOB_FLAG.JOB_FLAG_CLOSED;
 
                     Global.cts.Cancel();
                     Global.cts = new CancellationTokenSource();
@@ -1119,13 +1119,13 @@ namespace VELSANIX.Utilities
                             
                         }
                         // jobflag stays held through both passes and the wait between them.
-                        Global.jobflag = 0;
+                        Global.jobflag = (int)JOB_FLAG.JOB_FLAG_FREE;
                     }
                 }
             }
             catch (Exception ex)
             {
-                Global.jobflag = 0;
+                Global.jobflag = (int)JOB_FLAG.JOB_FLAG_FREE;
             }
 
             if (!Global.ConfigurationPageIsShow)
@@ -1144,9 +1144,9 @@ namespace VELSANIX.Utilities
             try
             {
                 System.Collections.Generic.List<DataGridViewRow> SelectedRow = ((SortedList)e.Argument)["SelectedRow"] as System.Collections.Generic.List<DataGridViewRow>;
-                if (Global.jobflag <= 3)
+                if (Global.jobflag <= (int)JOB_FLAG.JOB_FLAG_CLOSED)
                 {
-                    Global.jobflag = 3;
+                    Global.jobflag = (int)JOB_FLAG.JOB_FLAG_CLOSED;
 
                     Global.cts.Cancel();
                     Global.cts = new CancellationTokenSource();
@@ -1262,13 +1262,13 @@ namespace VELSANIX.Utilities
                             }
                             
                         }
-                        Global.jobflag = 0;
+                        Global.jobflag = (int)JOB_FLAG.JOB_FLAG_FREE;
                     }
                 }
             }
             catch (Exception ex)
             {
-                Global.jobflag = 0;
+                Global.jobflag = (int)JOB_FLAG.JOB_FLAG_FREE;
             }
 
             if (!Global.ConfigurationPageIsShow)
@@ -1291,9 +1291,9 @@ namespace VELSANIX.Utilities
                 int restoreWLAN_WaitTime = 45;
 
                 System.Collections.Generic.List<DataGridViewRow> SelectedRow = ((SortedList)e.Argument)["SelectedRow"] as System.Collections.Generic.List<DataGridViewRow>;
-                if (Global.jobflag <= 3)
+                if (Global.jobflag <= (int)JOB_FLAG.JOB_FLAG_CLOSED)
                 {
-                    Global.jobflag = 3;
+                    Global.jobflag = (int)JOB_FLAG.JOB_FLAG_CLOSED;
 
                     Global.cts.Cancel();
                     Global.cts = new CancellationTokenSource();
@@ -1355,12 +1355,12 @@ namespace VELSANIX.Utilities
                     timeWaitingDialog_BGWorker.reset_ManualResetEvent();
                     timeWaitingDialog_BGWorker.setCountDown(true, restoreWLAN_WaitTime * 10);
                     timeWaitingDialog_BGWorker.wait_ManualResetEvent(1000 * (restoreWLAN_WaitTime + 10));
-                    Global.jobflag = 0;
+                    Global.jobflag = (int)JOB_FLAG.JOB_FLAG_FREE;
                 }
             }
             catch (Exception ex)
             {
-                Global.jobflag = 0;
+                Global.jobflag = (int)JOB_FLAG.JOB_FLAG_FREE;
             }
 
             if (!Global.ConfigurationPageIsShow)
