@@ -265,7 +265,7 @@ namespace VELSANIX
                 // Authentication settings are applied only when the printer reported them;
                 // otherwise the radios and the credential boxes stay as they were. An SMTPAUTHEN
                 // value of "1" means enabled.
-                if (_config.SMTPAUTHENFlag == 1)
+                if (_config.SMTPAUTHENFlag == FUNC_FLAG.ON)
                 {
                     if (_config.SMTPAUTHEN.Equals("1"))
                     {
@@ -293,7 +293,7 @@ namespace VELSANIX
 
                 process_data(EditSenderMail, _config.SMTPSENDERADDR, IsLoad, _config.SMTPSENDERADDRFlag);
                 process_data(EditRecieverMail1, _config.SMTPRECVERADDR, IsLoad, _config.SMTPRECVERADDRFlag);
-                if (_config.SMTPERRORNOTIFFlag == 1)
+                if (_config.SMTPERRORNOTIFFlag == FUNC_FLAG.ON)
                 {
                     // The notification on/off state depends on whether an SMTP server is set, not
                     // on a separate notify value. An empty server address means off.
@@ -327,7 +327,7 @@ namespace VELSANIX
                              Parser.IsNumeric(_config.SMTPNOTIFINTERV) ? Convert.ToDouble(_config.SMTPNOTIFINTERV, CultureInfo.InvariantCulture).ToString("0.00") : ""
                              , IsLoad, _config.SMTPNOTIFINTERVFlag);
 
-                if (_config.SNTPSYNCFlag == 1)
+                if (_config.SNTPSYNCFlag == FUNC_FLAG.ON)
                 {
                     if (_config.SNTPSYNC.Equals("1"))
                     {

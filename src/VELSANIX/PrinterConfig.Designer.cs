@@ -37,34 +37,34 @@ namespace VELSANIX
                 if (EditSpeed.BackColor == Color.Yellow && Parser.IsNumeric(EditSpeed.Text))
                 {
                     _config_for_setting.Speed = Convert.ToSingle(EditSpeed.Text);
-                    _config_for_setting.SpeedFlag = 1;
+                    _config_for_setting.SpeedFlag = FUNC_FLAG.ON;
                 }
                 if (ComboBoxDensity.BackColor == Color.Yellow)
                 {
                     _config_for_setting.Density = Convert.ToInt32(ComboBoxDensity.SelectedIndex - 1);
-                    _config_for_setting.DensityFlag = 1;
+                    _config_for_setting.DensityFlag = FUNC_FLAG.ON;
                 }
                 if (EditWidth.BackColor == Color.Yellow && Parser.IsNumeric(EditWidth.Text))
                 {
                     _config_for_setting.PaperWidth = Convert.ToSingle(EditWidth.Text, CultureInfo.InvariantCulture);
-                    _config_for_setting.PaperWidthFlag = 1;
+                    _config_for_setting.PaperWidthFlag = FUNC_FLAG.ON;
                 }
                 if (EditHeight.BackColor == Color.Yellow && Parser.IsNumeric(EditHeight.Text))
                 {
                     _config_for_setting.PaperHeight = Convert.ToSingle(EditHeight.Text, CultureInfo.InvariantCulture);
-                    _config_for_setting.PaperHeightFlag = 1;
+                    _config_for_setting.PaperHeightFlag = FUNC_FLAG.ON;
                 }
                 if (ComboBoxMediaSensor.BackColor == Color.Yellow)
                 {
                     _config_for_setting.SensorMode = Convert.ToInt32(ComboBoxMediaSensor.SelectedIndex - 1);
-                    _config_for_setting.SensorModeFlag = 1;
+                    _config_for_setting.SensorModeFlag = FUNC_FLAG.ON;
                 }
                 if (EditGapSize.BackColor == Color.Yellow)
                 {
                     if (Parser.IsNumeric(EditGapSize.Text))
                     {
                         _config_for_setting.GapSize = Convert.ToSingle(EditGapSize.Text, CultureInfo.InvariantCulture);
-                        _config_for_setting.GapSizeFlag = 1;
+                        _config_for_setting.GapSizeFlag = FUNC_FLAG.ON;
                     }
                     if (ComboBoxMediaSensor.SelectedIndex < 1)
                     {
@@ -72,7 +72,7 @@ namespace VELSANIX
                         return 0;
                     }
                     _config_for_setting.SensorMode = Convert.ToInt32(ComboBoxMediaSensor.SelectedIndex - 1);
-                    _config_for_setting.SensorModeFlag = 1;
+                    _config_for_setting.SensorModeFlag = FUNC_FLAG.ON;
 
                     if (!Parser.IsNumeric(EditGapOffset.Text))
                     {
@@ -80,14 +80,14 @@ namespace VELSANIX
                         return 0;
                     }
                     _config_for_setting.GapOffset = Convert.ToSingle(EditGapOffset.Text, CultureInfo.InvariantCulture);
-                    _config_for_setting.GapOffsetFlag = 1;
+                    _config_for_setting.GapOffsetFlag = FUNC_FLAG.ON;
                 }
                 if (EditGapOffset.BackColor == Color.Yellow)
                 {
                     if (Parser.IsNumeric(EditGapOffset.Text))
                     {
                         _config_for_setting.GapOffset = Convert.ToSingle(EditGapOffset.Text, CultureInfo.InvariantCulture);
-                        _config_for_setting.GapOffsetFlag = 1;
+                        _config_for_setting.GapOffsetFlag = FUNC_FLAG.ON;
                     }
                     if (ComboBoxMediaSensor.SelectedIndex < 1)
                     {
@@ -95,7 +95,7 @@ namespace VELSANIX
                         return 0;
                     }
                     _config_for_setting.SensorMode = Convert.ToInt32(ComboBoxMediaSensor.SelectedIndex - 1);
-                    _config_for_setting.SensorModeFlag = 1;
+                    _config_for_setting.SensorModeFlag = FUNC_FLAG.ON;
 
                     if (!Parser.IsNumeric(EditGapSize.Text))
                     {
@@ -103,20 +103,20 @@ namespace VELSANIX
                         return 0;
                     }
                     _config_for_setting.GapSize = Convert.ToSingle(EditGapSize.Text, CultureInfo.InvariantCulture);
-                    _config_for_setting.GapSizeFlag = 1;
+                    _config_for_setting.GapSizeFlag = FUNC_FLAG.ON;
                 }
                 if (ComboBoxPrintOut.BackColor == Color.Yellow)
                 {
                     int n = ComboBoxPrintOut.SelectedIndex >= 5 ? ComboBoxPrintOut.SelectedIndex : ComboBoxPrintOut.SelectedIndex - 1;
                     _config_for_setting.PrintOut = n;
-                    _config_for_setting.PrintOutFlag = 1;
+                    _config_for_setting.PrintOutFlag = FUNC_FLAG.ON;
                 }
                 if (EditReferenceX.BackColor == Color.Yellow)
                 {
                     if (int.TryParse(EditReferenceX.Text, out _))
                     {
                         _config_for_setting.ReferenceX = Convert.ToInt32(EditReferenceX.Text);
-                        _config_for_setting.ReferenceXFlag = 1;
+                        _config_for_setting.ReferenceXFlag = FUNC_FLAG.ON;
                     }
                     if (!int.TryParse(EditReferenceY.Text, out _))
                     {
@@ -124,14 +124,14 @@ namespace VELSANIX
                         return 0;
                     }
                     _config_for_setting.ReferenceY = Convert.ToInt32(EditReferenceY.Text);
-                    _config_for_setting.ReferenceYFlag = 1;
+                    _config_for_setting.ReferenceYFlag = FUNC_FLAG.ON;
                 }
                 if (EditReferenceY.BackColor == Color.Yellow)
                 {
                     if (int.TryParse(EditReferenceY.Text, out _))
                     {
                         _config_for_setting.ReferenceY = Convert.ToInt32(EditReferenceY.Text);
-                        _config_for_setting.ReferenceYFlag = 1;
+                        _config_for_setting.ReferenceYFlag = FUNC_FLAG.ON;
                     }
                     if (!int.TryParse(EditReferenceX.Text, out _))
                     {
@@ -139,17 +139,17 @@ namespace VELSANIX
                         return 0;
                     }
                     _config_for_setting.ReferenceX = Convert.ToInt32(EditReferenceX.Text);
-                    _config_for_setting.ReferenceXFlag = 1;
+                    _config_for_setting.ReferenceXFlag = FUNC_FLAG.ON;
                 }
                 if (ComboBoxDirection.BackColor == Color.Yellow)
                 {
                     _config_for_setting.Direction = Convert.ToInt32(ComboBoxDirection.SelectedIndex - 1);
-                    _config_for_setting.DirectionFlag = 1;
+                    _config_for_setting.DirectionFlag = FUNC_FLAG.ON;
                 }
                 if (ComboBoxMirror.BackColor == Color.Yellow)
                 {
                     _config_for_setting.Mirror = Convert.ToInt32(ComboBoxMirror.SelectedIndex - 1);
-                    _config_for_setting.MirrorFlag = 1;
+                    _config_for_setting.MirrorFlag = FUNC_FLAG.ON;
 
                     if (ComboBoxDirection.SelectedIndex <= 0)
                     {
@@ -157,97 +157,97 @@ namespace VELSANIX
                         return 0;
                     }
                     _config_for_setting.Direction = Convert.ToInt32(ComboBoxDirection.SelectedIndex - 1);
-                    _config_for_setting.DirectionFlag = 1;
+                    _config_for_setting.DirectionFlag = FUNC_FLAG.ON;
                 }
                 if (EditOffset.BackColor == Color.Yellow && int.TryParse(EditOffset.Text, out _))
                 {
                     _config_for_setting.Offset = Convert.ToInt32(EditOffset.Text);
-                    _config_for_setting.OffsetFlag = 1;
+                    _config_for_setting.OffsetFlag = FUNC_FLAG.ON;
                 }
                 if (EditShiftX.BackColor == Color.Yellow && int.TryParse(EditShiftX.Text, out _))
                 {
                     _config_for_setting.ShiftX = Convert.ToInt32(EditShiftX.Text);
-                    _config_for_setting.ShiftXFlag = 1;
+                    _config_for_setting.ShiftXFlag = FUNC_FLAG.ON;
                 }
                 if (EditShiftY.BackColor == Color.Yellow && int.TryParse(EditShiftY.Text, out _))
                 {
                     _config_for_setting.ShiftY = Convert.ToInt32(EditShiftY.Text);
-                    _config_for_setting.ShiftYFlag = 1;
+                    _config_for_setting.ShiftYFlag = FUNC_FLAG.ON;
                 }
                 if (ComboBoxRibbon.BackColor == Color.Yellow)
                 {
                     _config_for_setting.Ribbon = Convert.ToInt32(ComboBoxRibbon.SelectedIndex - 1);
-                    _config_for_setting.RibbonFlag = 1;
+                    _config_for_setting.RibbonFlag = FUNC_FLAG.ON;
                 }
                 if (ComboBoxRibbonSensor.BackColor == Color.Yellow)
                 {
                     _config_for_setting.RibbonSensor = Convert.ToInt32(ComboBoxRibbonSensor.SelectedIndex - 1);
-                    _config_for_setting.RibbonSensorFlag = 1;
+                    _config_for_setting.RibbonSensorFlag = FUNC_FLAG.ON;
                 }
                 if (ComboBoxRibbonEncoder.BackColor == Color.Yellow)
                 {
                     _config_for_setting.RibbonEncoder = Convert.ToInt32(ComboBoxRibbonEncoder.SelectedIndex - 1);
-                    _config_for_setting.RibbonEncoderFlag = 1;
+                    _config_for_setting.RibbonEncoderFlag = FUNC_FLAG.ON;
                 }
                 if (comboBoxCodepage.BackColor == Color.Yellow)
                 {
                     _config_for_setting.CodePage = Convert.ToInt32(comboBoxCodepage.SelectedIndex - 1);
-                    _config_for_setting.CodePageFlag = 1;
+                    _config_for_setting.CodePageFlag = FUNC_FLAG.ON;
                 }
                 if (comboBoxCountry.BackColor == Color.Yellow)
                 {
                     _config_for_setting.Country = Convert.ToInt32(comboBoxCountry.SelectedIndex - 1);
-                    _config_for_setting.CountryFlag = 1;
+                    _config_for_setting.CountryFlag = FUNC_FLAG.ON;
                 }
                 if (ComboBoxHead.BackColor == Color.Yellow)
                 {
                     _config_for_setting.Head = Convert.ToInt32(ComboBoxHead.SelectedIndex - 1);
-                    _config_for_setting.HeadFlag = 1;
+                    _config_for_setting.HeadFlag = FUNC_FLAG.ON;
                 }
                 if (ComboBoxReprint.BackColor == Color.Yellow)
                 {
                     _config_for_setting.Reprint = Convert.ToInt32(ComboBoxReprint.SelectedIndex - 1);
-                    _config_for_setting.ReprintFlag = 1;
+                    _config_for_setting.ReprintFlag = FUNC_FLAG.ON;
                 }
                 if (EditMaximumLength.BackColor == Color.Yellow && Parser.IsNumeric(EditMaximumLength.Text))
                 {
                     _config_for_setting.MaximumLength = Convert.ToSingle(EditMaximumLength.Text, CultureInfo.InvariantCulture);
-                    _config_for_setting.MaximumLengthFlag = 1;
+                    _config_for_setting.MaximumLengthFlag = FUNC_FLAG.ON;
                 }
                 if (EditGapInten.BackColor == Color.Yellow && int.TryParse(EditGapInten.Text, out _))
                 {
                     _config_for_setting.GapInten = Convert.ToInt32(EditGapInten.Text);
-                    _config_for_setting.GapIntenFlag = 1;
+                    _config_for_setting.GapIntenFlag = FUNC_FLAG.ON;
                 }
                 if (EditBlineInten.BackColor == Color.Yellow && int.TryParse(EditBlineInten.Text, out _))
                 {
                     _config_for_setting.BlineInten = Convert.ToInt32(EditBlineInten.Text);
-                    _config_for_setting.BlineIntenFlag = 1;
+                    _config_for_setting.BlineIntenFlag = FUNC_FLAG.ON;
                 }
                 if (EditContinuousInten.BackColor == Color.Yellow && int.TryParse(EditContinuousInten.Text, out _))
                 {
                     _config_for_setting.ConInten = Convert.ToInt32(EditContinuousInten.Text);
-                    _config_for_setting.ConIntenFlag = 1;
+                    _config_for_setting.ConIntenFlag = FUNC_FLAG.ON;
                 }
                 if (ComboBoxThreshold.BackColor == Color.Yellow)
                 {
                     _config_for_setting.AutoThreshold = Convert.ToInt32(ComboBoxThreshold.SelectedIndex - 1);
-                    _config_for_setting.AutoThresholdFlag = 1;
+                    _config_for_setting.AutoThresholdFlag = FUNC_FLAG.ON;
                 }
                 if (ComboBoxPrintQuality.BackColor == Color.Yellow && (ComboBoxPrintQuality.SelectedIndex >= 1 && ComboBoxPrintQuality.SelectedIndex <= 3))
                 {
                     _config_for_setting.PrintQuality = ComboBoxPrintQuality.SelectedIndex == 1 ? "DRAFT" : ComboBoxPrintQuality.SelectedIndex == 2 ? "STANDARD" : "OPTIMUM";
-                    _config_for_setting.PrintQualityFlag = 1;
+                    _config_for_setting.PrintQualityFlag = FUNC_FLAG.ON;
                 }
                 if (EditStandByTime.BackColor == Color.Yellow && int.TryParse(EditStandByTime.Text, out _))
                 {
                     _config_for_setting.StandByTime = Convert.ToInt32(EditStandByTime.Text);
-                    _config_for_setting.StandByTimeFlag = 1;
+                    _config_for_setting.StandByTimeFlag = FUNC_FLAG.ON;
                 }
                 if (EditSleepTime.BackColor == Color.Yellow && int.TryParse(EditSleepTime.Text, out _))
                 {
                     _config_for_setting.SleepTime = Convert.ToInt32(EditSleepTime.Text);
-                    _config_for_setting.SleepTimeFlag = 1;
+                    _config_for_setting.SleepTimeFlag = FUNC_FLAG.ON;
                 }
                 if (ComboBoxBaudrate.BackColor == Color.Yellow || ComboBoxDatabit.BackColor == Color.Yellow || ComboBoxParity.BackColor == Color.Yellow || ComboBoxStopBit.BackColor == Color.Yellow)
                 {
@@ -258,30 +258,30 @@ namespace VELSANIX
                     }
 
                     _config_for_setting.BaudRate = Convert.ToInt32(ComboBoxBaudrate.SelectedIndex);
-                    _config_for_setting.BaudRateFlag = 1;
+                    _config_for_setting.BaudRateFlag = FUNC_FLAG.ON;
                     _config_for_setting.DataBit = Convert.ToInt32(ComboBoxDatabit.SelectedIndex - 1);
-                    _config_for_setting.DataBitFlag = 1;
+                    _config_for_setting.DataBitFlag = FUNC_FLAG.ON;
                     _config_for_setting.Parity = Convert.ToInt32(ComboBoxParity.SelectedIndex - 1);
-                    _config_for_setting.ParityFlag = 1;
+                    _config_for_setting.ParityFlag = FUNC_FLAG.ON;
                     _config_for_setting.StopBit = Convert.ToInt32(ComboBoxStopBit.SelectedIndex - 1);
-                    _config_for_setting.StopBitFlag = 1;
+                    _config_for_setting.StopBitFlag = FUNC_FLAG.ON;
                 }
                 if (EditBTName.BackColor == Color.Yellow)
                 {
                     _config_for_setting.BTName = EditBTName.Text;
-                    _config_for_setting.BTNameFlag = 1;
+                    _config_for_setting.BTNameFlag = FUNC_FLAG.ON;
                     int_Item |= 0x08;
                 }
                 if (ComboBoxBTPairMode.BackColor == Color.Yellow)
                 {
                     _config_for_setting.BTPairMode = ComboBoxBTPairMode.Text;
-                    _config_for_setting.BTPairModeFlag = 1;
+                    _config_for_setting.BTPairModeFlag = FUNC_FLAG.ON;
                     int_Item |= 0x08;
                 }
                 if (EditBTPinCode.BackColor == Color.Yellow)
                 {
                     _config_for_setting.BTPinCode = EditBTPinCode.Text;
-                    _config_for_setting.BTPinCodeFlag = 1;
+                    _config_for_setting.BTPinCodeFlag = FUNC_FLAG.ON;
                     int_Item |= 0x08;
                 }
                 if (EditBTName.BackColor == Color.Yellow || EditBTPinCode.BackColor == Color.Yellow)
@@ -299,7 +299,7 @@ namespace VELSANIX
                         return 0;
                     }
                     _config_for_setting.WiFiSSID = EditWiFiSSID.Text;
-                    _config_for_setting.WiFiSSIDFlag = 1;
+                    _config_for_setting.WiFiSSIDFlag = FUNC_FLAG.ON;
                 }
                 if (ComboBoxWiFiEncryption.BackColor == Color.Yellow || EditWiFiKey.BackColor == Color.Yellow || ComboBoxEAPType.BackColor == Color.Yellow ||
                     EditUsername.BackColor == Color.Yellow || EditPassword.BackColor == Color.Yellow ||
@@ -313,7 +313,7 @@ namespace VELSANIX
                         return 0;
                     }
                     _config_for_setting.WiFiEncryption = Convert.ToInt32(ComboBoxWiFiEncryption.SelectedIndex);
-                    _config_for_setting.WiFiEncryptionFlag = 1;
+                    _config_for_setting.WiFiEncryptionFlag = FUNC_FLAG.ON;
                     if (ComboBoxWiFiEncryption.SelectedIndex == 6)
                     {
                         if (ComboBoxEAPType.SelectedIndex == 0)
@@ -322,7 +322,7 @@ namespace VELSANIX
                             return 0;
                         }
                         _config_for_setting.WiFiEapType = ComboBoxEAPType.SelectedIndex << 4;
-                        _config_for_setting.WiFiEapTypeFlag = 1;
+                        _config_for_setting.WiFiEapTypeFlag = FUNC_FLAG.ON;
 
                         if (EditUsername.Text == "" && EditUsername.Enabled)
                         {
@@ -330,7 +330,7 @@ namespace VELSANIX
                             return 0;
                         }
                         _config_for_setting.WiFiUsername = EditUsername.Text;
-                        _config_for_setting.WiFiUsernameFlag = 1;
+                        _config_for_setting.WiFiUsernameFlag = FUNC_FLAG.ON;
                         if (ComboBoxEAPType.SelectedIndex != 1)
                         {
                             if (EditPassword.Text == "" && EditPassword.Enabled)
@@ -339,12 +339,12 @@ namespace VELSANIX
                                 return 0;
                             }
                             _config_for_setting.WiFiPasswd = EditPassword.Text;
-                            _config_for_setting.WiFiPasswdFlag = 1;
+                            _config_for_setting.WiFiPasswdFlag = FUNC_FLAG.ON;
                         }
                         else
                         {
                             _config_for_setting.WiFiPasswd = EditPassword.Text;
-                            _config_for_setting.WiFiPasswdFlag = 1;
+                            _config_for_setting.WiFiPasswdFlag = FUNC_FLAG.ON;
                         }
 
                         try
@@ -501,7 +501,7 @@ namespace VELSANIX
                             return 0;
                         }
                         _config_for_setting.WiFiKey = EditWiFiKey.Text;
-                        _config_for_setting.WiFiKeyFlag = 1;
+                        _config_for_setting.WiFiKeyFlag = FUNC_FLAG.ON;
                     }
                 }
                 if (ComboBoxWiFiDHCP.BackColor == Color.Yellow || EditWiFiIP.BackColor == Color.Yellow || EditWiFiMask.BackColor == Color.Yellow || EditWiFiGateway.BackColor == Color.Yellow || ContainKCode)
@@ -515,7 +515,7 @@ namespace VELSANIX
                     }
                     else if (ComboBoxWiFiDHCP.SelectedIndex == 2)   //Auto IP
                     {
-                        _config_for_setting.WiFiIPFlag = 1;
+                        _config_for_setting.WiFiIPFlag = FUNC_FLAG.ON;
                         _config_for_setting.WiFiIP = "0.0.0.0";
                     }
                     else if (ComboBoxWiFiDHCP.SelectedIndex == 1)
@@ -532,7 +532,7 @@ namespace VELSANIX
                             return 0;
                         }
                         _config_for_setting.WiFiIP = EditWiFiIP.Text;
-                        _config_for_setting.WiFiIPFlag = 1;
+                        _config_for_setting.WiFiIPFlag = FUNC_FLAG.ON;
 
                         if (EditWiFiMask.Text.Equals(""))
                         {
@@ -545,7 +545,7 @@ namespace VELSANIX
                             return 0;
                         }
                         _config_for_setting.WiFiMask = EditWiFiMask.Text;
-                        _config_for_setting.WiFiMaskFlag = 1;
+                        _config_for_setting.WiFiMaskFlag = FUNC_FLAG.ON;
 
                         if (EditWiFiGateway.Text.Equals(""))
                         {
@@ -558,7 +558,7 @@ namespace VELSANIX
                             return 0;
                         }
                         _config_for_setting.WiFiGateway = EditWiFiGateway.Text;
-                        _config_for_setting.WiFiGatewayFlag = 1;
+                        _config_for_setting.WiFiGatewayFlag = FUNC_FLAG.ON;
                     }
                 }
                 if (EditWiFiDNS0.BackColor == Color.Yellow || EditWiFiDNS1.BackColor == Color.Yellow)
@@ -566,23 +566,23 @@ namespace VELSANIX
                     int_Item |= 0x04;
 
                     _config_for_setting.WiFiDNS0 = EditWiFiDNS0.Text;
-                    _config_for_setting.WiFiDNS0Flag = 1;
+                    _config_for_setting.WiFiDNS0Flag = FUNC_FLAG.ON;
                     _config_for_setting.WiFiDNS1 = EditWiFiDNS1.Text;
-                    _config_for_setting.WiFiDNS1Flag = 1;
+                    _config_for_setting.WiFiDNS1Flag = FUNC_FLAG.ON;
                 }
                 if (EditWiFiRawPort.BackColor == Color.Yellow)
                 {
                     int_Item |= 0x04;
 
                     _config_for_setting.WiFiRawPort = EditWiFiRawPort.Text;
-                    _config_for_setting.WiFiRawPortFlag = 1;
+                    _config_for_setting.WiFiRawPortFlag = FUNC_FLAG.ON;
                 }
                 if (EditWiFiPrinterName.BackColor == Color.Yellow)
                 {
                     int_Item |= 0x04;
 
                     _config_for_setting.WiFiPrinterName = EditWiFiPrinterName.Text;
-                    _config_for_setting.WiFiPrinterNameFlag = 1;
+                    _config_for_setting.WiFiPrinterNameFlag = FUNC_FLAG.ON;
                 }
 
                 if (comboBox_802_11r.BackColor == Color.Yellow)
@@ -593,7 +593,7 @@ namespace VELSANIX
                     //            1: Disable
                     //            2: Enable
                     _config_for_setting.WiFi_802_11r = comboBox_802_11r.SelectedIndex - 1;
-                    _config_for_setting.WiFi_802_11rFlag = 1;
+                    _config_for_setting.WiFi_802_11rFlag = FUNC_FLAG.ON;
                 }
 
                 NeedWLANDefault = (checkBox_WLANDefault.Checked && checkBox_WLANDefault.Enabled && checkBox_WLANDefault.Visible);
@@ -601,53 +601,53 @@ namespace VELSANIX
                 if (EditDarknessZ.BackColor == Color.Yellow && int.TryParse(EditDarknessZ.Text, out _))
                 {
                     _config_for_setting.z_Darkness = Convert.ToInt32(EditDarknessZ.Text);
-                    _config_for_setting.z_DarknessFlag = 1;
+                    _config_for_setting.z_DarknessFlag = FUNC_FLAG.ON;
                 }
 
                 if (EditPrintSpeedZ.BackColor == Color.Yellow && int.TryParse(EditPrintSpeedZ.Text, out _))
                 {
                     _config_for_setting.z_PrintSpeed = Convert.ToInt32(EditPrintSpeedZ.Text);
-                    _config_for_setting.z_PrintSpeedFlag = 1;
+                    _config_for_setting.z_PrintSpeedFlag = FUNC_FLAG.ON;
                 }
 
                 if (EditTearOffZ.BackColor == Color.Yellow && int.TryParse(EditTearOffZ.Text, out _))
                 {
                     _config_for_setting.z_TearOff = Convert.ToInt32(EditTearOffZ.Text);
-                    _config_for_setting.z_TearOffFlag = 1;
+                    _config_for_setting.z_TearOffFlag = FUNC_FLAG.ON;
                 }
 
                 if (ComboBoxPrintModeZ.BackColor == Color.Yellow)
                 {
                     _config_for_setting.z_PrintMode = Convert.ToInt32(ComboBoxPrintModeZ.SelectedIndex);
-                    _config_for_setting.z_PrintModeFlag = 1;
+                    _config_for_setting.z_PrintModeFlag = FUNC_FLAG.ON;
                 }
 
                 if (EditPrintWidthZ.BackColor == Color.Yellow && int.TryParse(EditPrintWidthZ.Text, out _))
                 {
                     _config_for_setting.z_PrintWidth = Convert.ToInt32(EditPrintWidthZ.Text);
-                    _config_for_setting.z_PrintWidthFlag = 1;
+                    _config_for_setting.z_PrintWidthFlag = FUNC_FLAG.ON;
                 }
 
                 if (EditControlPrefixZ.BackColor == Color.Yellow && EditControlPrefixZ.Text.Length > 0)
                 {
                     _config_for_setting.z_ControlPrefix = System.Text.Encoding.ASCII.GetBytes(EditControlPrefixZ.Text)[0];
-                    _config_for_setting.z_ControlPrefixFlag = 1;
+                    _config_for_setting.z_ControlPrefixFlag = FUNC_FLAG.ON;
                 }
                 if (EditFormatPrefixZ.BackColor == Color.Yellow && EditFormatPrefixZ.Text.Length > 0)
                 {
                     _config_for_setting.z_FormatPrefix = System.Text.Encoding.ASCII.GetBytes(EditFormatPrefixZ.Text)[0];
-                    _config_for_setting.z_FormatPrefixFlag = 1;
+                    _config_for_setting.z_FormatPrefixFlag = FUNC_FLAG.ON;
                 }
                 if (EditDelimiterCharZ.BackColor == Color.Yellow && EditDelimiterCharZ.Text.Length > 0)
                 {
                     _config_for_setting.z_DelimiterChar = System.Text.Encoding.ASCII.GetBytes(EditDelimiterCharZ.Text)[0];
-                    _config_for_setting.z_DelimiterCharFlag = 1;
+                    _config_for_setting.z_DelimiterCharFlag = FUNC_FLAG.ON;
                 }
 
                 if (ComboBoxMediaPowerUpZ.BackColor == Color.Yellow)
                 {
                     _config_for_setting.z_MediaPowerUp = Convert.ToInt32(ComboBoxMediaPowerUpZ.SelectedIndex);
-                    _config_for_setting.z_MediaPowerUpFlag = 1;
+                    _config_for_setting.z_MediaPowerUpFlag = FUNC_FLAG.ON;
                 }
                 if (ComboBoxHeadCloseZ.BackColor == Color.Yellow)
                 {
@@ -658,42 +658,42 @@ namespace VELSANIX
                     }
 
                     _config_for_setting.z_DelimiterChar = System.Text.Encoding.ASCII.GetBytes(EditDelimiterCharZ.Text)[0];
-                    _config_for_setting.z_DelimiterCharFlag = 1;
+                    _config_for_setting.z_DelimiterCharFlag = FUNC_FLAG.ON;
                     _config_for_setting.z_HeadClose = Convert.ToInt32(ComboBoxHeadCloseZ.SelectedIndex);
-                    _config_for_setting.z_HeadCloseFlag = 1;
+                    _config_for_setting.z_HeadCloseFlag = FUNC_FLAG.ON;
                 }
                 if (EditLabelTopZ.BackColor == Color.Yellow && int.TryParse(EditLabelTopZ.Text, out _))
                 {
                     _config_for_setting.z_LabelTop = Convert.ToInt32(EditLabelTopZ.Text);
-                    _config_for_setting.z_LabelTopFlag = 1;
+                    _config_for_setting.z_LabelTopFlag = FUNC_FLAG.ON;
                 }
                 if (EditLeftPositionZ.BackColor == Color.Yellow && int.TryParse(EditLeftPositionZ.Text, out _))
                 {
                     _config_for_setting.z_LeftPosition = Convert.ToInt32(EditLeftPositionZ.Text);
-                    _config_for_setting.z_LeftPositionFlag = 1;
+                    _config_for_setting.z_LeftPositionFlag = FUNC_FLAG.ON;
                 }
 
                 //for Datamax
                 if (EditHeatD.BackColor == Color.Yellow && int.TryParse(EditHeatD.Text, out _))
                 {
                     _config_for_setting.d_Heat = Convert.ToInt32(EditHeatD.Text);
-                    _config_for_setting.d_HeatFlag = 1;
+                    _config_for_setting.d_HeatFlag = FUNC_FLAG.ON;
                 }
                 if (EditPrintSpeedD.BackColor == Color.Yellow && int.TryParse(EditPrintSpeedD.Text, out _))
                 {
                     _config_for_setting.d_PrintSpeed = Convert.ToInt32(EditPrintSpeedD.Text);
-                    _config_for_setting.d_PrintSpeedFlag = 1;
+                    _config_for_setting.d_PrintSpeedFlag = FUNC_FLAG.ON;
                 }
                 //for Datamax dotscan
                 if (ComboBoxBadDotScan.BackColor == Color.Yellow)
                 {
                     _config_for_setting.DotScan = ComboBoxBadDotScan.SelectedIndex == 2 ? "ON" : "OFF";
-                    _config_for_setting.DotScanFlag = 1;
+                    _config_for_setting.DotScanFlag = FUNC_FLAG.ON;
                 }
                 if (EditBadDotNum.BackColor == Color.Yellow && Parser.IsNumeric(EditBadDotNum.Text))
                 {
                     _config_for_setting.DotScanNum = EditBadDotNum.Text;
-                    _config_for_setting.DotScanNumFlag = 1;
+                    _config_for_setting.DotScanNumFlag = FUNC_FLAG.ON;
                 }
             }
             else if (Part == 1) //Network Parameter
@@ -705,12 +705,12 @@ namespace VELSANIX
                     if (RadioGroupDHCP1.Checked)
                     {
                         _config_for_setting.DHCP = true;
-                        _config_for_setting.DHCPFlag = 1;
+                        _config_for_setting.DHCPFlag = FUNC_FLAG.ON;
                     }
                     else
                     {
                         _config_for_setting.DHCP = false;
-                        _config_for_setting.DHCPFlag = 1;
+                        _config_for_setting.DHCPFlag = FUNC_FLAG.ON;
 
                         if (EditIP.Text.Equals(""))
                         {
@@ -755,7 +755,7 @@ namespace VELSANIX
                     int_Item |= 0x02;
 
                     _config_for_setting.PrinterName = EditPrinterName.Text;
-                    _config_for_setting.PrinterNameFlag = 1;
+                    _config_for_setting.PrinterNameFlag = FUNC_FLAG.ON;
                 }
             }
             else if (Part == 3)
@@ -765,7 +765,7 @@ namespace VELSANIX
                     int_Item |= 0x02;
 
                     _config_for_setting.RawPort = EditRawPort.Text;
-                    _config_for_setting.RawPortFlag = 1;
+                    _config_for_setting.RawPortFlag = FUNC_FLAG.ON;
                 }
             }
             else if (Part == 4) //for Datamax label UI
@@ -778,12 +778,12 @@ namespace VELSANIX
                         if (_config_for_setting.Unit == 1)
                         {
                             _config_for_setting.d_LabelWidth = Convert.ToInt32(Convert.ToSingle(EditLabelWidthD.Text, CultureInfo.InvariantCulture) * 100);
-                            _config_for_setting.d_LabelWidthFlag = 1;
+                            _config_for_setting.d_LabelWidthFlag = FUNC_FLAG.ON;
                         }
                         else
                         {
                             _config_for_setting.d_LabelWidth = Convert.ToInt32(Convert.ToSingle(EditLabelWidthD.Text, CultureInfo.InvariantCulture) * 100 / 25.4f);
-                            _config_for_setting.d_LabelWidthFlag = 1;
+                            _config_for_setting.d_LabelWidthFlag = FUNC_FLAG.ON;
                         }
                     }
                 }
@@ -791,19 +791,19 @@ namespace VELSANIX
                 {
                     int_Item |= 0x02;
                     _config_for_setting.d_PresentSensor = Convert.ToInt32(ComboBoxPresentSensorD.SelectedIndex);
-                    _config_for_setting.d_PresentSensorFlag = 1;
+                    _config_for_setting.d_PresentSensorFlag = FUNC_FLAG.ON;
                 }
                 if (ComboBoxCutterEquippedD.BackColor == Color.Yellow)
                 {
                     int_Item |= 0x02;
                     _config_for_setting.d_CutterEquipped = Convert.ToInt32(ComboBoxCutterEquippedD.SelectedIndex);
-                    _config_for_setting.d_CutterEquippedFlag = 1;
+                    _config_for_setting.d_CutterEquippedFlag = FUNC_FLAG.ON;
                 }
                 if (ComboBoxControlCodesD.BackColor == Color.Yellow)
                 {
                     int_Item |= 0x02;
                     _config_for_setting.d_ControlCodes = Convert.ToInt32(ComboBoxControlCodesD.SelectedIndex);
-                    _config_for_setting.d_ControlCodesFlag = 1;
+                    _config_for_setting.d_ControlCodesFlag = FUNC_FLAG.ON;
                 }
                 if (EditColumnOffsetD.BackColor == Color.Yellow)
                 {
@@ -813,12 +813,12 @@ namespace VELSANIX
                         if (_config_for_setting.Unit == 1)
                         {
                             _config_for_setting.d_ColumnOffset = Convert.ToInt32(Convert.ToSingle(EditColumnOffsetD.Text, CultureInfo.InvariantCulture) * 100);
-                            _config_for_setting.d_ColumnOffsetFlag = 1;
+                            _config_for_setting.d_ColumnOffsetFlag = FUNC_FLAG.ON;
                         }
                         else
                         {
                             _config_for_setting.d_ColumnOffset = Convert.ToInt32(Convert.ToSingle(EditColumnOffsetD.Text, CultureInfo.InvariantCulture) * 100 / 25.4f);
-                            _config_for_setting.d_ColumnOffsetFlag = 1;
+                            _config_for_setting.d_ColumnOffsetFlag = FUNC_FLAG.ON;
                         }
                     }
                 }
@@ -830,12 +830,12 @@ namespace VELSANIX
                         if (_config_for_setting.Unit == 1)
                         {
                             _config_for_setting.d_RowOffset = Convert.ToInt32(Convert.ToSingle(EditRowOffsetD.Text, CultureInfo.InvariantCulture) * 100);
-                            _config_for_setting.d_RowOffsetFlag = 1;
+                            _config_for_setting.d_RowOffsetFlag = FUNC_FLAG.ON;
                         }
                         else
                         {
                             _config_for_setting.d_RowOffset = Convert.ToInt32(Convert.ToSingle(EditRowOffsetD.Text, CultureInfo.InvariantCulture) * 100 / 25.4f);
-                            _config_for_setting.d_RowOffsetFlag = 1;
+                            _config_for_setting.d_RowOffsetFlag = FUNC_FLAG.ON;
                         }
                     }
                 }
@@ -846,8 +846,8 @@ namespace VELSANIX
                 {
                     int_Item |= 0x02;
 
-                    _config_for_setting.DNSIP0 = EditDNS0.Text; _config_for_setting.DNSIP0Flag = 1;
-                    _config_for_setting.DNSIP1 = EditDNS1.Text; _config_for_setting.DNSIP1Flag = 1;
+                    _config_for_setting.DNSIP0 = EditDNS0.Text; _config_for_setting.DNSIP0Flag = FUNC_FLAG.ON;
+                    _config_for_setting.DNSIP1 = EditDNS1.Text; _config_for_setting.DNSIP1Flag = FUNC_FLAG.ON;
                 }
             }
             else if (Part == 6) //e-mail
@@ -861,21 +861,21 @@ namespace VELSANIX
                     int_Item |= 0x02;
 
                     _config_for_setting.SMTPSRVIP = EditSMTPServer.Text;
-                    _config_for_setting.SMTPSRVIPFlag = 1;
+                    _config_for_setting.SMTPSRVIPFlag = FUNC_FLAG.ON;
                     _config_for_setting.SMTPAUTHEN = RadioGroupDisable.Checked == true ? "0" : "1";
-                    _config_for_setting.SMTPAUTHENFlag = 1;
+                    _config_for_setting.SMTPAUTHENFlag = FUNC_FLAG.ON;
                     _config_for_setting.SMTPUSERNAME = EditSMTPAuthUser.Text;
-                    _config_for_setting.SMTPUSERNAMEFlag = 1;
+                    _config_for_setting.SMTPUSERNAMEFlag = FUNC_FLAG.ON;
                     _config_for_setting.SMTPPASSWORD = EditSMTPAuthPwd.Text;
-                    _config_for_setting.SMTPPASSWORDFlag = 1;
+                    _config_for_setting.SMTPPASSWORDFlag = FUNC_FLAG.ON;
                     _config_for_setting.SMTPSENDERADDR = EditSenderMail.Text;
-                    _config_for_setting.SMTPSENDERADDRFlag = 1;
+                    _config_for_setting.SMTPSENDERADDRFlag = FUNC_FLAG.ON;
                     _config_for_setting.SMTPRECVERADDR = EditRecieverMail1.Text;
-                    _config_for_setting.SMTPRECVERADDRFlag = 1;
+                    _config_for_setting.SMTPRECVERADDRFlag = FUNC_FLAG.ON;
                     _config_for_setting.SMTPERRORNOTIF = _config_for_setting.SMTPSRVIP.Equals("") == true ? "0" : "1";
-                    _config_for_setting.SMTPERRORNOTIFFlag = 1;
+                    _config_for_setting.SMTPERRORNOTIFFlag = FUNC_FLAG.ON;
                     _config_for_setting.SMTPNOTIFINTERV = Parser.IsNumeric(EditNotifyMileage.Text) == true ? Convert.ToDouble(EditNotifyMileage.Text, CultureInfo.InvariantCulture).ToString("0.00") : "0";
-                    _config_for_setting.SMTPNOTIFINTERVFlag = 1;
+                    _config_for_setting.SMTPNOTIFINTERVFlag = FUNC_FLAG.ON;
                 }
             }
             else if (Part == 8)   //SNTP
@@ -888,21 +888,21 @@ namespace VELSANIX
                     int_Item |= 0x02;
 
                     _config_for_setting.SNTPSYNC = RadioSyncClockOn.Checked == true ? "1" : "0";
-                    _config_for_setting.SNTPSYNCFlag = 1;
+                    _config_for_setting.SNTPSYNCFlag = FUNC_FLAG.ON;
                     _config_for_setting.SNTPSRVIP1 = EditSNTPServer1.Text;
-                    _config_for_setting.SNTPSRVIP1Flag = 1;
+                    _config_for_setting.SNTPSRVIP1Flag = FUNC_FLAG.ON;
                     _config_for_setting.SNTPSRVIP2 = EditSNTPServer2.Text;
-                    _config_for_setting.SNTPSRVIP2Flag = 1;
+                    _config_for_setting.SNTPSRVIP2Flag = FUNC_FLAG.ON;
                     _config_for_setting.SNTPSRVIP3 = EditSNTPServer3.Text;
-                    _config_for_setting.SNTPSRVIP3Flag = 1;
+                    _config_for_setting.SNTPSRVIP3Flag = FUNC_FLAG.ON;
                     _config_for_setting.SNTPINTVHOUR = EditSNTPINTVHOUR.Text;
-                    _config_for_setting.SNTPINTVHOURFlag = 1;
+                    _config_for_setting.SNTPINTVHOURFlag = FUNC_FLAG.ON;
                     _config_for_setting.SNTPINTVMIN = EditSNTPINTVMIN.Text;
-                    _config_for_setting.SNTPINTVMINFlag = 1;
+                    _config_for_setting.SNTPINTVMINFlag = FUNC_FLAG.ON;
                     if (ComboBoxTimeZone.SelectedIndex > 0)
                     {
                         _config_for_setting.SNTPTIMEZONE = ZoneList[ComboBoxTimeZone.SelectedIndex - 1].Index.ToString();
-                        _config_for_setting.SNTPTIMEZONEFlag = 1;
+                        _config_for_setting.SNTPTIMEZONEFlag = FUNC_FLAG.ON;
                     }
                 }
             }
@@ -944,16 +944,16 @@ namespace VELSANIX
                     }
 
                     _config_for_setting._8021X_EAP = comboBox_8021X_EAP.SelectedIndex == 1 ? 0x00 : comboBox_8021X_EAP.SelectedIndex == 2 ? 0x19 : comboBox_8021X_EAP.SelectedIndex == 3 ? 0x15 : comboBox_8021X_EAP.SelectedIndex == 4 ? 0x0d : 0x00;
-                    _config_for_setting._8021X_EAPFlag = 1;
+                    _config_for_setting._8021X_EAPFlag = FUNC_FLAG.ON;
                     _config_for_setting._8021X_Identity = textBox_8021X_Identity.Text;
-                    _config_for_setting._8021X_IdentityFlag = 1;
+                    _config_for_setting._8021X_IdentityFlag = FUNC_FLAG.ON;
                     if (radioButton_8021X_TLSVer10.Checked)
                     { _config_for_setting._8021X_TLSVer = 0x00; }
                     else if (radioButton_8021X_TLSVer11.Checked)
                     { _config_for_setting._8021X_TLSVer = 0x01; }
                     else if (radioButton_8021X_TLSVer12.Checked)
                     { _config_for_setting._8021X_TLSVer = 0x02; }
-                    _config_for_setting._8021X_TLSVerFlag = 1;
+                    _config_for_setting._8021X_TLSVerFlag = FUNC_FLAG.ON;
 
                     if (int.TryParse(textBox_8021X_Timeout.Text, NumberStyles.Integer, CultureInfo.InvariantCulture, out _))
                     {
@@ -963,7 +963,7 @@ namespace VELSANIX
                     {
                         _config_for_setting._8021X_Timeout = 0;
                     }
-                    _config_for_setting._8021X_TimeoutFlag = 1;
+                    _config_for_setting._8021X_TimeoutFlag = FUNC_FLAG.ON;
                 }
                 if (textBox_8021X_CACert.BackColor == Color.Yellow
                     || textBox_8021X_ClientCert.BackColor == Color.Yellow
@@ -992,7 +992,7 @@ namespace VELSANIX
                         if (ShowMessage) Global.messageBox(Global.language_data["Please fill in the Client Key Password!"].ToString(), "", Global.MsgBoxButtons.OK, MessageBoxExIcon.Warning, "", "").Show(this);
                         return 0;
                     }
-                    if (_config_for_setting._8021X_EAPFlag == 0)
+                    if (_config_for_setting._8021X_EAPFlag == FUNC_FLAG.OFF)
                     {
                         _config_for_setting._8021X_EAP = comboBox_8021X_EAP.SelectedIndex == 1 ? 0x00 : comboBox_8021X_EAP.SelectedIndex == 2 ? 0x19 : comboBox_8021X_EAP.SelectedIndex == 3 ? 0x15 : comboBox_8021X_EAP.SelectedIndex == 4 ? 0x0d : 0x00;
                     }
@@ -1001,9 +1001,9 @@ namespace VELSANIX
                     _config_for_setting._8021X_ClientKey = textBox_8021X_ClientKey.Text;
                     _config_for_setting._8021X_ClientKeyPwd = textBox_8021X_ClientKeyPwd.Text;
                     _config_for_setting._8021X_VerifyTLS_Server = checkBox_8021X_VerifyTLS_S.Checked ? 0x01 : 0x00;
-                    _config_for_setting._8021X_VerifyTLS_ServerFlag = 1;
+                    _config_for_setting._8021X_VerifyTLS_ServerFlag = FUNC_FLAG.ON;
                     _config_for_setting._8021X_VerifyTLS_Client = checkBox_8021X_VerifyTLS_C.Checked ? 0x01 : 0x00;
-                    _config_for_setting._8021X_VerifyTLS_ClientFlag = 1;
+                    _config_for_setting._8021X_VerifyTLS_ClientFlag = FUNC_FLAG.ON;
                 }
                 if (textBox_8021X_UserName.BackColor == Color.Yellow
                     || textBox_8021X_UserPwd.BackColor == Color.Yellow)
@@ -1020,9 +1020,9 @@ namespace VELSANIX
                     }
 
                     _config_for_setting._8021X_UserName = textBox_8021X_UserName.Text;
-                    _config_for_setting._8021X_UserNameFlag = 1;
+                    _config_for_setting._8021X_UserNameFlag = FUNC_FLAG.ON;
                     _config_for_setting._8021X_UserPwd = textBox_8021X_UserPwd.Text;
-                    _config_for_setting._8021X_UserPwdFlag = 1;
+                    _config_for_setting._8021X_UserPwdFlag = FUNC_FLAG.ON;
                 }
             }
 

@@ -433,7 +433,7 @@ namespace App.Devices
                 // An unrecognised mode string selects index 0. Setting SelectedIndex also fires
                 // ipv6ModeComboBox_SelectedIndexChanged, which enables or disables the address
                 // fields.
-                if (settings.IPV6ModeFlag == 1)
+                if (settings.IPV6ModeFlag == FUNC_FLAG.ON)
                 {
                     var mode = settings.IPV6Mode;
                     if (mode == LazyStrings.qC())
@@ -454,32 +454,32 @@ namespace App.Devices
                     }
                 }
 
-                if (settings.IPV6AddressFlag == 1)
+                if (settings.IPV6AddressFlag == FUNC_FLAG.ON)
                 {
                     addressTextBox.Text = settings.IPV6Address;
                 }
 
-                if (settings.IPV6PrefixFlag == 1)
+                if (settings.IPV6PrefixFlag == FUNC_FLAG.ON)
                 {
                     prefixTextBox.Text = settings.IPV6Prefix;
                 }
 
-                if (settings.IPV6GatewayFlag == 1)
+                if (settings.IPV6GatewayFlag == FUNC_FLAG.ON)
                 {
                     gatewayTextBox.Text = settings.IPV6Gateway;
                 }
 
-                if (settings.DNSSrv1Flag == 1)
+                if (settings.DNSSrv1Flag == FUNC_FLAG.ON)
                 {
                     dns1TextBox.Text = settings.DNSSrv1;
                 }
 
-                if (settings.DNSSrv2Flag == 1)
+                if (settings.DNSSrv2Flag == FUNC_FLAG.ON)
                 {
                     dns2TextBox.Text = settings.DNSSrv2;
                 }
 
-                if (settings.IPV4ModeFlag == 1)
+                if (settings.IPV4ModeFlag == FUNC_FLAG.ON)
                 {
                     var mode = settings.IPV4Mode;
                     if (mode == LazyStrings.qa())
@@ -500,7 +500,7 @@ namespace App.Devices
                     }
                 }
 
-                if (settings.IPV6AddressFlag == 1)
+                if (settings.IPV6AddressFlag == FUNC_FLAG.ON)
                 {
                     addressTextBox.Text = settings.IPV6Address;
                 }

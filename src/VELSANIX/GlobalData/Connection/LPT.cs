@@ -220,13 +220,13 @@ namespace VELSANIX.GlobalData.Connection
             Structure._WiFiAdvanced _WiFiAdvanced = new Structure._WiFiAdvanced();
             // Every flag is 0. The values beside them are fixed defaults, not values read from the
             // printer.
-            _WiFiAdvanced.WiFiTrigFlag = 0;
+            _WiFiAdvanced.WiFiTrigFlag = FUNC_FLAG.OFF;
             _WiFiAdvanced.WiFiTrig = "-47";
-            _WiFiAdvanced.WiFiDeltaFlag = 0;
+            _WiFiAdvanced.WiFiDeltaFlag = FUNC_FLAG.OFF;
             _WiFiAdvanced.WiFiDelta = "4";
-            _WiFiAdvanced.WiFiFreqSelFlag = 0;
+            _WiFiAdvanced.WiFiFreqSelFlag = FUNC_FLAG.OFF;
             _WiFiAdvanced.WiFiFreqSel = 0;
-            _WiFiAdvanced.WiFiReJoinFlag = 0;
+            _WiFiAdvanced.WiFiReJoinFlag = FUNC_FLAG.OFF;
             _WiFiAdvanced.WiFiReJoin = 0;
             return _WiFiAdvanced;
         }
@@ -235,13 +235,13 @@ namespace VELSANIX.GlobalData.Connection
         {
             Structure.GpioSettings _GPIO = new Structure.GpioSettings();
             // Each setting is left at -1 with its flag at 0.
-            _GPIO.ApplicatorPortFlag = 0;
+            _GPIO.ApplicatorPortFlag = FUNC_FLAG.OFF;
             _GPIO.ApplicatorPort = -1;
-            _GPIO.StartPrintSIGFlag = 0;
+            _GPIO.StartPrintSIGFlag = FUNC_FLAG.OFF;
             _GPIO.StartPrintSIG = -1;
-            _GPIO.ReprintModeFlag = 0;
+            _GPIO.ReprintModeFlag = FUNC_FLAG.OFF;
             _GPIO.ReprintMode = -1;
-            _GPIO.RibbonLowModeFlag = 0;
+            _GPIO.RibbonLowModeFlag = FUNC_FLAG.OFF;
             _GPIO.RibbonLowMode = -1;
             return _GPIO;
         }
@@ -249,19 +249,19 @@ namespace VELSANIX.GlobalData.Connection
         public override Structure._IPV6 GetIPV6()
         {
             Structure._IPV6 _IPV6 = new Structure._IPV6();
-            _IPV6.IPV6ModeFlag = 0;
+            _IPV6.IPV6ModeFlag = FUNC_FLAG.OFF;
             _IPV6.IPV6Mode = "";
-            _IPV6.IPV6AddressFlag = 0;
+            _IPV6.IPV6AddressFlag = FUNC_FLAG.OFF;
             _IPV6.IPV6Address = "";
-            _IPV6.IPV6PrefixFlag = 0;
+            _IPV6.IPV6PrefixFlag = FUNC_FLAG.OFF;
             _IPV6.IPV6Prefix = "";
-            _IPV6.IPV6GatewayFlag = 0;
+            _IPV6.IPV6GatewayFlag = FUNC_FLAG.OFF;
             _IPV6.IPV6Gateway = "";
-            _IPV6.DNSSrv1Flag = 0;
+            _IPV6.DNSSrv1Flag = FUNC_FLAG.OFF;
             _IPV6.DNSSrv1 = "";
-            _IPV6.DNSSrv2Flag = 0;
+            _IPV6.DNSSrv2Flag = FUNC_FLAG.OFF;
             _IPV6.DNSSrv2 = "";
-            _IPV6.IPV4ModeFlag = 0;
+            _IPV6.IPV4ModeFlag = FUNC_FLAG.OFF;
             _IPV6.IPV4Mode = "";
 
             return _IPV6;

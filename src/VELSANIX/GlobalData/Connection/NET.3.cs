@@ -66,7 +66,7 @@ namespace VELSANIX.GlobalData.Connection
                 // The 802.1X files are sent only when there is data and
                 // _8021X_VerifyTLS_ServerFlag is exactly 1. They are downloaded before the
                 // settings command that names the same files in X07 to X09.
-                if (IO_INTERFACE._8021X_CACert.Length != 0 && _config._8021X_VerifyTLS_ServerFlag == 1)
+                if (IO_INTERFACE._8021X_CACert.Length != 0 && _config._8021X_VerifyTLS_ServerFlag == FUNC_FLAG.ON)
                 {
                     byte[] _8021X_CACert_download_cmd = new byte[0];
                     // The header DOWNLOAD F,"name",length, is followed directly by the raw file
@@ -79,7 +79,7 @@ namespace VELSANIX.GlobalData.Connection
                 }
 
                 // Same download layout as the CA file, under the client certificate name.
-                if (IO_INTERFACE._8021X_ClientCert.Length != 0 && _config._8021X_VerifyTLS_ServerFlag == 1)
+                if (IO_INTERFACE._8021X_ClientCert.Length != 0 && _config._8021X_VerifyTLS_ServerFlag == FUNC_FLAG.ON)
                 {
                     byte[] _8021X_ClientCert_download_cmd = new byte[0];
                     string _8021X_ClientCert_download_cmd_pre = "DOWNLOAD F,\"" + _config._8021X_ClientCert + "\"," + IO_INTERFACE._8021X_ClientCert.Length.ToString() + ",";
@@ -90,7 +90,7 @@ namespace VELSANIX.GlobalData.Connection
 
                 // Same layout again for the client key. The key password is not downloaded; it is
                 // sent later as X10.
-                if (IO_INTERFACE._8021X_ClientKey.Length != 0 && _config._8021X_VerifyTLS_ServerFlag == 1)
+                if (IO_INTERFACE._8021X_ClientKey.Length != 0 && _config._8021X_VerifyTLS_ServerFlag == FUNC_FLAG.ON)
                 {
                     byte[] _8021X_ClientKey_download_cmd = new byte[0];
                     string _8021X_ClientKey_download_cmd_pre = "DOWNLOAD F,\"" + _config._8021X_ClientKey + "\"," + IO_INTERFACE._8021X_ClientKey.Length.ToString() + ",";

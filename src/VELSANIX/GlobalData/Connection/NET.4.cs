@@ -2322,41 +2322,41 @@ namespace VELSANIX.GlobalData.Connection
                             // The literal 0 converts implicitly to FUNC_FLAG, so these lines write
                             // the enum's zero value instead of naming a member. Which member that
                             // is depends on FUNC_FLAG's declaration.
-                            _config.d_HeatFlag = 0;
+                            _config.d_HeatFlag = FUNC_FLAG.OFF;
                             _config.d_Heat = 0;
-                            _config.d_PrintSpeedFlag = 0;
+                            _config.d_PrintSpeedFlag = FUNC_FLAG.OFF;
                             _config.d_PrintSpeed = 0f;
-                            _config.d_LabelWidthFlag = 0;
+                            _config.d_LabelWidthFlag = FUNC_FLAG.OFF;
                             _config.d_LabelWidth = 0;
-                            _config.d_PresentSensorFlag = 0;
+                            _config.d_PresentSensorFlag = FUNC_FLAG.OFF;
                             _config.d_PresentSensor = 0;
-                            _config.d_CutterEquippedFlag = 0;
+                            _config.d_CutterEquippedFlag = FUNC_FLAG.OFF;
                             _config.d_CutterEquipped = 0;
-                            _config.d_ControlCodesFlag = 0;
+                            _config.d_ControlCodesFlag = FUNC_FLAG.OFF;
                             _config.d_ControlCodes = 0;
-                            _config.d_ColumnOffsetFlag = 0;
+                            _config.d_ColumnOffsetFlag = FUNC_FLAG.OFF;
                             _config.d_ColumnOffset = 0;
-                            _config.d_RowOffsetFlag = 0;
+                            _config.d_RowOffsetFlag = FUNC_FLAG.OFF;
                             _config.d_RowOffset = 0;
                         }
                     }
                     else
                     {
-                        _config.d_HeatFlag = 0;
+                        _config.d_HeatFlag = FUNC_FLAG.OFF;
                         _config.d_Heat = 0;
-                        _config.d_PrintSpeedFlag = 0;
+                        _config.d_PrintSpeedFlag = FUNC_FLAG.OFF;
                         _config.d_PrintSpeed = 0f;
-                        _config.d_LabelWidthFlag = 0;
+                        _config.d_LabelWidthFlag = FUNC_FLAG.OFF;
                         _config.d_LabelWidth = 0;
-                        _config.d_PresentSensorFlag = 0;
+                        _config.d_PresentSensorFlag = FUNC_FLAG.OFF;
                         _config.d_PresentSensor = 0;
-                        _config.d_CutterEquippedFlag = 0;
+                        _config.d_CutterEquippedFlag = FUNC_FLAG.OFF;
                         _config.d_CutterEquipped = 0;
-                        _config.d_ControlCodesFlag = 0;
+                        _config.d_ControlCodesFlag = FUNC_FLAG.OFF;
                         _config.d_ControlCodes = 0;
-                        _config.d_ColumnOffsetFlag = 0;
+                        _config.d_ColumnOffsetFlag = FUNC_FLAG.OFF;
                         _config.d_ColumnOffset = 0;
-                        _config.d_RowOffsetFlag = 0;
+                        _config.d_RowOffsetFlag = FUNC_FLAG.OFF;
                         _config.d_RowOffset = 0;
                     }
 

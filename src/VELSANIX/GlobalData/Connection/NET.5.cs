@@ -771,13 +771,13 @@ namespace VELSANIX.GlobalData.Connection {
         public override Structure._WiFiAdvanced GetWiFIAdvanced()
         {
             Structure._WiFiAdvanced returnResult = new Structure._WiFiAdvanced();
-            returnResult.WiFiTrigFlag = 0;
+            returnResult.WiFiTrigFlag = FUNC_FLAG.OFF;
             returnResult.WiFiTrig = "-47";
-            returnResult.WiFiDeltaFlag = 0;
+            returnResult.WiFiDeltaFlag = FUNC_FLAG.OFF;
             returnResult.WiFiDelta = "4";
-            returnResult.WiFiFreqSelFlag = 0;
+            returnResult.WiFiFreqSelFlag = FUNC_FLAG.OFF;
             returnResult.WiFiFreqSel = 0;
-            returnResult.WiFiReJoinFlag = 0;
+            returnResult.WiFiReJoinFlag = FUNC_FLAG.OFF;
             returnResult.WiFiReJoin = 0;
 
             try
@@ -813,7 +813,7 @@ namespace VELSANIX.GlobalData.Connection {
                     {
                         string strWiFiTrig = Parser.SplitDiagResult(strResult);
                         returnResult.WiFiTrig = strWiFiTrig;
-                        returnResult.WiFiTrigFlag = 1;
+                        returnResult.WiFiTrigFlag = FUNC_FLAG.ON;
                     }
 
                     //------------------------------WiFiDelttaRssi----------------------------
@@ -823,7 +823,7 @@ namespace VELSANIX.GlobalData.Connection {
                     {
                         string strWiFiDeltaRssi = Parser.SplitDiagResult(strResult);
                         returnResult.WiFiDelta = strWiFiDeltaRssi;
-                        returnResult.WiFiDeltaFlag = 1;
+                        returnResult.WiFiDeltaFlag = FUNC_FLAG.ON;
                     }
 
                     //------------------------------WiFiFreqSel----------------------------
@@ -840,7 +840,7 @@ namespace VELSANIX.GlobalData.Connection {
                             if (intWiFiFreqSel >= 0 && intWiFiFreqSel <= 2)
                             {
                                 returnResult.WiFiFreqSel = intWiFiFreqSel;
-                                returnResult.WiFiFreqSelFlag = 1;
+                                returnResult.WiFiFreqSelFlag = FUNC_FLAG.ON;
                             }
                         }
                     }
@@ -854,7 +854,7 @@ namespace VELSANIX.GlobalData.Connection {
                         if (Parser.IsNumeric(strWiFiReJoin))
                         {
                             returnResult.WiFiReJoin = Convert.ToInt32(strWiFiReJoin);
-                            returnResult.WiFiReJoinFlag = 1;
+                            returnResult.WiFiReJoinFlag = FUNC_FLAG.ON;
                         }
                     }
                     ClosePort();
@@ -877,24 +877,24 @@ namespace VELSANIX.GlobalData.Connection {
                     if (slGetResult.Contains("517"))
                     {
                         returnResult.WiFiTrig = slGetResult["517"].ToString();
-                        returnResult.WiFiTrigFlag = 1;
+                        returnResult.WiFiTrigFlag = FUNC_FLAG.ON;
                     }
                     if (slGetResult.Contains("518"))
                     {
                         returnResult.WiFiDelta = slGetResult["518"].ToString();
-                        returnResult.WiFiDeltaFlag = 1;
+                        returnResult.WiFiDeltaFlag = FUNC_FLAG.ON;
                     }
                     // Unlike the text branch, no 0 to 2 range check is made here, so any numeric
                     // value is stored and flagged.
                     if (slGetResult.Contains("520") && Parser.IsNumeric(slGetResult["520"].ToString()))
                     {
                         returnResult.WiFiFreqSel = Convert.ToInt32(slGetResult["520"].ToString());
-                        returnResult.WiFiFreqSelFlag = 1;
+                        returnResult.WiFiFreqSelFlag = FUNC_FLAG.ON;
                     }
                     if (slGetResult.Contains("521") && Parser.IsNumeric(slGetResult["521"].ToString()))
                     {
                         returnResult.WiFiReJoin = Convert.ToInt32(slGetResult["521"].ToString());
-                        returnResult.WiFiReJoinFlag = 1;
+                        returnResult.WiFiReJoinFlag = FUNC_FLAG.ON;
                     }
                     ClosePort();
                 }
@@ -918,13 +918,13 @@ namespace VELSANIX.GlobalData.Connection {
         public override Structure.GpioSettings GetGPIO()
         {
             Structure.GpioSettings returnResult = new Structure.GpioSettings();
-            returnResult.ApplicatorPortFlag = 0;
+            returnResult.ApplicatorPortFlag = FUNC_FLAG.OFF;
             returnResult.ApplicatorPort = -1;
-            returnResult.StartPrintSIGFlag = 0;
+            returnResult.StartPrintSIGFlag = FUNC_FLAG.OFF;
             returnResult.StartPrintSIG = -1;
-            returnResult.ReprintModeFlag = 0;
+            returnResult.ReprintModeFlag = FUNC_FLAG.OFF;
             returnResult.ReprintMode = -1;
-            returnResult.RibbonLowModeFlag = 0;
+            returnResult.RibbonLowModeFlag = FUNC_FLAG.OFF;
             returnResult.RibbonLowMode = -1;
 
             try
@@ -962,7 +962,7 @@ namespace VELSANIX.GlobalData.Connection {
                         if (Parser.IsNumeric(strPort))
                         {
                             returnResult.ApplicatorPort = Convert.ToInt32(strPort);
-                            returnResult.ApplicatorPortFlag = 1;
+                            returnResult.ApplicatorPortFlag = FUNC_FLAG.ON;
                         }
                     }
 
@@ -974,7 +974,7 @@ namespace VELSANIX.GlobalData.Connection {
                         if (Parser.IsNumeric(strPrintSIG))
                         {
                             returnResult.StartPrintSIG = Convert.ToInt32(strPrintSIG);
-                            returnResult.StartPrintSIGFlag = 1;
+                            returnResult.StartPrintSIGFlag = FUNC_FLAG.ON;
                         }
                     }
 
@@ -986,7 +986,7 @@ namespace VELSANIX.GlobalData.Connection {
                         if (Parser.IsNumeric(strReprintMode))
                         {
                             returnResult.ReprintMode = Convert.ToInt32(strReprintMode);
-                            returnResult.ReprintModeFlag = 1;
+                            returnResult.ReprintModeFlag = FUNC_FLAG.ON;
                         }
                     }
 
@@ -998,7 +998,7 @@ namespace VELSANIX.GlobalData.Connection {
                         if (Parser.IsNumeric(strRibbonLowMode))
                         {
                             returnResult.RibbonLowMode = Convert.ToInt32(strRibbonLowMode);
-                            returnResult.RibbonLowModeFlag = 1;
+                            returnResult.RibbonLowModeFlag = FUNC_FLAG.ON;
                         }
                     }
                     ClosePort();
@@ -1022,22 +1022,22 @@ namespace VELSANIX.GlobalData.Connection {
                     if (slGetResult.Contains("780") && Parser.IsNumeric(slGetResult["780"].ToString()))
                     {
                         returnResult.ApplicatorPort = Convert.ToInt32(slGetResult["780"].ToString());
-                        returnResult.ApplicatorPortFlag = 1;
+                        returnResult.ApplicatorPortFlag = FUNC_FLAG.ON;
                     }
                     if (slGetResult.Contains("781") && Parser.IsNumeric(slGetResult["781"].ToString()))
                     {
                         returnResult.StartPrintSIG = Convert.ToInt32(slGetResult["781"].ToString());
-                        returnResult.StartPrintSIGFlag = 1;
+                        returnResult.StartPrintSIGFlag = FUNC_FLAG.ON;
                     }
                     if (slGetResult.Contains("782") && Parser.IsNumeric(slGetResult["782"].ToString()))
                     {
                         returnResult.ReprintMode = Convert.ToInt32(slGetResult["782"].ToString());
-                        returnResult.ReprintModeFlag = 1;
+                        returnResult.ReprintModeFlag = FUNC_FLAG.ON;
                     }
                     if (slGetResult.Contains("783") && Parser.IsNumeric(slGetResult["783"].ToString()))
                     {
                         returnResult.RibbonLowMode = Convert.ToInt32(slGetResult["783"].ToString());
-                        returnResult.RibbonLowModeFlag = 1;
+                        returnResult.RibbonLowModeFlag = FUNC_FLAG.ON;
                     }
                     ClosePort();
                 }

@@ -42,19 +42,19 @@ namespace VELSANIX.GlobalData.Connection
             // Every field starts unreported, so the method never returns null. On any failure the
             // caller gets all flags at 0.
             Structure._IPV6 _ipv6 = new Structure._IPV6();
-            _ipv6.IPV4ModeFlag = 0;
+            _ipv6.IPV4ModeFlag = FUNC_FLAG.OFF;
             _ipv6.IPV4Mode = "";
-            _ipv6.IPV6ModeFlag = 0;
+            _ipv6.IPV6ModeFlag = FUNC_FLAG.OFF;
             _ipv6.IPV6Mode = "";
-            _ipv6.IPV6AddressFlag = 0;
+            _ipv6.IPV6AddressFlag = FUNC_FLAG.OFF;
             _ipv6.IPV6Address = "";
-            _ipv6.IPV6PrefixFlag = 0;
+            _ipv6.IPV6PrefixFlag = FUNC_FLAG.OFF;
             _ipv6.IPV6Prefix = "";
-            _ipv6.IPV6GatewayFlag = 0;
+            _ipv6.IPV6GatewayFlag = FUNC_FLAG.OFF;
             _ipv6.IPV6Gateway = "";
-            _ipv6.DNSSrv1Flag = 0;
+            _ipv6.DNSSrv1Flag = FUNC_FLAG.OFF;
             _ipv6.DNSSrv1 = "";
-            _ipv6.DNSSrv2Flag = 0;
+            _ipv6.DNSSrv2Flag = FUNC_FLAG.OFF;
             _ipv6.DNSSrv2 = "";
 
             try
@@ -103,49 +103,49 @@ namespace VELSANIX.GlobalData.Connection
                         JToken AppSetting = content["Ethernet.IPMode"];
                         if (AppSetting != null && AppSetting.Type != JTokenType.Null)
                         {
-                            _ipv6.IPV4ModeFlag = 1;
+                            _ipv6.IPV4ModeFlag = FUNC_FLAG.ON;
                             _ipv6.IPV4Mode = AppSetting.ToString();
                         }
 
                         AppSetting = content["Ethernet.IPv6.Mode"];
                         if (AppSetting != null && AppSetting.Type != JTokenType.Null)
                         {
-                            _ipv6.IPV6ModeFlag = 1;
+                            _ipv6.IPV6ModeFlag = FUNC_FLAG.ON;
                             _ipv6.IPV6Mode = AppSetting.ToString();
                         }
 
                         AppSetting = content["Ethernet.IPv6.IP"];
                         if (AppSetting != null && AppSetting.Type != JTokenType.Null)
                         {
-                            _ipv6.IPV6AddressFlag = 1;
+                            _ipv6.IPV6AddressFlag = FUNC_FLAG.ON;
                             _ipv6.IPV6Address = AppSetting.ToString();
                         }
 
                         AppSetting = content["Ethernet.IPv6.Prefix-d"];
                         if (AppSetting != null && AppSetting.Type != JTokenType.Null)
                         {
-                            _ipv6.IPV6PrefixFlag = 1;
+                            _ipv6.IPV6PrefixFlag = FUNC_FLAG.ON;
                             _ipv6.IPV6Prefix = AppSetting.ToString();
                         }
 
                         AppSetting = content["Ethernet.IPv6.Gateway"];
                         if (AppSetting != null && AppSetting.Type != JTokenType.Null)
                         {
-                            _ipv6.IPV6GatewayFlag = 1;
+                            _ipv6.IPV6GatewayFlag = FUNC_FLAG.ON;
                             _ipv6.IPV6Gateway = AppSetting.ToString();
                         }
 
                         AppSetting = content["Ethernet.IPv6.DNSSrvAddr1"];
                         if (AppSetting != null && AppSetting.Type != JTokenType.Null)
                         {
-                            _ipv6.DNSSrv1Flag = 1;
+                            _ipv6.DNSSrv1Flag = FUNC_FLAG.ON;
                             _ipv6.DNSSrv1 = AppSetting.ToString();
                         }
 
                         AppSetting = content["Ethernet.IPv6.DNSSrvAddr2"];
                         if (AppSetting != null && AppSetting.Type != JTokenType.Null)
                         {
-                            _ipv6.DNSSrv2Flag = 1;
+                            _ipv6.DNSSrv2Flag = FUNC_FLAG.ON;
                             _ipv6.DNSSrv2 = AppSetting.ToString();
                         }
                     }
@@ -795,22 +795,22 @@ namespace VELSANIX.GlobalData.Connection
                     // is 1 are added, so with no flags set an empty "W" request is still sent.
                     byte[] arrayToSend = Parser.byte_array_combine(Global.imm_command_head, Encoding.ASCII.GetBytes("W"));
 
-                    if (_wifiAdvanced.WiFiTrigFlag == 1)
+                    if (_wifiAdvanced.WiFiTrigFlag == FUNC_FLAG.ON)
                     {
                         arrayToSend = Parser.byte_array_combine(arrayToSend, Encoding.ASCII.GetBytes("517" + ':' + _wifiAdvanced.WiFiTrig + ';'));
                     }
 
-                    if (_wifiAdvanced.WiFiDeltaFlag == 1)
+                    if (_wifiAdvanced.WiFiDeltaFlag == FUNC_FLAG.ON)
                     {
                         arrayToSend = Parser.byte_array_combine(arrayToSend, Encoding.ASCII.GetBytes("518" + ':' + _wifiAdvanced.WiFiDelta + ';'));
                     }
 
-                    if (_wifiAdvanced.WiFiFreqSelFlag == 1)
+                    if (_wifiAdvanced.WiFiFreqSelFlag == FUNC_FLAG.ON)
                     {
                         arrayToSend = Parser.byte_array_combine(arrayToSend, Encoding.ASCII.GetBytes("520" + ':' + _wifiAdvanced.WiFiFreqSel.ToString() + ';'));
                     }
 
-                    if (_wifiAdvanced.WiFiReJoinFlag == 1)
+                    if (_wifiAdvanced.WiFiReJoinFlag == FUNC_FLAG.ON)
                     {
                         arrayToSend = Parser.byte_array_combine(arrayToSend, Encoding.ASCII.GetBytes("521" + ':' + _wifiAdvanced.WiFiReJoin.ToString() + ';'));
                     }
