@@ -5,8 +5,8 @@ namespace VELSANIX
         #region InitializeComponent
 
         /// <summary>
-        /// Creates every control of the window, lets InitializeComponentPart2 and
-        /// InitializeComponentPart4 configure theirs, and configures the rest: the pages the parts
+        /// Creates every control of the window, lets InitializePrintSetupControls and
+        /// InitializeNetworkControls configure theirs, and configures the rest: the pages the parts
         /// do not build, the form's own level, and the handlers nothing else subscribes.
         /// The item lists of the six combo boxes Initialize does not fill follow the values the
         /// code maps them to (index 0 is "not chosen"); their captions are inferred from those
@@ -421,8 +421,8 @@ namespace VELSANIX
             this.label_802_11r = new System.Windows.Forms.Label();
             this.comboBox_802_11r = new System.Windows.Forms.ComboBox();
             this.SuspendLayout();
-            this.InitializeComponentPart2();
-            this.InitializeComponentPart4();
+            this.InitializePrintSetupControls();
+            this.InitializeNetworkControls();
             // panel_Scroll
             this.panel_Scroll.Controls.Add(this.tabControl2);
             this.panel_Scroll.Controls.Add(this.label_Unit);

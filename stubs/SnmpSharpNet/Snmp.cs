@@ -1,4 +1,4 @@
-// Stand-in for the SnmpSharpNet library, which no package serves: the members NET.7.cs calls,
+// Stand-in for the SnmpSharpNet library, which no package serves: the members NET.Commands.cs calls,
 // doing a real SNMP v1 request (BER-encoded, over UDP) and decoding the answer.
 using System;
 using System.Collections.Generic;

@@ -14,7 +14,7 @@ namespace VELSANIX
         /// <summary>
         /// Controls must already exist; this only sets their properties and wires handlers.
         /// </summary>
-        private void InitializeComponentPart4()
+        private void InitializeNetworkControls()
         {
             // EditRawPort
             this.EditRawPort.TabIndex = 47;

@@ -2,7 +2,7 @@ namespace VELSANIX
 {
     public partial class PrinterConfig : System.Windows.Forms.Form
     {
-        private void InitializeComponentPart2()
+        private void InitializePrintSetupControls()
         {
             this.EditFormatPrefixZ.Location = new System.Drawing.Point(174, 160);
             this.EditFormatPrefixZ.MaxLength = 1;
