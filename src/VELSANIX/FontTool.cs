@@ -215,7 +215,7 @@ namespace VELSANIX
             // DOWNLOAD F,"name",length, followed by the font file, on each checked printer that is not offline.
             byte[] font = File.ReadAllBytes(attr.FontName);
             File.Delete(attr.FontName);
-            byte[] cmd = Parser.byte_array_combine(Encoding.ASCII.GetBytes("DOWNLOAD F,\"" + (string)download[0] + "\"," + font.Length + ","), font);
+            byte[] cmd = Parser.byte_array_combine(Encoding.ASCII.GetBytes("DOWNLOAD F,\"" + download[0] + "\"," + font.Length + ","), font);
             foreach (DataGridViewRow r in (System.Collections.Generic.List<DataGridViewRow>)download[1])
             {
                 if (((string)r.Cells["Column_Status"].Tag).Equals("Offline"))

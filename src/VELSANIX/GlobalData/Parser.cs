@@ -80,7 +80,7 @@ namespace VELSANIX.GlobalData
                 return 0;
             long value = 0;
             foreach (string p in parts)
-                value = value * 256 + (long)(Convert.ToInt32(p) & 0xFF);
+                value = value * 256 + (Convert.ToInt32(p) & 0xFF);
             return value;
         }
 
