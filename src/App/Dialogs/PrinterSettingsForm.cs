@@ -24,15 +24,15 @@ namespace App.Dialogs
             // CachedString38 is appended to most field labels so they share one suffix. Labels
             // without it (plain captions, buttons, list entries) are left bare on purpose, so add
             // it only where the neighbouring labels have it.
-            Qg.Text = Global.language_data[$"{LazyStrings.CachedString128()}"].ToString() + LazyStrings.CachedString38();
+            label_Unit.Text = Global.language_data[$"{LazyStrings.CachedString128()}"].ToString() + LazyStrings.CachedString38();
             // The two unit entries are added in this order so that index 0 and index 1 have fixed
-            // meanings for any code that reads QG.SelectedIndex.
-            QG.Items.Add(Global.language_data[$"{LazyStrings.CachedString130()}"].ToString());
-            QG.Items.Add(Global.language_data[$"{LazyStrings.CachedString129()}"].ToString());
+            // meanings for any code that reads comboBox_Unit.SelectedIndex.
+            comboBox_Unit.Items.Add(Global.language_data[$"{LazyStrings.CachedString130()}"].ToString());
+            comboBox_Unit.Items.Add(Global.language_data[$"{LazyStrings.CachedString129()}"].ToString());
             // This picks the default unit from the operating system's current region. It sets Text
             // to the same localized string as one of the items just added, so the two lookups must
             // use the same keys as those items or the box will show text that is not in its list.
-            QG.Text = RegionInfo.CurrentRegion.IsMetric ? Global.language_data[$"{LazyStrings.CachedString130()}"].ToString() : Global.language_data[$"{LazyStrings.CachedString129()}"].ToString();
+            comboBox_Unit.Text = RegionInfo.CurrentRegion.IsMetric ? Global.language_data[$"{LazyStrings.CachedString130()}"].ToString() : Global.language_data[$"{LazyStrings.CachedString129()}"].ToString();
             pK.Text = Global.language_data[$"{LazyStrings.abi()}"].ToString();
             PI.Text = Global.language_data[$"{LazyStrings.abJ()}"].ToString();
             PB.Text = Global.language_data[$"{LazyStrings.abj()}"].ToString();
@@ -111,8 +111,8 @@ namespace App.Dialogs
             // Tooltips are built by string interpolation rather than ToString(). A missing or null
             // entry therefore gives a tooltip with only the fixed prefix and Jf() text instead of
             // throwing.
-            oP.SetToolTip(QY, $"{LazyStrings.aCF()}{Global.language_data[$"{LazyStrings.fx()}"]}{LazyStrings.Jf()}");
-            oP.SetToolTip(Qx, $"{LazyStrings.aCf()}{Global.language_data[$"{LazyStrings.fx()}"]}{LazyStrings.Jf()}");
+            oP.SetToolTip(EditStandByTime, $"{LazyStrings.aCF()}{Global.language_data[$"{LazyStrings.fx()}"]}{LazyStrings.Jf()}");
+            oP.SetToolTip(EditSleepTime, $"{LazyStrings.aCf()}{Global.language_data[$"{LazyStrings.fx()}"]}{LazyStrings.Jf()}");
             RK.Text = Global.language_data[$"{LazyStrings.eD()}"].ToString() + LazyStrings.CachedString38();
             RJ.Text = Global.language_data[$"{LazyStrings.eE()}"].ToString() + LazyStrings.CachedString38();
             RI.Text = Global.language_data[$"{LazyStrings.ee()}"].ToString() + LazyStrings.CachedString38();
@@ -179,14 +179,14 @@ namespace App.Dialogs
             SL.Text = Global.language_data[$"{LazyStrings.aCv()}"].ToString() + LazyStrings.CachedString38();
             So.Text = Global.language_data[$"{LazyStrings.aCW()}"].ToString() + LazyStrings.CachedString38();
             SS.Text = Global.language_data[$"{LazyStrings.aCw()}"].ToString() + LazyStrings.CachedString38();
-            Sm.Text = Global.language_data[$"{LazyStrings.aCX()}"].ToString();
-            SM.Text = Global.language_data[$"{LazyStrings.aCx()}"].ToString();
+            checkBox_8021X_VerifyTLS_S.Text = Global.language_data[$"{LazyStrings.aCX()}"].ToString();
+            checkBox_8021X_VerifyTLS_C.Text = Global.language_data[$"{LazyStrings.aCx()}"].ToString();
             Sr.Text = Global.language_data[$"{LazyStrings.aCY()}"].ToString() + LazyStrings.CachedString38();
             Sl.Text = Global.language_data[$"{LazyStrings.aCe()}"].ToString();
             Sv.Text = Global.language_data[$"{LazyStrings.CachedString143()}"].ToString();
             sE.Text = Global.language_data[$"{LazyStrings.aCy()}"].ToString() + LazyStrings.CachedString38();
             sI.Text = Global.language_data[$"{LazyStrings.aCZ()}"].ToString() + LazyStrings.CachedString38();
-            sL.Text = Global.language_data[$"{LazyStrings.Re()}"].ToString();
+            RadioGroupDisable.Text = Global.language_data[$"{LazyStrings.Re()}"].ToString();
             sj.Text = Global.language_data[$"{LazyStrings.CachedString308()}"].ToString();
             sJ.Text = Global.language_data[$"{LazyStrings.aCP()}"].ToString() + LazyStrings.CachedString38();
             si.Text = Global.language_data[$"{LazyStrings.hj()}"].ToString() + LazyStrings.CachedString38();
@@ -199,7 +199,7 @@ namespace App.Dialogs
             sf.Text = Global.language_data[$"{LazyStrings.io()}"].ToString();
             sC.Text = Global.language_data[$"{LazyStrings.CachedString143()}"].ToString();
             sQ.Text = Global.language_data[$"{LazyStrings.acb()}"].ToString() + LazyStrings.CachedString38();
-            sV.Text = Global.language_data[$"{LazyStrings.fX()}"].ToString();
+            RadioSyncClockOn.Text = Global.language_data[$"{LazyStrings.fX()}"].ToString();
             sR.Text = Global.language_data[$"{LazyStrings.fx()}"].ToString();
             // sS, sT and sU share one localized caption and are told apart only by the fixed
             // suffix each one gets (acc, acD, acd).
@@ -215,16 +215,16 @@ namespace App.Dialogs
             sO.Text = Global.language_data[$"{LazyStrings.acG()}"].ToString() + LazyStrings.CachedString38();
             sn.Text = Global.language_data[$"{LazyStrings.CachedString143()}"].ToString();
             
-            // This fixed first entry shifts the time zones down by one, so item i+1 in so
-            // corresponds to timeZones[i]. Any code mapping so.SelectedIndex back to timeZones
+            // This fixed first entry shifts the time zones down by one, so item i+1 in ComboBoxTimeZone
+            // corresponds to timeZones[i]. Any code mapping ComboBoxTimeZone.SelectedIndex back to timeZones
             // must subtract 1 and treat index 0 separately.
-            so.Items.Add(LazyStrings.CachedString45());
+            ComboBoxTimeZone.Items.Add(LazyStrings.CachedString45());
             
-            // timeZones must already be filled before this method runs. If it is empty, so holds
+            // timeZones must already be filled before this method runs. If it is empty, ComboBoxTimeZone holds
             // only the first entry.
             for (int i = 0; i < timeZones.Count; i++)
             {
-	            so.Items.Add(timeZones[i].Description);
+	            ComboBoxTimeZone.Items.Add(timeZones[i].Description);
             }
 
             #region mine
@@ -285,13 +285,13 @@ namespace App.Dialogs
             // Each list below is filled and then set to index 0. Setting SelectedIndex on a list
             // that has items raises SelectedIndexChanged, so any handlers attached by then run
             // during this setup.
-            RA.Items.Add(Global.language_data[$"{LazyStrings.CachedString124()}"].ToString());
-            RA.Items.Add(Global.language_data[$"{LazyStrings.CachedString125()}"].ToString());
-            RA.Items.Add(Global.language_data[$"{LazyStrings.CachedString126()}"].ToString());
+            ComboBoxMediaSensor.Items.Add(Global.language_data[$"{LazyStrings.CachedString124()}"].ToString());
+            ComboBoxMediaSensor.Items.Add(Global.language_data[$"{LazyStrings.CachedString125()}"].ToString());
+            ComboBoxMediaSensor.Items.Add(Global.language_data[$"{LazyStrings.CachedString126()}"].ToString());
             // Setting SelectedIndex to 0 needs at least one item, otherwise
             // ArgumentOutOfRangeException is thrown. That holds for every SelectedIndex = 0 in
             // this method.
-            RA.SelectedIndex = 0;
+            ComboBoxMediaSensor.SelectedIndex = 0;
 
             // RE starts with the same fx entry that the two-choice lists use, followed by five
             // more options. Index 0 is the default.
@@ -305,75 +305,76 @@ namespace App.Dialogs
 
             // The many two-item lists all use the fx entry at index 0 and the fX entry at index 1.
             // Saving and loading code relies on that order.
-            Re.Items.Add(Global.language_data[$"{LazyStrings.fx()}"].ToString());
-            Re.Items.Add(Global.language_data[$"{LazyStrings.fX()}"].ToString());
-            Re.SelectedIndex = 0;
+            ComboBoxRibbon.Items.Add(Global.language_data[$"{LazyStrings.fx()}"].ToString());
+            ComboBoxRibbon.Items.Add(Global.language_data[$"{LazyStrings.fX()}"].ToString());
+            ComboBoxRibbon.SelectedIndex = 0;
 
-            qo.Items.Add(Global.language_data[$"{LazyStrings.fx()}"].ToString());
-            qo.Items.Add(Global.language_data[$"{LazyStrings.fX()}"].ToString());
-            qo.SelectedIndex = 0;
+            ComboBoxRibbonSensor.Items.Add(Global.language_data[$"{LazyStrings.fx()}"].ToString());
+            ComboBoxRibbonSensor.Items.Add(Global.language_data[$"{LazyStrings.fX()}"].ToString());
+            ComboBoxRibbonSensor.SelectedIndex = 0;
 
-            qN.Items.Add(Global.language_data[$"{LazyStrings.fx()}"].ToString());
-            qN.Items.Add(Global.language_data[$"{LazyStrings.fX()}"].ToString());
-            qN.SelectedIndex = 0;
+            ComboBoxRibbonEncoder.Items.Add(Global.language_data[$"{LazyStrings.fx()}"].ToString());
+            ComboBoxRibbonEncoder.Items.Add(Global.language_data[$"{LazyStrings.fX()}"].ToString());
+            ComboBoxRibbonEncoder.SelectedIndex = 0;
 
-            qm.Items.Add(Global.language_data[$"{LazyStrings.fx()}"].ToString());
-            qm.Items.Add(Global.language_data[$"{LazyStrings.fX()}"].ToString());
-            qm.SelectedIndex = 0;
+            ComboBoxRibbonSaver.Items.Add(Global.language_data[$"{LazyStrings.fx()}"].ToString());
+            ComboBoxRibbonSaver.Items.Add(Global.language_data[$"{LazyStrings.fX()}"].ToString());
+            ComboBoxRibbonSaver.SelectedIndex = 0;
 
             // code page
             for (int i = 0; i < Parser.CodePageNameTable.Length; i++)
             {
-                RG.Items.Add(Parser.CodePageNameTable[i]);
+                comboBoxCodepage.Items.Add(Parser.CodePageNameTable[i]);
             }
-            RG.SelectedIndex = 0;
+            comboBoxCodepage.SelectedIndex = 0;
 
             // country
             for (int i = 0; i < Parser.CountryNameTable.Length; i++)
             {
-                Rf.Items.Add(Parser.CountryNameTable[i]);
+                comboBoxCountry.Items.Add(Parser.CountryNameTable[i]);
             }
-            Rf.SelectedIndex = 0;
+            comboBoxCountry.SelectedIndex = 0;
 
             Pe.Items.Add(Global.language_data[$"{LazyStrings.fx()}"].ToString());
             Pe.Items.Add(Global.language_data[$"{LazyStrings.fX()}"].ToString());
             Pe.SelectedIndex = 0;
 
-            ql.Items.Add(Global.language_data[$"{LazyStrings.fx()}"].ToString());
-            ql.Items.Add(Global.language_data[$"{LazyStrings.fX()}"].ToString());
-            ql.SelectedIndex = 0;
+            ComboBoxHead.Items.Add(Global.language_data[$"{LazyStrings.fx()}"].ToString());
+            ComboBoxHead.Items.Add(Global.language_data[$"{LazyStrings.fX()}"].ToString());
+            ComboBoxHead.SelectedIndex = 0;
 
-            qk.Items.Add(Global.language_data[$"{LazyStrings.fx()}"].ToString());
-            qk.Items.Add(Global.language_data[$"{LazyStrings.fX()}"].ToString());
-            qk.SelectedIndex = 0;
+            ComboBoxReprint.Items.Add(Global.language_data[$"{LazyStrings.fx()}"].ToString());
+            ComboBoxReprint.Items.Add(Global.language_data[$"{LazyStrings.fX()}"].ToString());
+            ComboBoxReprint.SelectedIndex = 0;
 
-            qj.Items.Add(Global.language_data[$"{LazyStrings.CachedString145()}"].ToString());
-            qj.Items.Add(Global.language_data[$"{LazyStrings.CachedString146()}"].ToString());
-            qj.SelectedIndex = 0;
+            ComboBoxThreshold.Items.Add(Global.language_data[$"{LazyStrings.CachedString145()}"].ToString());
+            ComboBoxThreshold.Items.Add(Global.language_data[$"{LazyStrings.CachedString146()}"].ToString());
+            ComboBoxThreshold.SelectedIndex = 0;
 
-            qi.Items.Add(Global.language_data[$"{LazyStrings.acz()}"].ToString());
-            qi.Items.Add(Global.language_data[$"{LazyStrings.aDA()}"].ToString());
-            qi.Items.Add(Global.language_data[$"{LazyStrings.aDa()}"].ToString());
-            qi.SelectedIndex = 0;
+            ComboBoxPrintQuality.Items.Add(Global.language_data[$"{LazyStrings.acz()}"].ToString());
+            ComboBoxPrintQuality.Items.Add(Global.language_data[$"{LazyStrings.aDA()}"].ToString());
+            ComboBoxPrintQuality.Items.Add(Global.language_data[$"{LazyStrings.aDa()}"].ToString());
+            ComboBoxPrintQuality.SelectedIndex = 0;
 
-            // No items are added to Rk here, so its list must already be filled before this call
-            // or the assignment throws. The same applies to Rj, Rh, Ro, sY, rH and rt.
-            Rk.SelectedIndex = 0;
+            // No items are added to ComboBoxBaudrate here, so its list must already be filled before
+            // this call or the assignment throws. The same applies to ComboBoxDatabit, ComboBoxStopBit,
+            // ComboBoxBTPairMode, EditBTMode, ComboBoxWiFiEncryption and ComboBoxEAPType.
+            ComboBoxBaudrate.SelectedIndex = 0;
 
-            Rj.SelectedIndex = 0;
+            ComboBoxDatabit.SelectedIndex = 0;
 
-            Ri.Items.Add(Global.language_data[$"{LazyStrings.dT()}"].ToString());
-            Ri.Items.Add(Global.language_data[$"{LazyStrings.aDB()}"].ToString());
-            Ri.Items.Add(Global.language_data[$"{LazyStrings.aDb()}"].ToString());
-            Ri.SelectedIndex = 0;
+            ComboBoxParity.Items.Add(Global.language_data[$"{LazyStrings.dT()}"].ToString());
+            ComboBoxParity.Items.Add(Global.language_data[$"{LazyStrings.aDB()}"].ToString());
+            ComboBoxParity.Items.Add(Global.language_data[$"{LazyStrings.aDb()}"].ToString());
+            ComboBoxParity.SelectedIndex = 0;
 
-            Rh.SelectedIndex = 0;
+            ComboBoxStopBit.SelectedIndex = 0;
 
-            Ro.SelectedIndex = 0;
+            ComboBoxBTPairMode.SelectedIndex = 0;
 
-            sY.SelectedIndex = 0;
+            EditBTMode.SelectedIndex = 0;
 
-            rH.SelectedIndex = 0;
+            ComboBoxWiFiEncryption.SelectedIndex = 0;
 
             // rG gets the fx entry only when oj has at most one element. Otherwise its only item
             // is fX, so index 0 means different things depending on oj.Count. Code reading
@@ -386,67 +387,67 @@ namespace App.Dialogs
             rG.Items.Add(Global.language_data[$"{LazyStrings.fX()}"].ToString());
             rG.SelectedIndex = 0;
 
-            // rt, like Rk, must already have items at this point.
-            rt.SelectedIndex = 0;
+            // ComboBoxEAPType, like ComboBoxBaudrate, must already have items at this point.
+            ComboBoxEAPType.SelectedIndex = 0;
             
-            PT.Items.Add(Global.language_data[$"{LazyStrings.aDC()}"].ToString());
-            PT.Items.Add(Global.language_data[$"{LazyStrings.aDc()}"].ToString());
-            PT.Items.Add(Global.language_data[$"{LazyStrings.im()}"].ToString());
-            PT.Items.Add(Global.language_data[$"{LazyStrings.aDD()}"].ToString());
-            PT.Items.Add(Global.language_data[$"{LazyStrings.aDd()}"].ToString());
-            PT.SelectedIndex = 0;
+            ComboBoxPrintModeZ.Items.Add(Global.language_data[$"{LazyStrings.aDC()}"].ToString());
+            ComboBoxPrintModeZ.Items.Add(Global.language_data[$"{LazyStrings.aDc()}"].ToString());
+            ComboBoxPrintModeZ.Items.Add(Global.language_data[$"{LazyStrings.im()}"].ToString());
+            ComboBoxPrintModeZ.Items.Add(Global.language_data[$"{LazyStrings.aDD()}"].ToString());
+            ComboBoxPrintModeZ.Items.Add(Global.language_data[$"{LazyStrings.aDd()}"].ToString());
+            ComboBoxPrintModeZ.SelectedIndex = 0;
 
-            // PO and PN get the same four options in the same order, so an index taken from one
-            // means the same choice in the other. Keep the two blocks in step.
-            PO.Items.Add(Global.language_data[$"{LazyStrings.aDE()}"].ToString());
-            PO.Items.Add(Global.language_data[$"{LazyStrings.CachedString122()}"].ToString());
-            PO.Items.Add(Global.language_data[$"{LazyStrings.aDe()}"].ToString());
-            PO.Items.Add(Global.language_data[$"{LazyStrings.aDF()}"].ToString());
-            PO.SelectedIndex = 0;
+            // ComboBoxMediaPowerUpZ and ComboBoxHeadCloseZ get the same four options in the same order,
+            // so an index taken from one means the same choice in the other. Keep the two blocks in step.
+            ComboBoxMediaPowerUpZ.Items.Add(Global.language_data[$"{LazyStrings.aDE()}"].ToString());
+            ComboBoxMediaPowerUpZ.Items.Add(Global.language_data[$"{LazyStrings.CachedString122()}"].ToString());
+            ComboBoxMediaPowerUpZ.Items.Add(Global.language_data[$"{LazyStrings.aDe()}"].ToString());
+            ComboBoxMediaPowerUpZ.Items.Add(Global.language_data[$"{LazyStrings.aDF()}"].ToString());
+            ComboBoxMediaPowerUpZ.SelectedIndex = 0;
 
-            PN.Items.Add(Global.language_data[$"{LazyStrings.aDE()}"].ToString());
-            PN.Items.Add(Global.language_data[$"{LazyStrings.CachedString122()}"].ToString());
-            PN.Items.Add(Global.language_data[$"{LazyStrings.aDe()}"].ToString());
-            PN.Items.Add(Global.language_data[$"{LazyStrings.aDF()}"].ToString());
-            PN.SelectedIndex = 0;
+            ComboBoxHeadCloseZ.Items.Add(Global.language_data[$"{LazyStrings.aDE()}"].ToString());
+            ComboBoxHeadCloseZ.Items.Add(Global.language_data[$"{LazyStrings.CachedString122()}"].ToString());
+            ComboBoxHeadCloseZ.Items.Add(Global.language_data[$"{LazyStrings.aDe()}"].ToString());
+            ComboBoxHeadCloseZ.Items.Add(Global.language_data[$"{LazyStrings.aDF()}"].ToString());
+            ComboBoxHeadCloseZ.SelectedIndex = 0;
 
-            pf.Items.Add(Global.language_data[$"{LazyStrings.fx()}"].ToString());
-            pf.Items.Add(Global.language_data[$"{LazyStrings.fX()}"].ToString());
-            pf.SelectedIndex = 0;
+            ComboBoxPresentSensorD.Items.Add(Global.language_data[$"{LazyStrings.fx()}"].ToString());
+            ComboBoxPresentSensorD.Items.Add(Global.language_data[$"{LazyStrings.fX()}"].ToString());
+            ComboBoxPresentSensorD.SelectedIndex = 0;
 
-            ph.Items.Add(Global.language_data[$"{LazyStrings.fx()}"].ToString());
-            ph.Items.Add(Global.language_data[$"{LazyStrings.fX()}"].ToString());
-            ph.SelectedIndex = 0;
+            ComboBoxCutterEquippedD.Items.Add(Global.language_data[$"{LazyStrings.fx()}"].ToString());
+            ComboBoxCutterEquippedD.Items.Add(Global.language_data[$"{LazyStrings.fX()}"].ToString());
+            ComboBoxCutterEquippedD.SelectedIndex = 0;
 
-            pj.Items.Add(Global.language_data[$"{LazyStrings.tg()}"].ToString());
-            pj.Items.Add(Global.language_data[$"{LazyStrings.aDf()}"].ToString());
-            pj.Items.Add(Global.language_data[$"{LazyStrings.aDG()}"].ToString());
-            pj.SelectedIndex = 0;
+            ComboBoxControlCodesD.Items.Add(Global.language_data[$"{LazyStrings.tg()}"].ToString());
+            ComboBoxControlCodesD.Items.Add(Global.language_data[$"{LazyStrings.aDf()}"].ToString());
+            ComboBoxControlCodesD.Items.Add(Global.language_data[$"{LazyStrings.aDG()}"].ToString());
+            ComboBoxControlCodesD.SelectedIndex = 0;
 
             // Pe was already set to 0 above. Setting it again to the same value does not raise
             // SelectedIndexChanged a second time.
             Pe.SelectedIndex = 0;
 
-            Rw.Items.Add(Global.language_data[$"{LazyStrings.fx()}"].ToString());
-            Rw.Items.Add(Global.language_data[$"{LazyStrings.fX()}"].ToString());
-            Rw.SelectedIndex = 0;
+            comboBox_802_11r.Items.Add(Global.language_data[$"{LazyStrings.fx()}"].ToString());
+            comboBox_802_11r.Items.Add(Global.language_data[$"{LazyStrings.fX()}"].ToString());
+            comboBox_802_11r.SelectedIndex = 0;
             
-            Qn.Items.Add(Global.language_data[$"{LazyStrings.aDg()}"].ToString());
-            Qn.Items.Add(Global.language_data[$"{LazyStrings.aDH()}"].ToString());
-            Qn.Items.Add(Global.language_data[$"{LazyStrings.aDh()}"].ToString());
-            Qn.SelectedIndex = 0;
+            ComboBoxFormatAttribD.Items.Add(Global.language_data[$"{LazyStrings.aDg()}"].ToString());
+            ComboBoxFormatAttribD.Items.Add(Global.language_data[$"{LazyStrings.aDH()}"].ToString());
+            ComboBoxFormatAttribD.Items.Add(Global.language_data[$"{LazyStrings.aDh()}"].ToString());
+            ComboBoxFormatAttribD.SelectedIndex = 0;
             
-            // QP and Qp take their entries straight from LazyStrings with no language lookup, so
-            // they show the same text in every language. Qp has the same first two entries as QP
-            // plus a third.
-            QP.Items.Add(LazyStrings.EJ());
-            QP.Items.Add(LazyStrings.EI());
-            QP.SelectedIndex = 0;
+            // ComboBoxDotWidthMulD and ComboBoxDotHeightMulD take their entries straight from LazyStrings
+            // with no language lookup, so they show the same text in every language.
+            // ComboBoxDotHeightMulD has the same first two entries as ComboBoxDotWidthMulD plus a third.
+            ComboBoxDotWidthMulD.Items.Add(LazyStrings.EJ());
+            ComboBoxDotWidthMulD.Items.Add(LazyStrings.EI());
+            ComboBoxDotWidthMulD.SelectedIndex = 0;
             
-            Qp.Items.Add(LazyStrings.EJ());
-            Qp.Items.Add(LazyStrings.EI());
-            Qp.Items.Add(LazyStrings.EH());
-            Qp.SelectedIndex = 0;
+            ComboBoxDotHeightMulD.Items.Add(LazyStrings.EJ());
+            ComboBoxDotHeightMulD.Items.Add(LazyStrings.EI());
+            ComboBoxDotHeightMulD.Items.Add(LazyStrings.EH());
+            ComboBoxDotHeightMulD.SelectedIndex = 0;
 
             TF.Items.Add(Global.language_data[$"{LazyStrings.fx()}"].ToString());
             TF.Items.Add(Global.language_data[$"{LazyStrings.fX()}"].ToString());
