@@ -35,15 +35,16 @@ namespace VELSANIX.GlobalData.Connection
                 // Opens the port for writing only, with share mode 0 (no other handle may open it)
                 // and OPEN_EXISTING (fails if the port name does not exist). Because of the
                 // exclusive share mode, calling this again before ClosePort fails.
-                iHandle = DLL_Import.CreateFile(lpt_port, 0x40000000, 0, IntPtr.Zero, 3, 0x40000000, IntPtr.Zero);
+                IntPtr handle = DLL_Import.CreateFile(lpt_port, 0x40000000, 0, IntPtr.Zero, 3, 0x40000000, IntPtr.Zero);
 
-                if (iHandle.ToInt32() == -1)
+                if (handle.ToInt32() == -1)
                 {
-                    // A failed open marks progress as -1 and leaves iHandle holding the failed
-                    // result.
+                    // A failed open marks progress as -1 and leaves iHandle holding the handle
+                    // that is already open, so a print in progress keeps its port.
                     currentProgress = -1;
                     return false;
                 }
+                iHandle = handle;
             }
             catch
             {
@@ -66,6 +67,7 @@ namespace VELSANIX.GlobalData.Connection
             try
             {
                 DLL_Import.CloseHandle(iHandle);
+                iHandle = IntPtr.Zero;
             }
             catch
             {
@@ -98,7 +100,6 @@ namespace VELSANIX.GlobalData.Connection
                 }
                 else
                 {
-                    this.ClosePort();
                     this.deviceInfo._status = "Offline";
                     this.deviceInfo._last_update_time = DateTime.Now;
                     return 1;
@@ -123,7 +124,6 @@ namespace VELSANIX.GlobalData.Connection
                 }
                 else
                 {
-                    this.ClosePort();
                     return "Offline";
                 }
             }
