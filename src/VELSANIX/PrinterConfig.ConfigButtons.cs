@@ -726,9 +726,9 @@ namespace VELSANIX
         private void ButtonSMTPNotifySet_Click(object sender, EventArgs e)
         {
             // Same check for the time sync fields; a time zone at index 0 counts as unfilled.
-            if (((((this.RadioSyncClockOn.BackColor == Color.Yellow) || (this.RadioSyncClockOn.BackColor == Color.Yellow)) || ((this.EditSNTPServer1.BackColor == Color.Yellow) || (this.EditSNTPServer2.BackColor == Color.Yellow))) || (((this.EditSNTPServer3.BackColor == Color.Yellow) || (this.EditSNTPINTVHOUR.BackColor == Color.Yellow)) || (this.EditSNTPINTVMIN.BackColor == Color.Yellow))) || (this.ComboBoxTimeZone.BackColor == Color.Yellow))
+            if (((((this.RadioSyncClockOn.BackColor == Color.Yellow) || (this.RadioSyncClockOff.BackColor == Color.Yellow)) || ((this.EditSNTPServer1.BackColor == Color.Yellow) || (this.EditSNTPServer2.BackColor == Color.Yellow))) || (((this.EditSNTPServer3.BackColor == Color.Yellow) || (this.EditSNTPINTVHOUR.BackColor == Color.Yellow)) || (this.EditSNTPINTVMIN.BackColor == Color.Yellow))) || (this.ComboBoxTimeZone.BackColor == Color.Yellow))
             {
-                if ((!this.RadioSyncClockOn.Checked && !this.RadioSyncClockOn.Checked) || ((((this.EditSNTPServer1.Text == "") || (this.EditSNTPServer2.Text == "")) || ((this.EditSNTPServer3.Text == "") || (this.EditSNTPINTVHOUR.Text == ""))) || ((this.EditSNTPINTVMIN.Text == "") || (this.ComboBoxTimeZone.SelectedIndex == 0))))
+                if ((!this.RadioSyncClockOn.Checked && !this.RadioSyncClockOff.Checked) || ((((this.EditSNTPServer1.Text == "") || (this.EditSNTPServer2.Text == "")) || ((this.EditSNTPServer3.Text == "") || (this.EditSNTPINTVHOUR.Text == ""))) || ((this.EditSNTPINTVMIN.Text == "") || (this.ComboBoxTimeZone.SelectedIndex == 0))))
                 {
                     Global.messageBox(Global.language_data["Please fill in all SMTP data"].ToString(), "", null, MessageBoxExIcon.None, "", "").Show(this);
                     return;
