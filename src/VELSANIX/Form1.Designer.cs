@@ -2289,29 +2289,34 @@ namespace VELSANIX
                     if (!((Structure.DeviceInfo)(((SortedList)Global.Device_List[_interface])[key]))._not_in_group)
                     {
                         ((Structure.DeviceInfo)(((SortedList)Global.Device_List[_interface])[key]))._IsUsing = true;
-                        Structure.DeviceInfo d = ((Structure.DeviceInfo)(((SortedList)Global.Device_List[_interface])[key]));
-                        d._io_interface.GetDeviceInfo(false);
-                        d = ((Structure.DeviceInfo)(((SortedList)Global.Device_List[_interface])[key]));
-
-                        this.UpdateDevice(d, r);
-
-                        check_row_group(r);
-                        check_row_subgroup(r);
-
-                        if ((Global.ShowOffline == false && d._status.Equals("Offline")) || d._not_in_group)
+                        try
                         {
-                            this.Row_Visible(r, false);
+                            Structure.DeviceInfo d = ((Structure.DeviceInfo)(((SortedList)Global.Device_List[_interface])[key]));
+                            d._io_interface.GetDeviceInfo(false);
+                            d = ((Structure.DeviceInfo)(((SortedList)Global.Device_List[_interface])[key]));
+
+                            this.UpdateDevice(d, r);
+
+                            check_row_group(r);
+                            check_row_subgroup(r);
+
+                            if ((Global.ShowOffline == false && d._status.Equals("Offline")) || d._not_in_group)
+                            {
+                                this.Row_Visible(r, false);
+                            }
+                            else
+                            {
+                                this.Row_Visible(r, true);
+                            }
+
+                            if (Global.OpenReportingFunction)
+                                FileIO.save_device_report(d);
+                            FileIO.InsertOrUpdate_device(d);
                         }
-                        else
+                        finally
                         {
-                            this.Row_Visible(r, true);
+                            ((Structure.DeviceInfo)(((SortedList)Global.Device_List[_interface])[key]))._IsUsing = false;
                         }
-
-                        if (Global.OpenReportingFunction)
-                            FileIO.save_device_report(d);
-                        FileIO.InsertOrUpdate_device(d);
-
-                        ((Structure.DeviceInfo)(((SortedList)Global.Device_List[_interface])[key]))._IsUsing = false;
                     }
                     else {
                         this.Row_Visible(r, false);
