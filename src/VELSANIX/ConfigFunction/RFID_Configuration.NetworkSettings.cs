@@ -500,11 +500,9 @@ namespace VELSANIX.ConfigFunction
                 comboBox_ErrorHandling.SelectedIndex = errorHandling.TryGetValue(value_ErrorHandling, out int index) ? index : 0;
 
                 //Label Retry
-                int value_LabelRetry = int.Parse(rfidConfigArray[2]);
-                // int.Parse above throws FormatException on non-integer text, such as the empty
-                // string from a null value. Nothing in this method catches it, so the remaining
-                // controls keep their old values. A retry count from 1 to 10 selects the item with
-                // the same index.
+                int value_LabelRetry = int.TryParse(rfidConfigArray[2], out value_LabelRetry) ? value_LabelRetry : -1;
+                // Non-integer text, such as the empty string from a null value, gives -1 and so the
+                // blank entry. A retry count from 1 to 10 selects the item with the same index.
                 if (value_LabelRetry >= 1 && value_LabelRetry <= 10)
                 {
                     comboBox_LabelRetry.SelectedIndex = value_LabelRetry;
@@ -559,7 +557,7 @@ namespace VELSANIX.ConfigFunction
                 comboBox_OperationOrder.SelectedIndex = operationOrder.TryGetValue(value_OperationOrder, out index) ? index : 0;
 
                 //Write Power Used
-                value_LabelRetry = int.Parse(rfidConfigArray[9]);
+                value_LabelRetry = int.TryParse(rfidConfigArray[9], out value_LabelRetry) ? value_LabelRetry : -1;
                 // Power values from 1 to 27 select the item with the same index, so the items
                 // follow the blank entry in ascending order.
                 if (value_LabelRetry >= 1 && value_LabelRetry <= 27)
@@ -573,7 +571,7 @@ namespace VELSANIX.ConfigFunction
                 }
 
                 //Read Power Used
-                value_LabelRetry = int.Parse(rfidConfigArray[10]);
+                value_LabelRetry = int.TryParse(rfidConfigArray[10], out value_LabelRetry) ? value_LabelRetry : -1;
                 if (value_LabelRetry >= 1 && value_LabelRetry <= 27)
                 {
                     comboBox_ReadPowerUsed.SelectedIndex = value_LabelRetry;
@@ -610,7 +608,7 @@ namespace VELSANIX.ConfigFunction
 
 
                 //TID Size
-                value_LabelRetry = int.Parse(rfidConfigArray[13]);
+                value_LabelRetry = int.TryParse(rfidConfigArray[13], out value_LabelRetry) ? value_LabelRetry : -1;
                 if (value_LabelRetry >= 0 && value_LabelRetry <= 64)
                 {
                     // TID sizes from 0 to 64 are shifted one place past the blank entry: 0 selects
@@ -624,7 +622,7 @@ namespace VELSANIX.ConfigFunction
                 }
 
                 //Tag Length
-                value_LabelRetry = int.Parse(rfidConfigArray[14]);
+                value_LabelRetry = int.TryParse(rfidConfigArray[14], out value_LabelRetry) ? value_LabelRetry : -1;
                 if( value_LabelRetry >= 8 && value_LabelRetry <= 64 )
                 {
                     // Tag lengths from 8 to 64 start at item 1: 8 selects 1, 16 selects 9, and 64
@@ -1270,10 +1268,10 @@ namespace VELSANIX.ConfigFunction
                 if (rfidConfigArrayEx.Count >= 36)
                 {
                     //Test Data Length
-                    int value_LengthList = int.Parse(rfidConfigArrayEx[35]);
+                    int value_LengthList = int.TryParse(rfidConfigArrayEx[35], out value_LengthList) ? value_LengthList : -1;
                     // Covers lengths from 16 to 256 in steps of 16: 16 selects 1, 128 selects 8,
-                    // and 256 selects 16. Integer division sends 20 to 1. int.Parse above throws
-                    // on non-integer text, and this control is then left unchanged.
+                    // and 256 selects 16. Integer division sends 20 to 1. Non-integer text selects
+                    // the blank entry.
                     if (value_LengthList >= 16 && value_LengthList <= 256)
                     {
                         comboBox_TestDataLength.SelectedIndex = value_LengthList / 16;
