@@ -512,66 +512,70 @@ namespace VELSANIX.ConfigFunction
                                                             string _RFID_Chip_TID_Size_d = _jsonResponse["Content"]["RFID.Chip.TID.Size-d"].ToString();
                                                             string _RFID_Chip_Length_d = _jsonResponse["Content"]["RFID.Chip.Length-d"].ToString();
 
-                                                            // Positions are fixed by this order. Indexes 0 to 4
-                                                            // match the order the Set methods read from
-                                                            // SetrfidConfig: Active, ErrorHandle, RetryNum,
-                                                            // MaxRetryErr, MgmtReport.
-                                                            rfidConfigArray.Clear();
-                                                            rfidConfigArray.Add(_RFID_Active_b);
-                                                            rfidConfigArray.Add(_RFID_ErrorHandle);
-                                                            rfidConfigArray.Add(_RFID_RetryNum_d);
-                                                            rfidConfigArray.Add(_RFID_MaxRetryErr_b);
-                                                            rfidConfigArray.Add(_RFID_MgmtReport_b);
-                                                            rfidConfigArray.Add(_RFID_Warning_b);
-                                                            rfidConfigArray.Add(_RFID_Cal_Test_Field);
-                                                            rfidConfigArray.Add(_RFID_Cal_EarlyWrite_b);
-                                                            rfidConfigArray.Add(_RFID_Encode_Order);
-                                                            rfidConfigArray.Add(_RFID_Power_Write_Used_d);
-                                                            rfidConfigArray.Add(_RFID_Power_Read_Used_d);
-                                                            rfidConfigArray.Add(_RFID_Power_Write_Cal_d);
-                                                            rfidConfigArray.Add(_RFID_Power_Read_Cal_d);
-                                                            rfidConfigArray.Add(_RFID_Chip_TID_Size_d);
-                                                            rfidConfigArray.Add(_RFID_Chip_Length_d);
+                                                            // Several printers are read at once, so each fills both lists under one lock.
+                                                            lock (rfidConfigArray)
+                                                            {
+                                                                // Positions are fixed by this order. Indexes 0 to 4
+                                                                // match the order the Set methods read from
+                                                                // SetrfidConfig: Active, ErrorHandle, RetryNum,
+                                                                // MaxRetryErr, MgmtReport.
+                                                                rfidConfigArray.Clear();
+                                                                rfidConfigArray.Add(_RFID_Active_b);
+                                                                rfidConfigArray.Add(_RFID_ErrorHandle);
+                                                                rfidConfigArray.Add(_RFID_RetryNum_d);
+                                                                rfidConfigArray.Add(_RFID_MaxRetryErr_b);
+                                                                rfidConfigArray.Add(_RFID_MgmtReport_b);
+                                                                rfidConfigArray.Add(_RFID_Warning_b);
+                                                                rfidConfigArray.Add(_RFID_Cal_Test_Field);
+                                                                rfidConfigArray.Add(_RFID_Cal_EarlyWrite_b);
+                                                                rfidConfigArray.Add(_RFID_Encode_Order);
+                                                                rfidConfigArray.Add(_RFID_Power_Write_Used_d);
+                                                                rfidConfigArray.Add(_RFID_Power_Read_Used_d);
+                                                                rfidConfigArray.Add(_RFID_Power_Write_Cal_d);
+                                                                rfidConfigArray.Add(_RFID_Power_Read_Cal_d);
+                                                                rfidConfigArray.Add(_RFID_Chip_TID_Size_d);
+                                                                rfidConfigArray.Add(_RFID_Chip_Length_d);
 
-                                                            rfidConfigArrayEx.Clear();
-                                                            // These run in this order on the same open port,
-                                                            // each after the item reply has been fully read.
-                                                            GetOverstrikeStyle(_interface, _key);
-                                                            GetStartPosition_Inch(_interface, _key);
-                                                            GetEndPosition_Inch(_interface, _key);
-                                                            GetStartPosition(_interface, _key);
-                                                            GetEndPosition(_interface, _key);
-                                                            GetEncodeSpeed_Inch(_interface, _key);
-                                                            GetEncodeSpeed(_interface, _key);
-                                                            GetEncodeTagPos_Inch(_interface, _key);
-                                                            GetEncodeTagPos(_interface, _key);
-                                                            GetEncodeMove_Inch(_interface, _key);
-                                                            GetEncodeMove(_interface, _key);
-                                                            GetTagPosAdjust_Inch(_interface, _key);
-                                                            GetTagPosAdjust(_interface, _key);
-                                                            GetEncodeEarlyWrite_Inch(_interface, _key);
-                                                            GetEncodeEarlyWrite(_interface, _key);
-                                                            GetChipUSRSize(_interface, _key);
-                                                            GetAdjUSRLen(_interface, _key);
-                                                            GetAdjustedEPCLen(_interface, _key);
-                                                            GetESCSPMin(_interface, _key);
-                                                            GetESCSPMax(_interface, _key);
-                                                            GetSeekTOF(_interface, _key);
-                                                            GetStepSize_Inch(_interface, _key);
-                                                            GetStepSize(_interface, _key);
-                                                            GetTotalDistance_Inch(_interface, _key);
-                                                            GetTotalDistance(_interface, _key);
-                                                            GetTagID(_interface, _key);
-                                                            GetSiliconName(_interface, _key);
-                                                            GetTagPC(_interface, _key);
-                                                            GetRfidTagsPassed(_interface, _key);
-                                                            GetWriteTagsFail(_interface, _key);
-                                                            GetReadTagsFail(_interface, _key);
-                                                            GetLockTagsFail(_interface, _key);
-                                                            GetRFIDTagsFail(_interface, _key);
-                                                            GetRFIDReaderFW(_interface, _key);
-                                                            GetRFIDReaderHW(_interface, _key);
-                                                            GetCalTestLength(_interface, _key);
+                                                                rfidConfigArrayEx.Clear();
+                                                                // These run in this order on the same open port,
+                                                                // each after the item reply has been fully read.
+                                                                GetOverstrikeStyle(_interface, _key);
+                                                                GetStartPosition_Inch(_interface, _key);
+                                                                GetEndPosition_Inch(_interface, _key);
+                                                                GetStartPosition(_interface, _key);
+                                                                GetEndPosition(_interface, _key);
+                                                                GetEncodeSpeed_Inch(_interface, _key);
+                                                                GetEncodeSpeed(_interface, _key);
+                                                                GetEncodeTagPos_Inch(_interface, _key);
+                                                                GetEncodeTagPos(_interface, _key);
+                                                                GetEncodeMove_Inch(_interface, _key);
+                                                                GetEncodeMove(_interface, _key);
+                                                                GetTagPosAdjust_Inch(_interface, _key);
+                                                                GetTagPosAdjust(_interface, _key);
+                                                                GetEncodeEarlyWrite_Inch(_interface, _key);
+                                                                GetEncodeEarlyWrite(_interface, _key);
+                                                                GetChipUSRSize(_interface, _key);
+                                                                GetAdjUSRLen(_interface, _key);
+                                                                GetAdjustedEPCLen(_interface, _key);
+                                                                GetESCSPMin(_interface, _key);
+                                                                GetESCSPMax(_interface, _key);
+                                                                GetSeekTOF(_interface, _key);
+                                                                GetStepSize_Inch(_interface, _key);
+                                                                GetStepSize(_interface, _key);
+                                                                GetTotalDistance_Inch(_interface, _key);
+                                                                GetTotalDistance(_interface, _key);
+                                                                GetTagID(_interface, _key);
+                                                                GetSiliconName(_interface, _key);
+                                                                GetTagPC(_interface, _key);
+                                                                GetRfidTagsPassed(_interface, _key);
+                                                                GetWriteTagsFail(_interface, _key);
+                                                                GetReadTagsFail(_interface, _key);
+                                                                GetLockTagsFail(_interface, _key);
+                                                                GetRFIDTagsFail(_interface, _key);
+                                                                GetRFIDReaderFW(_interface, _key);
+                                                                GetRFIDReaderHW(_interface, _key);
+                                                                GetCalTestLength(_interface, _key);
+                                                            }
                                                         }
                                                     }
                                                 }
