@@ -1321,6 +1321,10 @@ namespace VELSANIX
                 Global.AutoRefreshStop = false;
                 Application.Restart();
             }
+            else
+            {
+                Global.AutoRefreshStop = false;
+            }
         }
         private void btn_CommTool_Click(object sender, EventArgs e)
         {
