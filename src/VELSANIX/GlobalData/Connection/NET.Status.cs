@@ -43,10 +43,17 @@ namespace VELSANIX.GlobalData.Connection
                     }
 
                     // Resends until the reply has the frame STX, four status bytes, ETX, CR, LF. A
-                    // reply under 8 bytes ends the loop with "Please Retry", but a misframed reply
-                    // of 8 or more bytes is asked for again.
+                    // reply under 8 bytes ends the loop with "Please Retry", and so do three misframed
+                    // replies of 8 or more bytes.
+                    int tries = 0;
                     do
                     {
+                        if (++tries > 3)
+                        {
+                            ClosePort();
+                            tch = "Please Retry";
+                            return tch;
+                        }
                         reader = new byte[] { };
                         if (SendLargeData(Parser.PrinterExtAskCmd, true) == false)
                         {

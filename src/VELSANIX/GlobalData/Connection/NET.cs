@@ -48,8 +48,15 @@ namespace VELSANIX.GlobalData.Connection
                     if (!deviceInfo._status.Equals("EZP"))
                     {
                         //讀取狀態
+                        // Three misframed replies end the poll as a short one does.
+                        int tries = 0;
                         do
                         {
+                            if (++tries > 3)
+                            {
+                                ClosePort();
+                                return 3;
+                            }
                             pByteResult = new byte[0];
                             // When support3007 is set, this branch reads only the MAC address over
                             // the JSON port and then returns 0. The status bytes and the
