@@ -618,15 +618,18 @@ namespace App.Devices
                                             bool is1Over = false;
                                             string InterfaceConfirmData = LazyStrings.CachedString45();
                                             byte[] recvdata;
+                                            // A printer that sends nothing for Global.ConnectTimeOut ends the read.
+                                            DateTime lastData = DateTime.Now;
                                             do
                                             {
 
                                                 recvdata = GetDevice(dkey, iKey)._io_interface.ReceiveData_Check();
+                                                lastData = recvdata.Length > 0 ? DateTime.Now : lastData;
                                                 // Short pause between reads so an empty receive does
                                                 // not spin the CPU.
                                                 Thread.Sleep(10);
 
-                                                if (is1Over && recvdata.Length == 0)
+                                                if ((is1Over || DateTime.Now - lastData > TimeSpan.FromMilliseconds(Global.ConnectTimeOut)) && recvdata.Length == 0)
                                                 {
                                                     break;
                                                 }
@@ -663,12 +666,14 @@ namespace App.Devices
 
                                                     is1Over = false;
                                                     InterfaceConfirmData = LazyStrings.CachedString45();
+                                                    lastData = DateTime.Now;
                                                     do
                                                     {
                                                         recvdata = GetDevice(dkey, iKey)._io_interface.ReceiveData_Check();
+                                                        lastData = recvdata.Length > 0 ? DateTime.Now : lastData;
                                                         Thread.Sleep(10);
 
-                                                        if (is1Over && recvdata.Length == 0)
+                                                        if ((is1Over || DateTime.Now - lastData > TimeSpan.FromMilliseconds(Global.ConnectTimeOut)) && recvdata.Length == 0)
                                                         {
                                                             break;
                                                         }
@@ -986,13 +991,16 @@ namespace App.Devices
                                             bool is1Over = false;
                                             string InterfaceConfirmData = LazyStrings.CachedString45();
                                             byte[] recvdata;
+                                            // A printer that sends nothing for Global.ConnectTimeOut ends the read.
+                                            DateTime lastData = DateTime.Now;
                                             do
                                             {
 
                                                 recvdata = GetDevice(dkey, iKey)._io_interface.ReceiveData_Check();
+                                                lastData = recvdata.Length > 0 ? DateTime.Now : lastData;
                                                 Thread.Sleep(10);
 
-                                                if (is1Over && recvdata.Length == 0)
+                                                if ((is1Over || DateTime.Now - lastData > TimeSpan.FromMilliseconds(Global.ConnectTimeOut)) && recvdata.Length == 0)
                                                 {
                                                     break;
                                                 }
@@ -1027,12 +1035,14 @@ namespace App.Devices
 
                                                     is1Over = false;
                                                     InterfaceConfirmData = LazyStrings.CachedString45();
+                                                    lastData = DateTime.Now;
                                                     do
                                                     {
                                                         recvdata = GetDevice(dkey, iKey)._io_interface.ReceiveData_Check();
+                                                        lastData = recvdata.Length > 0 ? DateTime.Now : lastData;
                                                         Thread.Sleep(10);
 
-                                                        if (is1Over && recvdata.Length == 0)
+                                                        if ((is1Over || DateTime.Now - lastData > TimeSpan.FromMilliseconds(Global.ConnectTimeOut)) && recvdata.Length == 0)
                                                         {
                                                             break;
                                                         }

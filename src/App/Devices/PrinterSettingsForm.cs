@@ -406,15 +406,18 @@ namespace App.Devices
         /// <summary>
         /// Polls the device every 10 ms and appends each chunk as UTF-8. Once the buffer holds any
         /// of the three markers, reading goes on until one empty read, so trailing bytes of the
-        /// same reply are kept. If no marker ever arrives, the loop does not end.
+        /// same reply are kept. A printer that sends nothing for Global.ConnectTimeOut ends the
+        /// read.
         /// </summary>
         private static string ReadDeviceResponse(string iface, string address) {
             StringBuilder buffer = new StringBuilder();
             bool finished = false;
+            DateTime lastData = DateTime.Now;
             while (true) {
                 byte[] bytes = GetDevice(iface, address)._io_interface.ReceiveData_Check();
+                lastData = bytes.Length > 0 ? DateTime.Now : lastData;
                 Thread.Sleep(10);
-                if (finished && bytes.Length == 0)
+                if ((finished || DateTime.Now - lastData > TimeSpan.FromMilliseconds(Global.ConnectTimeOut)) && bytes.Length == 0)
                     break;
                 buffer.Append(Encoding.UTF8.GetString(bytes, 0, bytes.Length));
                 string received = buffer.ToString();

@@ -467,16 +467,18 @@ namespace App.Dialogs
                                                 // Keeps reading until one of the end markers has
                                                 // been seen and a read then comes back empty, so any
                                                 // data still in flight after the marker is
-                                                // collected. The loop never stops if no marker ever
-                                                // arrives, and it has no time limit.
+                                                // collected. A printer that sends nothing for
+                                                // Global.ConnectTimeOut ends the read.
+                                                DateTime lastData = DateTime.Now;
                                                 while (true)
                                                 {
                                                     received = ((DeviceInfo)((SortedList)Global.Device_List[barcode])[key])._io_interface.ReceiveData_Check();
+                                                    lastData = received.Length > 0 ? DateTime.Now : lastData;
                                                     // Sleeps 10 ms between reads so the loop does not
                                                     // spin while the link is idle.
                                                     Thread.Sleep(10);
 
-                                                    if (end && (received.Length == 0))
+                                                    if ((end || DateTime.Now - lastData > TimeSpan.FromMilliseconds(Global.ConnectTimeOut)) && received.Length == 0)
                                                     {
                                                         break;
                                                     }
@@ -514,12 +516,14 @@ namespace App.Dialogs
 
                                                                     end = false;
                                                                     s = LazyStrings.CachedString45();
+                                                                    lastData = DateTime.Now;
                                                                     while (true)
                                                                     {
                                                                         received = ((DeviceInfo)((SortedList)Global.Device_List[barcode])[key])._io_interface.ReceiveData_Check();
+                                                                        lastData = received.Length > 0 ? DateTime.Now : lastData;
                                                                         Thread.Sleep(10);
 
-                                                                        if (end && (received.Length == 0))
+                                                                        if ((end || DateTime.Now - lastData > TimeSpan.FromMilliseconds(Global.ConnectTimeOut)) && received.Length == 0)
                                                                         {
                                                                             break;
                                                                         }
@@ -567,12 +571,14 @@ namespace App.Dialogs
 
                                                                     end = false;
                                                                     s = LazyStrings.CachedString45();
+                                                                    lastData = DateTime.Now;
                                                                     while (true)
                                                                     {
                                                                         received = ((DeviceInfo)((SortedList)Global.Device_List[barcode])[key])._io_interface.ReceiveData_Check();
+                                                                        lastData = received.Length > 0 ? DateTime.Now : lastData;
                                                                         Thread.Sleep(10);
 
-                                                                        if (end && (received.Length == 0))
+                                                                        if ((end || DateTime.Now - lastData > TimeSpan.FromMilliseconds(Global.ConnectTimeOut)) && received.Length == 0)
                                                                         {
                                                                             break;
                                                                         }

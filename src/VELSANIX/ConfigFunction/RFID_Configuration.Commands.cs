@@ -194,13 +194,16 @@ namespace VELSANIX.ConfigFunction
                                             // chunk and the loop stops on the third.
                                             bool recvDone = false;
                                             string _response = "";
+                                            // A printer that sends nothing for Global.ConnectTimeOut ends the read.
+                                            DateTime lastData = DateTime.Now;
                                             while (true)
                                             {
                                                 byte[] data = ((DeviceInfo)((SortedList)Global.Device_List[_interface])[_key])._io_interface.ReceiveData_Check();
+                                                lastData = data.Length > 0 ? DateTime.Now : lastData;
                                                 Thread.Sleep(10);
 
                                                 System.Text.Encoding.UTF8.GetString(data);
-                                                if (recvDone && data.Length == 0)
+                                                if ((recvDone || DateTime.Now - lastData > TimeSpan.FromMilliseconds(Global.ConnectTimeOut)) && data.Length == 0)
                                                 {
                                                     break;
                                                 }
@@ -395,13 +398,16 @@ namespace VELSANIX.ConfigFunction
 
                                             bool recvDone = false;
                                             string _response = "";
+                                            // A printer that sends nothing for Global.ConnectTimeOut ends the read.
+                                            DateTime lastData = DateTime.Now;
                                             while (true)
                                             {
                                                 byte[] data = ((DeviceInfo)((SortedList)Global.Device_List[_interface])[_key])._io_interface.ReceiveData_Check();
+                                                lastData = data.Length > 0 ? DateTime.Now : lastData;
                                                 Thread.Sleep(10);
 
                                                 System.Text.Encoding.UTF8.GetString(data);
-                                                if (recvDone && data.Length == 0)
+                                                if ((recvDone || DateTime.Now - lastData > TimeSpan.FromMilliseconds(Global.ConnectTimeOut)) && data.Length == 0)
                                                 {
                                                     break;
                                                 }
@@ -459,13 +465,15 @@ namespace VELSANIX.ConfigFunction
                                                     // for the item reply.
                                                     recvDone = false;
                                                     _response = "";
+                                                    lastData = DateTime.Now;
                                                     while (true)
                                                     {
                                                         byte[] data = ((DeviceInfo)((SortedList)Global.Device_List[_interface])[_key])._io_interface.ReceiveData_Check();
+                                                        lastData = data.Length > 0 ? DateTime.Now : lastData;
                                                         Thread.Sleep(10);
 
                                                         System.Text.Encoding.UTF8.GetString(data);
-                                                        if (recvDone && data.Length == 0)
+                                                        if ((recvDone || DateTime.Now - lastData > TimeSpan.FromMilliseconds(Global.ConnectTimeOut)) && data.Length == 0)
                                                         {
                                                             break;
                                                         }
@@ -760,15 +768,18 @@ namespace VELSANIX.ConfigFunction
 
 
             StringBuilder sb = new StringBuilder();
+            // A printer that sends nothing for Global.ConnectTimeOut ends the read.
+            DateTime lastData = DateTime.Now;
             while (true)
             {
                 byte[] data = ((DeviceInfo)((SortedList)Global.Device_List[_interface])[_key])._io_interface.ReceiveData_Check();
+                lastData = data.Length > 0 ? DateTime.Now : lastData;
                 Thread.Sleep(10);
 
                 System.Text.Encoding.UTF8.GetString(data);
                 // The loop ends only after the closing braces have been seen and then an empty
                 // read follows, so bytes arriving after the braces still belong to this reply.
-                if (recvDone && data.Length == 0)
+                if ((recvDone || DateTime.Now - lastData > TimeSpan.FromMilliseconds(Global.ConnectTimeOut)) && data.Length == 0)
                 {
                     break;
                 }
@@ -808,13 +819,16 @@ namespace VELSANIX.ConfigFunction
             recvDone = false;
             _response = "";
             StringBuilder sb = new StringBuilder();
+            // A printer that sends nothing for Global.ConnectTimeOut ends the read.
+            DateTime lastData = DateTime.Now;
             while (true)
             {
                 byte[] data = ((DeviceInfo)((SortedList)Global.Device_List[_interface])[_key])._io_interface.ReceiveData_Check();
+                lastData = data.Length > 0 ? DateTime.Now : lastData;
                 Thread.Sleep(10);
 
                 System.Text.Encoding.UTF8.GetString(data);
-                if (recvDone && data.Length == 0)
+                if ((recvDone || DateTime.Now - lastData > TimeSpan.FromMilliseconds(Global.ConnectTimeOut)) && data.Length == 0)
                 {
                     break;
                 }
