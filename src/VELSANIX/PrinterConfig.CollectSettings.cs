@@ -398,7 +398,7 @@ namespace VELSANIX
                                         IO_INTERFACE.wifi_cert_XPico = Parser.byte_array_combine(new byte[][] { byte_cert_srv, byte_cert_client, byte_cert_key });
                                         IO_INTERFACE.wifi_cert_KCode = Parser.byte_array_combine(new byte[][] { byte_cert_srv, byte_cert_client, byte_cert_key });
 
-                                        byte_cert_pac = Parser.byte_array_combine(new byte[][] { byte_cert_key, Parser.crlf, byte_cert_client, Parser.crlf, byte_cert_client, Parser.crlf, byte_cert_srv, Parser.crlf });
+                                        byte_cert_pac = Parser.byte_array_combine(new byte[][] { File.ReadAllBytes(edtWiFiPrivKeyPath.Text), Parser.crlf, File.ReadAllBytes(edtWiFiClientCerPath.Text), Parser.crlf, File.ReadAllBytes(edtWiFiSrvCerPath.Text), Parser.crlf });
 
                                         str_Cert_Name = string.Concat("DLCERT 4,\"wifiuser.pem\"," + byte_cert_pac.Length.ToString() + ",");
                                         byte_cert_name = Encoding.GetEncoding("BIG5").GetBytes(str_Cert_Name);
