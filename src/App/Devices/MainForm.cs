@@ -1299,9 +1299,13 @@ namespace App.Devices
                             if (itemCount != 0)
                             {
                                 // An odd item count is rounded up to half, so 5 becomes 3. An even
-                                // count is kept as it is, so 4 stays 4.
+                                // count is kept as it is, so 4 stays 4. The fault count is halved
+                                // with it, so the rate stays between 0 and 100.
                                 if (itemCount % 2 == 1)
+                                {
                                     itemCount = (itemCount + 1) / 2;
+                                    failCount = (failCount + 1) / 2;
+                                }
 
                                 data += LazyStrings.CachedString1484();
                                 data += itemCount.ToString();
