@@ -63,10 +63,12 @@ namespace VELSANIX.Tests
                 set.GateWayData = "127.0.0.254";
                 set.RawPort = "9100";
                 set.RawPortFlag = FUNC_FLAG.ON;
+                set.d_CutByAmount = 5;   // sent although no other D-mode setting is
+                set.d_CutByAmountFlag = FUNC_FLAG.ON;
                 d._io_interface.SetPrinterConfig(set);
                 Assert.True(Ui.WaitFor(() => s.Printer.Keys["201"] == "6", 5000));
-                string[] keys = { "20D", "20E", "050", "605", "607" };
-                Assert.Equal(new[] { "1", "0", "ON", "127.0.0.254", "9100" }, Array.ConvertAll(keys, k => s.Printer.Keys[k]));
+                string[] keys = { "20D", "20E", "050", "605", "607", "809" };
+                Assert.Equal(new[] { "1", "0", "ON", "127.0.0.254", "9100", "0005" }, Array.ConvertAll(keys, k => s.Printer.Keys.ContainsKey(k) ? s.Printer.Keys[k] : null));
 
                 PrinterConfigStruct got = new PrinterConfigStruct();
                 d._io_interface.GetPrinterConfig(ref got);

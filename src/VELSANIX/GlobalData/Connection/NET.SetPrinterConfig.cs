@@ -764,9 +764,13 @@ namespace VELSANIX.GlobalData.Connection
                 }
 
                 // d_LabelWidth / d_PresentSensor / d_CutterEquipped / d_ControlCodes / d_ColumnOffset / d_RowOffset
+                // / d_CutterAmount / d_FormatAttrib / d_BarcodeMag / d_DotWidthMul / d_DotHeightMul
                 if (_config.d_LabelWidthFlag == (int)PrinterConfigEnum.FLAG_ON || _config.d_PresentSensorFlag == (int)PrinterConfigEnum.FLAG_ON
                     || _config.d_CutterEquippedFlag == (int)PrinterConfigEnum.FLAG_ON || _config.d_ControlCodesFlag == (int)PrinterConfigEnum.FLAG_ON
-                    || _config.d_ColumnOffsetFlag == (int)PrinterConfigEnum.FLAG_ON || _config.d_RowOffsetFlag == (int)PrinterConfigEnum.FLAG_ON)
+                    || _config.d_ColumnOffsetFlag == (int)PrinterConfigEnum.FLAG_ON || _config.d_RowOffsetFlag == (int)PrinterConfigEnum.FLAG_ON
+                    || _config.d_CutByAmountFlag == (int)PrinterConfigEnum.FLAG_ON || _config.d_FormatAttribFlag == (int)PrinterConfigEnum.FLAG_ON
+                    || _config.d_BarcodeMagFlag == (int)PrinterConfigEnum.FLAG_ON || _config.d_DotWidthMulFlag == (int)PrinterConfigEnum.FLAG_ON
+                    || _config.d_DotHeightMulFlag == (int)PrinterConfigEnum.FLAG_ON)
                 {
                     // d_LabelWidth
                     if (_config.d_LabelWidthFlag == (int)PrinterConfigEnum.FLAG_ON && Parser.IsNumeric(deviceInfo._dpi))
@@ -829,9 +833,7 @@ namespace VELSANIX.GlobalData.Connection
                     // d_CutterAmount
                     if (_config.d_CutByAmountFlag == (int)PrinterConfigEnum.FLAG_ON)
                     {
-                        // This and the settings below sit inside the outer block, so they are sent
-                        // only when one of the six flags it tests is also on. The count is padded
-                        // to four digits: 5 becomes 0005.
+                        // The count is padded to four digits: 5 becomes 0005.
                         final_immcmd = Parser.byte_array_combine(final_immcmd, Encoding.ASCII.GetBytes("809:" +
                             _config.d_CutByAmount.ToString("0000") + ";"));
                     }
