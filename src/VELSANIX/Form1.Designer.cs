@@ -2123,10 +2123,11 @@ namespace VELSANIX
                             }
                         }
                     }
-                    Global.jobflag = (int)JOB_FLAG.JOB_FLAG_FREE;
+                    // Freed only while this refresh still holds it, as in auto_refresh_all_status.
+                    Interlocked.CompareExchange(ref Global.jobflag, (int)JOB_FLAG.JOB_FLAG_FREE, 2);
                 }
             }
-            catch (Exception) { Global.jobflag = (int)JOB_FLAG.JOB_FLAG_FREE; }
+            catch (Exception) { Interlocked.CompareExchange(ref Global.jobflag, (int)JOB_FLAG.JOB_FLAG_FREE, 2); }
         }
 
         private void auto_refresh_all_status()
@@ -2208,10 +2209,16 @@ namespace VELSANIX
                             }
                             auto_refresh_counter = 0;
                         }
-                        Global.jobflag = (int)JOB_FLAG.JOB_FLAG_FREE;
+                        // The flag is freed only while this refresh still holds it, not after a
+                        // manual refresh or a job has taken it over.
+                        Interlocked.CompareExchange(ref Global.jobflag, (int)JOB_FLAG.JOB_FLAG_FREE, 1);
+                    }
+                    else
+                    {
+                        System.Threading.Thread.Sleep(1000);
                     }
                 }
-                catch (Exception e) { Console.WriteLine(e.StackTrace);  Global.jobflag = (int)JOB_FLAG.JOB_FLAG_FREE; }
+                catch (Exception e) { Console.WriteLine(e.StackTrace);  Interlocked.CompareExchange(ref Global.jobflag, (int)JOB_FLAG.JOB_FLAG_FREE, 1); }
             }
         }
 
@@ -2276,10 +2283,11 @@ namespace VELSANIX
                             }
                         }
                     }
-                    Global.jobflag = (int)JOB_FLAG.JOB_FLAG_FREE;
+                    // Freed only while this refresh still holds it, as in auto_refresh_all_status.
+                    Interlocked.CompareExchange(ref Global.jobflag, (int)JOB_FLAG.JOB_FLAG_FREE, 2);
                 }
             }
-            catch (Exception) { Global.jobflag = (int)JOB_FLAG.JOB_FLAG_FREE; }
+            catch (Exception) { Interlocked.CompareExchange(ref Global.jobflag, (int)JOB_FLAG.JOB_FLAG_FREE, 2); }
         }
 
         public void refresh_row_status(DataGridViewRow r)
