@@ -1782,9 +1782,9 @@ namespace VELSANIX
                 else
                 {
                     dataGridView_Device.Rows[rIdx].Cells["Column_Status"].Value = Common.Icons.StatusError();
+                    dataGridView_Device.Rows[rIdx].Cells["Column_Status"].Tag = nd._status;
                     if (Global.language_data.Contains(nd._status))
                     {
-                        dataGridView_Device.Rows[rIdx].Cells["Column_Status"].Tag = nd._status;
                         dataGridView_Device.Rows[rIdx].Cells["Column_Status"].ToolTipText = (String)Global.language_data[nd._status];
                     }
                 }
@@ -1892,9 +1892,9 @@ namespace VELSANIX
                         else
                         {
                             r.Cells["Column_Status"].Value = Common.Icons.StatusError();
+                            r.Cells["Column_Status"].Tag = refreshedDevice._status;
                             if (Global.language_data.Contains(refreshedDevice._status))
                             {
-                                r.Cells["Column_Status"].Tag = refreshedDevice._status;
                                 r.Cells["Column_Status"].ToolTipText = (String)Global.language_data[refreshedDevice._status];
                             }
                         }
