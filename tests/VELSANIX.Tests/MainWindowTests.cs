@@ -16,11 +16,12 @@ namespace VELSANIX.Tests
             return (T)typeof(Form1).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
         }
 
-        /// <summary>Stores the stand-in printer, clears the lists the window builds, and clears the registry values the tests set.</summary>
-        private static Structure.DeviceInfo StorePrinter(StandIn s)
+        /// <summary>Stores the stand-in printer (with the given status), clears the lists the window builds, and clears the registry values the tests set.</summary>
+        private static Structure.DeviceInfo StorePrinter(StandIn s, string status = null)
         {
             FileIO.Init();
             Structure.DeviceInfo d = s.NetDevice();
+            d._status = status ?? d._status;
             FileIO.InsertOrUpdate_device(d);
             FileIO.SaveDataset();
             Global.Device_List.Clear();
@@ -81,6 +82,46 @@ namespace VELSANIX.Tests
                         Field<ToolStripButton>(form, "btn_refresh_status").PerformClick();
                         Assert.True(Ui.WaitFor(() => status.Equals(grid.Rows[0].Cells["Column_Status"].Tag) && Global.jobflag == 0));
                     }
+
+                    // A refresh that fails for the printer leaves it to the next refresh.
+                    Structure.DeviceInfo d = (Structure.DeviceInfo)((SortedList)Global.Device_List["NET"])[grid.Rows[0].Cells["Column_Key"].Value];
+                    VELSANIX.GlobalData.Connection.IO_INTERFACE io = d._io_interface;
+                    d._io_interface = null;
+                    form.refresh_row_status(grid.Rows[0]);
+                    d._io_interface = io;
+                    s.Printer.Status = "Head Open";
+                    Field<ToolStripButton>(form, "btn_refresh_status").PerformClick();
+                    Assert.True(Ui.WaitFor(() => "Head Open".Equals(grid.Rows[0].Cells["Column_Status"].Tag) && Global.jobflag == 0));
+
+                    // A job that starts during a refresh keeps the job flag when the refresh ends.
+                    Field<ToolStripButton>(form, "btn_refresh_status").PerformClick();
+                    Assert.True(Ui.WaitFor(() => Global.jobflag == 2));
+                    Global.jobflag = (int)JOB_FLAG.JOB_FLAG_CLOSED;
+                    Global.cts.Cancel();
+                    Assert.False(Ui.WaitFor(() => Global.jobflag != (int)JOB_FLAG.JOB_FLAG_CLOSED, 12000));
+                    Global.jobflag = (int)JOB_FLAG.JOB_FLAG_FREE;
+                }
+                finally
+                {
+                    Close(form);
+                }
+            }
+        }
+
+        [Fact]
+        public void PreferenceRelabelsAPrinterWithAnUnlistedStatusAndCancelledUsersManagerKeepsTheRefresh()
+        {
+            using (StandIn s = new StandIn())
+            {
+                StorePrinter(s, "Busy");   // a status with no text in the language table
+                Form1 form = Start();
+                try
+                {
+                    Ui.Run(() => Field<ToolStripButton>(form, "btn_settings").PerformClick(), f => f is Setting && Ui.Later(f, () => Ui.Find<Button>(f, "button_OK").PerformClick()));
+                    Assert.Equal("Busy", Field<DataGridView>(form, "dataGridView_Device").Rows[0].Cells["Column_Status"].Tag);
+
+                    Ui.Run(() => Field<ToolStripButton>(form, "btn_user").PerformClick(), f => f is User && Ui.Later(f, f.Close));
+                    Assert.False(Global.AutoRefreshStop);
                 }
                 finally
                 {
