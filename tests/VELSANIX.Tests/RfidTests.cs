@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 using VELSANIX.ConfigFunction;
 using Xunit;
@@ -47,6 +48,22 @@ namespace VELSANIX.Tests
                 Assert.Equal("120", Text(f, "textBox_RFIDTagsPassed"));
                 Assert.Equal("6", Text(f, "textBox_RFIDTagsFail"));
                 Assert.Equal("96", Text(f, "comboBox_TestDataLength"));
+            }
+        }
+
+        [Fact]
+        public void ValuesThePrinterDoesNotGiveAsNumbersAreLeftBlank()
+        {
+            using (StandIn s = new StandIn())
+            using (Form f = Open(new List<DataGridViewRow> { s.Row(s.NetDevice(), false) }))
+            {
+                s.Printer.Json.Remove("RFID.RetryNum-d");
+                s.Printer.Json["RFID.Cal.Test.Length-d"] = "n/a";
+                Click(f, "ButtonRfidConfigGet");
+                Assert.Equal(0, Ui.Find<ComboBox>(f, "comboBox_LabelRetry").SelectedIndex);
+                Assert.Equal("18", Text(f, "comboBox_WritePowerUsed"));
+                Assert.Equal(0, Ui.Find<ComboBox>(f, "comboBox_TestDataLength").SelectedIndex);
+                Assert.False(Application.OpenForms.Cast<Form>().Any(w => w is VELSANIX.Progress.TimeWaitingDialog_BGWorker));
             }
         }
 
