@@ -1,7 +1,10 @@
 using System;
 using System.Collections.Generic;
+using System.Net;
+using System.Net.Sockets;
 using System.Text;
 using System.Threading;
+using System.Threading.Tasks;
 using VELSANIX.GlobalData;
 using VELSANIX.GlobalData.Connection;
 using Xunit;
@@ -39,6 +42,49 @@ namespace VELSANIX.Tests
             }
             Assert.Equal(1, d._io_interface.GetDeviceInfo(false));
             Assert.Equal("Offline", d._status);
+        }
+
+        [Fact]
+        public void StatusPollGivesUpOnRepliesThatAreNeverFramed()
+        {
+            using (StandIn s = new StandIn(start: false))
+            {
+                // A printer that puts a stray byte before every status frame.
+                TcpListener printer = new TcpListener(IPAddress.Loopback, 0);
+                printer.Start();
+                new Thread(() =>
+                {
+                    try
+                    {
+                        while (true)
+                            using (TcpClient c = printer.AcceptTcpClient())
+                            {
+                                NetworkStream n = c.GetStream();
+                                byte[] b = new byte[64];
+                                while (n.Read(b, 0, b.Length) > 0)
+                                    n.Write(new byte[] { 0, 2, 64, 64, 64, 64, 3, 13, 10 }, 0, 9);
+                            }
+                    }
+                    catch (Exception) { }
+                }) { IsBackground = true }.Start();
+                int dataPort = NET.DataPort;
+                NET.DataPort = ((IPEndPoint)printer.LocalEndpoint).Port;
+                try
+                {
+                    Structure.DeviceInfo d = s.NetDevice(support6101: false, probe: false);
+                    Task<string> status = Task.Run(() => d._io_interface.GetStatus());
+                    Assert.True(status.Wait(30000));
+                    Assert.Equal("Please Retry", status.Result);
+                    Task<int> info = Task.Run(() => d._io_interface.GetDeviceInfo(false));
+                    Assert.True(info.Wait(30000));
+                    Assert.Equal(3, info.Result);
+                }
+                finally
+                {
+                    NET.DataPort = dataPort;
+                    printer.Stop();
+                }
+            }
         }
 
         [Fact]
