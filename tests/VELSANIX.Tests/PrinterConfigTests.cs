@@ -63,6 +63,33 @@ namespace VELSANIX.Tests
         }
 
         [Fact]
+        public void WiFiTlsSendsTheCertificatesAsOneFile()
+        {
+            using (StandIn s = new StandIn())
+            {
+                s.Printer.Keys["501"] = "1";   // a printer with Wi-Fi
+                using (PrinterConfig form = OpenAndGet(s))
+                {
+                    foreach (string f in new[] { "KEY", "CLIENT", "SERVER" })
+                        File.WriteAllText(Path.Combine(s.Dir, f), f);
+                    Ui.Find<ComboBox>(form, "ComboBoxWiFiEncryption").SelectedIndex = 6;
+                    Ui.Find<ComboBox>(form, "ComboBoxEAPType").SelectedIndex = 1;   // TLS
+                    Ui.Find<TextBox>(form, "EditUsername").Text = "user";
+                    Ui.Find<TextBox>(form, "edtWiFiPrivKeyPath").Text = Path.Combine(s.Dir, "KEY");
+                    Ui.Find<TextBox>(form, "edtWiFiClientCerPath").Text = Path.Combine(s.Dir, "CLIENT");
+                    Ui.Find<TextBox>(form, "edtWiFiSrvCerPath").Text = Path.Combine(s.Dir, "SERVER");
+                    Ui.Find<Button>(form, "ButtonConfigSet").PerformClick();
+                    Assert.True(Ui.WaitFor(() => s.Printer.Got("DLCERT 4,") && Global.jobflag == 0));
+                    lock (s.Printer.Received)
+                    {
+                        int at = s.Printer.Received.FindIndex(r => r.StartsWith("DLCERT 4,"));
+                        Assert.Equal(new[] { "DLCERT 4,\"wifiuser.pem\",21,KEY", "CLIENT", "SERVER" }, s.Printer.Received.Skip(at).Take(3));
+                    }
+                }
+            }
+        }
+
+        [Fact]
         public void SaveWritesTheConfigurationAndLoadFillsItBack()
         {
             using (StandIn s = new StandIn())
