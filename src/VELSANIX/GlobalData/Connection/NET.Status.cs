@@ -43,8 +43,8 @@ namespace VELSANIX.GlobalData.Connection
                     }
 
                     // Resends until the reply has the frame STX, four status bytes, ETX, CR, LF. A
-                    // reply under 8 bytes ends the loop with "Please Retry", and so do three misframed
-                    // replies of 8 or more bytes.
+                    // reply under 8 bytes ends the loop with "Please Retry", and so do three
+                    // misframed replies of 8 or more bytes.
                     int tries = 0;
                     do
                     {
